@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Anything that can lose hit points by an integer amount.
+/// </summary>
+public interface IDamagable{
+	void Damage (int damage);
+}
