@@ -192,6 +192,8 @@ namespace LiH_Configurator_Console
 
         public static void CopyFiles(string xDir)
         {
+            // FullName spells xDir as the files' FullName does (Mono turns its backslashes into '/').
+            xDir = new DirectoryInfo(xDir).FullName;
             var x64Files = new DirectoryInfo(xDir).GetFiles("*", SearchOption.AllDirectories);
 
             foreach (var FI in x64Files)
