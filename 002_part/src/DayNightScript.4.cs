@@ -1537,4 +1537,12 @@ public partial class DayNightScript
             }
         }
     }
+
+    /// <summary>
+    /// The refusal response: plays the pip-bop sound on the camera's own source.
+    /// </summary>
+    void PipBop()
+    {
+        thissource.PlayOneShot(pipbopsound);
+    }
 }

@@ -30,7 +30,7 @@ public class SackScript : MonoBehaviour
 
         if(abor != null)
         {
-            if (abor.gender == Gender.Male)
+            if (abor.gender == 1)
             {
                 // Yaw under 90 and over 90 give the two facings; at exactly 90 neither branch runs
                 // and the position is left as it was.

@@ -59,7 +59,7 @@ public class SaveEntropy : MonoBehaviour {
 							Tag = GO.tag, 
 							Name = GO.name, 
 							Position = GO.transform.position, 
-							Components = GO.GetComponents (typeof(Component))
+							Components = GO.GetComponents (typeof(UnityEngine.Component))
 						});
 					}
 					TagsIndex.Add (Patt.tag);

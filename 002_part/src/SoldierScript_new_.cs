@@ -78,7 +78,7 @@ public partial class SoldierScript : MonoBehaviour
         {
             // PercentScale is copied each frame from the control object so UI sizing follows the
             // global setting.
-            this.PercentScale = this.controller.GetComponent<ControlScript>().percent;
+            PercentScale = this.controller.GetComponent<ControlScript>().percent;
             // The volume is stored as sound * 0.7, so it differs from sound and is reassigned
             // every frame unless sound is 0.
             bool flag12 = this.thissource.volume != this.controller.GetComponent<ControlScript>().sound && !DNS.down && !DNS.dungeon;
@@ -1474,7 +1474,7 @@ public partial class SoldierScript : MonoBehaviour
                         bool flag211 = this.invent == 0;
                         if (flag211)
                         {
-                            bool flag212 = (Input.mousePosition.x < (float)(Screen.width / 2) - this.Perc(39.9f) || Input.mousePosition.x > (float)(Screen.width / 2) + this.Perc(39.9f) || Input.mousePosition.y > (float)Screen.height - this.Perc(83.4f)) && (((Input.mousePosition.x >= this.Perc(31f) || Input.mousePosition.y >= (float)Screen.height - this.Perc(31f)) && Input.mousePosition.x <= (float)Screen.width - this.Perc(30f) && Input.mousePosition.x >= 350f) || DNS.soldierschosen.Count < 2);
+                            bool flag212 = (Input.mousePosition.x < (float)(Screen.width / 2) - Perc(39.9f) || Input.mousePosition.x > (float)(Screen.width / 2) + Perc(39.9f) || Input.mousePosition.y > (float)Screen.height - Perc(83.4f)) && (((Input.mousePosition.x >= Perc(31f) || Input.mousePosition.y >= (float)Screen.height - Perc(31f)) && Input.mousePosition.x <= (float)Screen.width - Perc(30f) && Input.mousePosition.x >= 350f) || DNS.soldierschosen.Count < 2);
                             if (flag212)
                             {
                                 this.chosen = false;
@@ -1489,10 +1489,10 @@ public partial class SoldierScript : MonoBehaviour
                         }
                         else
                         {
-                            bool flag214 = Input.mousePosition.x < (float)(Screen.width / 2) - this.Perc(39.9f) || Input.mousePosition.x > (float)(Screen.width / 2) + this.Perc(39.9f);
+                            bool flag214 = Input.mousePosition.x < (float)(Screen.width / 2) - Perc(39.9f) || Input.mousePosition.x > (float)(Screen.width / 2) + Perc(39.9f);
                             if (flag214)
                             {
-                                bool flag215 = ((Input.mousePosition.x >= this.Perc(31f) || Input.mousePosition.y >= (float)Screen.height - this.Perc(31f)) && Input.mousePosition.x <= (float)Screen.width - this.Perc(30f) && Input.mousePosition.x >= 350f) || DNS.soldierschosen.Count < 2;
+                                bool flag215 = ((Input.mousePosition.x >= Perc(31f) || Input.mousePosition.y >= (float)Screen.height - Perc(31f)) && Input.mousePosition.x <= (float)Screen.width - Perc(30f) && Input.mousePosition.x >= 350f) || DNS.soldierschosen.Count < 2;
                                 if (flag215)
                                 {
                                     this.chosen = false;
@@ -2618,18 +2618,18 @@ public partial class SoldierScript : MonoBehaviour
                                     if (flag426)
                                     {
                                         UnityEngine.Object.Instantiate<GameObject>(this.blood, new Vector2(this.near.transform.position.x, -2.052f), base.transform.rotation);
-                                        this.ComboText.FontSize = Mathf.FloorToInt(this.Perc(3.7f));
-                                        this.ComboText.FontColor = DNS.hitcolor;
+                                        ComboText.FontSize = Mathf.FloorToInt(Perc(3.7f));
+                                        ComboText.FontColor = DNS.hitcolor;
                                         bool flag427 = this.near.GetComponent<BuildingScript>() != null;
                                         if (flag427)
                                         {
                                             // Buildings show half damage, matching the building hp
                                             // loss below.
-                                            this.ComboText.AddEntry(this.damage / 2, new Vector2(Camera.main.WorldToScreenPoint(this.near.transform.position).x, (float)this.screenPos.y - this.Perc(22f)));
+                                            ComboText.AddEntry(this.damage / 2, new Vector2(Camera.main.WorldToScreenPoint(this.near.transform.position).x, (float)this.screenPos.y - Perc(22f)));
                                         }
                                         else
                                         {
-                                            this.ComboText.AddEntry(this.damage, new Vector2(Camera.main.WorldToScreenPoint(this.near.transform.position).x, (float)this.screenPos.y - this.Perc(22f)));
+                                            ComboText.AddEntry(this.damage, new Vector2(Camera.main.WorldToScreenPoint(this.near.transform.position).x, (float)this.screenPos.y - Perc(22f)));
                                         }
                                     }
                                     // Fist hits apply to whichever enemy scripts the target
@@ -3717,11 +3717,11 @@ public partial class SoldierScript : MonoBehaviour
                         bool flag626 = this.attackspeed <= 0f && this.wand == 3;
                         if (flag626)
                         {
-                            this.ComboText.FontSize = Mathf.FloorToInt(this.Perc(4f));
-                            this.ComboText.FontColor = DNS.healcolor;
+                            ComboText.FontSize = Mathf.FloorToInt(Perc(4f));
+                            ComboText.FontColor = DNS.healcolor;
                             // The heal number is always shown as 5, 4 % of the screen tall, 26 %
                             // up.
-                            this.ComboText.AddEntry(5, new Vector2(Camera.main.WorldToScreenPoint(this.friend.transform.position).x, (float)this.screenPos.y - this.Perc(26f)));
+                            ComboText.AddEntry(5, new Vector2(Camera.main.WorldToScreenPoint(this.friend.transform.position).x, (float)this.screenPos.y - Perc(26f)));
                             bool flag627 = this.friend.GetComponent<Aborigen>() != null;
                             if (flag627)
                             {
