@@ -56,13 +56,13 @@ namespace UnityEngine
         public static bool Button(Rect position, Texture image) { Gui.Record("Button", position, null, image); return Gui.Clicked(position); }
         public static bool Toggle(Rect position, bool value, string text)
         {
-            Gui.Record("Toggle", position, text + (value ? " [x]" : " [ ]"), null);
+            Gui.Record("Toggle", position, text, null, value ? "on" : "off");
             return Gui.Clicked(position) ? !value : value;
         }
         // A click on the slider sets the value its place along the bar stands for.
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
         {
-            Gui.Record("Slider", position, value.ToString("0.##"), null);
+            Gui.Record("Slider", position, null, null, value.ToString("0.##"));
             Vector2 p;
             if (!Gui.Clicked(position, out p)) return value;
             return leftValue + (rightValue - leftValue) * Mathf.Clamp01((p.x - position.x) / position.width);
@@ -122,14 +122,15 @@ namespace UnityEngine.StandIn
     // One control or drawing of a frame's GUI, as the host shows it.
     public class GuiCall
     {
-        public string Kind, Text, Texture, Skin, Owner;
+        public string Kind, Text, Texture, Skin, Owner, Value;
         public Rect Rect;
         public int Depth;
         public bool Enabled;
         public override string ToString()
         {
-            return string.Format("{0,-7} {1} {2}{3}{4}{5}", Kind, Rect, Text == null ? "" : "\"" + Text + "\" ",
-                Texture == null ? "" : "tex=" + Texture + " ", Skin == "builtin" ? "" : "skin=" + Skin + " ", Enabled ? "" : "(disabled)");
+            return string.Format("{0,-7} {1} {2}{3}{4}{5}{6}", Kind, Rect, Text == null ? "" : "\"" + Text + "\" ",
+                Texture == null ? "" : "tex=" + Texture + " ", Skin == "builtin" || Kind == "Texture" ? "" : "skin=" + Skin + " ",
+                Value == null ? "" : "value=" + Value + " ", Enabled ? "" : "(disabled)");
         }
     }
 
@@ -173,10 +174,10 @@ namespace UnityEngine.StandIn
             depths[b] = GUI.depth;
         }
 
-        internal static void Record(string kind, Rect r, string text, Texture tex)
+        internal static void Record(string kind, Rect r, string text, Texture tex, string value = null)
         {
             if (!recording) return;
-            drawn.Add(new GuiCall { Kind = kind, Rect = r, Text = text, Texture = tex == null ? null : tex.name, Skin = GUI.skin.name, Owner = owner == null ? "" : owner.GetType().Name, Depth = GUI.depth, Enabled = GUI.enabled });
+            drawn.Add(new GuiCall { Kind = kind, Value = value, Rect = r, Text = text, Texture = tex == null ? null : tex.name, Skin = GUI.skin.name, Owner = owner == null ? "" : owner.GetType().Name, Depth = GUI.depth, Enabled = GUI.enabled });
         }
 
         // Buttons and toggles react to the release, sliders to the press.

@@ -23,7 +23,7 @@ namespace UnityEngine.StandIn
         static readonly HashSet<long> touching = new HashSet<long>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         static int counter, pendingScene = -1;
-        static bool building;
+        static bool building, quitting;
         static float fixedTime;
         static AsyncOperation loading;
         static int loadingIndex;
@@ -229,7 +229,8 @@ namespace UnityEngine.StandIn
                 loading._progress = Math.Min(0.9f, loading._progress + 0.05f);
                 if (loading._progress >= 0.9f) pendingScene = loadingIndex;
             }
-            if (pendingScene >= 0) SwitchScene();
+            if (quitting) { SendAll("OnApplicationQuit"); HasQuit = true; }
+            else if (pendingScene >= 0) SwitchScene();
         }
 
         // ---- scenes ----
@@ -276,12 +277,8 @@ namespace UnityEngine.StandIn
         }
         public static void Scroll(float amount) { Input.scroll = amount; }
 
-        public static void Quit()
-        {
-            if (HasQuit) return;
-            SendAll("OnApplicationQuit");
-            HasQuit = true;
-        }
+        // As in the engine, the player quits at the end of the frame, after OnApplicationQuit.
+        public static void Quit() { quitting = true; }
 
         // ---- 2D physics: the mouse and the triggers ----
         static List<Collider2D> Colliders()

@@ -115,10 +115,17 @@ namespace UnityEngine
                     foreach (var line in File.ReadAllLines(loadedFrom))
                     {
                         int t = line.IndexOf('\t');
-                        if (t > 0) values[line.Substring(0, t)] = line.Substring(t + 1);
+                        if (t > 0) values[line.Substring(0, t)] = Unescape(line.Substring(t + 1));
                     }
             }
             return values;
+        }
+        static string Unescape(string s)
+        {
+            var b = new System.Text.StringBuilder();
+            for (int i = 0; i < s.Length; i++)
+                if (s[i] == '\\' && i + 1 < s.Length) b.Append(s[++i] == 'n' ? '\n' : s[i]); else b.Append(s[i]);
+            return b.ToString();
         }
         static string Get(string key, char type)
         {
@@ -130,7 +137,7 @@ namespace UnityEngine
             Values()[key] = type + "\t" + value;
             if (loadedFrom == null) return;
             var lines = new List<string>();
-            foreach (var kv in values) lines.Add(kv.Key + "\t" + kv.Value);
+            foreach (var kv in values) lines.Add(kv.Key + "\t" + kv.Value.Replace("\\", "\\\\").Replace("\n", "\\n"));
             File.WriteAllLines(loadedFrom, lines.ToArray());
         }
 
@@ -140,7 +147,7 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue) { return Get(key, 's') ?? defaultValue; }
         public static void SetInt(string key, int value) { Set(key, 'i', value.ToString(CultureInfo.InvariantCulture)); }
         public static void SetFloat(string key, float value) { Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture)); }
-        public static void SetString(string key, string value) { Set(key, 's', value.Replace("\n", " ")); }
+        public static void SetString(string key, string value) { Set(key, 's', value); }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
