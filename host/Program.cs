@@ -22,8 +22,10 @@ namespace LiHHost
   click [left|right] [X Y | over NAME]   press and release a mouse button there
   gui                           show what the last frame's GUI drew
   gui click LABEL [N]           click the Nth control drawn with that text, texture or skin name
-  place SCRIPT TAG X Y          place an object carrying the script, with that tag, at a world point
-  show NAME                     show an object's components and fields (NAME or #tag)
+  place SCRIPT TAG X Y [FIELD=VALUE ...]   place an object carrying the script, with that tag, at
+                                a world point, its prefab holding those values (name=... names it)
+  show [NAME]                   show an object's components and fields (NAME or #tag); no
+                                NAME lists the scene's objects
   quit                          quit the game (Application.Quit) and end";
 
         public static int Main(string[] args)
@@ -84,9 +86,20 @@ namespace LiHHost
                     if (a.Count > 1 && a[1] == "click") ClickGui(a[2], a.Count > 3 ? int.Parse(a[3]) : 1, o);
                     else for (int i = 0; i < Player.Drawn.Count; i++) o.WriteLine("[{0}] {1}", i, Player.Drawn[i]);
                     break;
-                case "place": o.WriteLine("placed " + Place(a[1], a[2], F(a[3]), F(a[4])).name); break;
-                case "show": Show(a[1], o); break;
-                case "quit": Application.Quit(); Player.Frame(); break;
+                case "place": o.WriteLine("placed " + Place(a[1], a[2], F(a[3]), F(a[4]), a.Skip(5).ToArray()).name); break;
+                case "show":
+                    if (a.Count > 1) Show(a[1], o);
+                    else foreach (var g in Player.AllObjects()) o.WriteLine("{0} tag={1} at {2}", g.name, g.tag, g.transform.position);
+                    break;
+                case "quit":
+                    Application.Quit();
+                    Player.Frame();
+                    // The engine ends once the world's save that quitting started (SaveEntropy's
+                    // worker) is written.
+                    foreach (var g in Player.AllObjects())
+                        foreach (var s in g.GetComponents(typeof(SaveEntropy)))
+                            while (((SaveEntropy)s).isSaving()) System.Threading.Thread.Sleep(10);
+                    break;
                 default: o.WriteLine("unknown command; type 'help'"); break;
             }
         }
@@ -145,13 +158,19 @@ namespace LiHHost
 
         // As a scene or a prefab holds it: the script with the engine components units carry, its
         // Inspector values filled, made at the point by Instantiate.
-        public static GameObject Place(string script, string tag, float x, float y)
+        public static GameObject Place(string script, string tag, float x, float y, params string[] values)
         {
             var type = typeof(MenuScript).Assembly.GetType(script, true);
-            var prefab = Player.Prefab(script);
-            prefab.tag = tag;
-            foreach (var t in new[] { typeof(SpriteRenderer), typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D), type })
-                Scenes.Fill(Player.Add(prefab, t));
+            var prefab = Scenes.Prefab(script, tag, type);
+            foreach (var v in values)
+            {
+                var kv = v.Split(new[] { '=' }, 2);
+                if (kv[0] == "name") { prefab.name = kv[1]; continue; }
+                var f = type.GetField(kv[0]);
+                if (f == null) throw new ArgumentException(script + " has no field " + kv[0]);
+                f.SetValue(prefab.GetComponents(type)[0],
+                    f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, CultureInfo.InvariantCulture));
+            }
             return UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.Euler(0, 0, 0));
         }
 

@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -51,10 +52,45 @@ namespace LiHHost
             cam.transform.position = new Vector3(0, 0, -10);
         }
 
+        // The engine components a unit, building or resource carries.
+        public static readonly Type[] Kit = { typeof(SpriteRenderer), typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D) };
+
         static void BuildGame()
         {
-            var cam = Make("Main Camera", "MainCamera", typeof(Camera), typeof(AudioSource));
+            var sunset = Make("sunset", "Untagged", typeof(SpriteRenderer));
+            Make("houseobj", "houseobj", typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(HouseobjScript));
+            // The town hall: building type 9, whose loss ends the game.
+            var ratusha = Make("ratusha", "ratusha", Kit.Concat(new[] { typeof(BuildingScript) }).ToArray());
+            ratusha.GetComponent<BuildingScript>().building = 9;
+            ratusha.transform.position = new Vector3(0, -0.6f, 5);
+            var cam = Make("Main Camera", "MainCamera", typeof(Camera), typeof(AudioSource), typeof(DayNightScript), typeof(SaveLoad),
+                typeof(SaveEntropy), typeof(HazeScript), typeof(ParallaxCamera));
             cam.transform.position = new Vector3(0, 0, -10);
+            var dns = cam.GetComponent<DayNightScript>();
+            dns.sunset = sunset;
+            dns.ratusha = ratusha;
+            // What a world's save holds besides SaveLoad's values: the objects of these tags, with
+            // these scripts' fields.
+            var save = cam.GetComponent<SaveEntropy>();
+            save.Patterns = Saved.Select(p => Prefab(p.Key, p.Key, p.Value)).ToArray();
+            save.AllowedComponents = Saved.Select(p => p.Value.Name).Distinct().ToArray();
+        }
+
+        static readonly KeyValuePair<string, Type>[] Saved =
+        {
+            Pair("man", typeof(Aborigen)), Pair("woman", typeof(Aborigen)), Pair("hero", typeof(HeroScript)), Pair("soldier", typeof(SoldierScript)),
+            Pair("house", typeof(BuildingScript)), Pair("farm", typeof(BuildingScript)), Pair("tree", typeof(ObjectScript)), Pair("stone", typeof(ObjectScript)),
+        };
+        static KeyValuePair<string, Type> Pair(string tag, Type script) { return new KeyValuePair<string, Type>(tag, script); }
+
+        // A prefab as the build holds it: the kit of engine components and the script, its
+        // Inspector values filled.
+        public static GameObject Prefab(string name, string tag, Type script)
+        {
+            var prefab = Player.Prefab(name);
+            prefab.tag = tag;
+            foreach (var t in Kit.Concat(new[] { script })) Fill(Player.Add(prefab, t));
+            return prefab;
         }
 
         // ---- Inspector values ----
@@ -68,10 +104,76 @@ namespace LiHHost
                 {
                     if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
                     if (f.GetValue(c) != null) continue;
-                    var v = Default(f.FieldType, f.Name);
+                    var v = Own.Contains(f.Name) ? Mine(c.gameObject, f.FieldType)
+                        : f.FieldType == typeof(GameObject) ? Referenced(c, f.Name) : Default(f.FieldType, f.Name);
                     if (v != null) f.SetValue(c, v);
                 }
         }
+
+        // The fields through which each script instantiates prefabs (Instantiate's first argument).
+        static readonly Dictionary<string, string> PrefabFields = new Dictionary<string, string>
+        {
+            { "Aborigen", "birdy firstsecond ghost healing" },
+            { "AborigenScript", "blood" },
+            { "AnimalScript", "blood" },
+            { "ArrowScript", "blood elemblood stone" },
+            { "BanditScript", "blood tent" },
+            { "BuildingScript", "arrow cobold desertshot desertswamp desertwar nordaxe spearman" },
+            { "CloudSpawn", "animal bear bush deer ironstone mushroom palm rabbit raindrop stone tree" },
+            { "CoboldScript", "blood" },
+            { "CreateScript", "elem" },
+            { "DayNightScript", "crowd dtrader dwarprefab gtrader meteor nordaxe nordbow nordhouseinactive reaper seabeast skeleton skeletonarcher skeletonheavy" },
+            { "DesertScript", "arrow blood elemblood" },
+            { "DtravelerScript", "man" },
+            { "DwarfScript", "bullet tent" },
+            { "FlagshtokScript", "candle reaper" },
+            { "HeroScript", "bigbullet blood bullet bush dflag flag healing magicbush ravens rune1 rune2 rune3 skeleton tower treant ult" },
+            { "MercenaryScript", "blood flaggprefab healing" },
+            { "MeteorScript", "meteor parts" },
+            { "NPCScript", "fear" },
+            { "NecrScript", "askel hskel reaper skel" },
+            { "NordScript", "stoneparticles treeparticles" },
+            { "OrcScript", "arrow blood bloodf elemblood" },
+            { "RandomSpawner", "boneyard rogue1 rogue2 roguecamp temple" },
+            { "SeabeastsSpawner", "crab hound naga1 naga2" },
+            { "ShellScript", "stoneparticle" },
+            { "ShipScript", "desant" },
+            { "SoldierScript", "arrow blood bullet darkball disk fireball flaggprefab healing iceball man shell" },
+            { "TrapScript", "blood bones" },
+            { "TravelerScript", "blood sockman" },
+        };
+        // Objects a unit carries as its children.
+        static readonly string[] ChildFields = { "spriteobj" };
+        static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
+
+        // A GameObject field that the scene leaves unset stays null (it is set while the game runs),
+        // unless the script instantiates it (a blank prefab placeholder) or it is a child object.
+        static GameObject Referenced(Component c, string field)
+        {
+            string list;
+            if (ChildFields.Contains(field))
+            {
+                var child = Player.Child(c.gameObject, field);
+                Player.Add(child, typeof(SpriteRenderer));
+                return child;
+            }
+            if (!PrefabFields.TryGetValue(c.GetType().Name, out list) || !list.Split(' ').Contains(field)) return null;
+            GameObject p;
+            if (!prefabs.TryGetValue(field, out p)) prefabs[field] = p = Blank(field);
+            return p;
+        }
+
+        static GameObject Blank(string name)
+        {
+            var p = Player.Prefab(name);
+            foreach (var t in Kit) Player.Add(p, t);
+            return p;
+        }
+
+        // Fields through which the scripts reach their own object's components: the Inspector
+        // points them at that object's component (a restored object's Start does not set them).
+        static readonly string[] Own = { "SR", "BC", "anim", "thissource", "AU", "thisa", "myTransform" };
+        static object Mine(GameObject go, Type t) { return go.GetComponents(t).FirstOrDefault(); }
 
         static object Default(Type t, string name)
         {

@@ -354,6 +354,14 @@ public partial class DayNightScript : MonoBehaviour
         SL.DNS = this;
     }
 
+    /// <summary>
+    /// Quitting writes the world, as MenuScript writes the settings when the menu quits.
+    /// </summary>
+    void OnApplicationQuit()
+    {
+        Save();
+    }
+
     private void Save()
     {
         SL = GetComponent<SaveLoad>();

@@ -37,7 +37,7 @@ namespace UnityEngine.StandIn
         // The PlayerPrefs file; the host names it.
         public static string PrefsFile { get; set; }
         // What the scripts log and the exceptions the loop catches, as they come.
-        public static Action<string> OnLog = s => Console.WriteLine(s);
+        public static Action<string> OnLog = s => Console.WriteLine(s.Length > 400 ? s.Substring(0, 400) + " …" : s);
         public static Action<AudioSource, AudioClip> OnSound;
         // The calls of the last frame's GUI repaint pass.
         public static List<GuiCall> Drawn { get { return Gui.drawn; } }
@@ -56,6 +56,14 @@ namespace UnityEngine.StandIn
         internal static void Register(GameObject go) { go.inScene = true; go.order = ++counter; all.Add(go); if (!building) go.awakened = true; }
         // A prefab: an object kept out of the scene, that Instantiate copies into it.
         public static GameObject Prefab(string name) { var g = new GameObject(false) { name = name }; return g; }
+        // A child object, in the scene or in the prefab its parent is in.
+        public static GameObject Child(GameObject parent, string name)
+        {
+            var g = new GameObject(parent.inScene) { name = name };
+            g.transform.SetParent(parent.transform);
+            g.transform.localPosition = new Vector3(0, 0, 0);
+            return g;
+        }
         public static List<GameObject> AllObjects() { return all.FindAll(g => !g.destroyed); }
         internal static List<GameObject> Objects() { return all.FindAll(g => g.activeInHierarchy); }
 
@@ -147,9 +155,10 @@ namespace UnityEngine.StandIn
                     }
             return list;
         }
+        // To the scripts that have started, as the engine's update messages go.
         static void SendAll(string name)
         {
-            foreach (var b in Running()) if (b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) Send(b, name);
+            foreach (var b in Running()) if (b.started && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) Send(b, name);
         }
         static void SendTo(GameObject g, string name, params object[] args)
         {
@@ -189,8 +198,10 @@ namespace UnityEngine.StandIn
         public static void Frame()
         {
             if (HasQuit) return;
-            foreach (var b in Running())
-                if (!b.started && b.enabled && !b.destroyed) { b.started = true; Send(b, "Start"); }
+            // Start before a script's first update, for scripts made by another's Start too.
+            for (var todo = Running().FindAll(b => !b.started); todo.Count > 0; todo = Running().FindAll(b => !b.started))
+                foreach (var b in todo)
+                    if (!b.started && b.enabled && !b.destroyed) { b.started = true; Send(b, "Start"); }
 
             fixedTime += Time.deltaTime;
             while (fixedTime >= FixedStep)
@@ -217,7 +228,7 @@ namespace UnityEngine.StandIn
             }
 
             SendAll("LateUpdate");
-            Gui.Frame(Running().Where(b => Has(b, "OnGUI")).ToList(), b => Send(b, "OnGUI"));
+            Gui.Frame(Running().Where(b => b.started && Has(b, "OnGUI")).ToList(), b => Send(b, "OnGUI"));
 
             foreach (var o in toDestroy.ToArray()) DestroyNow(o);
             toDestroy.Clear();
@@ -229,7 +240,7 @@ namespace UnityEngine.StandIn
                 loading._progress = Math.Min(0.9f, loading._progress + 0.05f);
                 if (loading._progress >= 0.9f) pendingScene = loadingIndex;
             }
-            if (quitting) { SendAll("OnApplicationQuit"); HasQuit = true; }
+            if (quitting) { foreach (var b in Running()) Send(b, "OnApplicationQuit"); HasQuit = true; }
             else if (pendingScene >= 0) SwitchScene();
         }
 
