@@ -160,17 +160,7 @@ namespace LiHHost
         // Inspector values filled, made at the point by Instantiate.
         public static GameObject Place(string script, string tag, float x, float y, params string[] values)
         {
-            var type = typeof(MenuScript).Assembly.GetType(script, true);
-            var prefab = Scenes.Prefab(script, tag, type);
-            foreach (var v in values)
-            {
-                var kv = v.Split(new[] { '=' }, 2);
-                if (kv[0] == "name") { prefab.name = kv[1]; continue; }
-                var f = type.GetField(kv[0]);
-                if (f == null) throw new ArgumentException(script + " has no field " + kv[0]);
-                f.SetValue(prefab.GetComponents(type)[0],
-                    f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, CultureInfo.InvariantCulture));
-            }
+            var prefab = Scenes.Prefab(script, tag, typeof(MenuScript).Assembly.GetType(script, true), values);
             return UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.Euler(0, 0, 0));
         }
 

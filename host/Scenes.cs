@@ -11,7 +11,7 @@ using UnityEngine.StandIn;
 
 namespace LiHHost
 {
-    public static class Scenes
+    public static partial class Scenes
     {
         public const int Menu = 0, Game = 1, Loading = 2;
         // The build's demo flavour (MenuScript.demo, an Inspector value).
@@ -85,11 +85,20 @@ namespace LiHHost
 
         // A prefab as the build holds it: the kit of engine components and the script, its
         // Inspector values filled.
-        public static GameObject Prefab(string name, string tag, Type script)
+        public static GameObject Prefab(string name, string tag, Type script, params string[] values)
         {
             var prefab = Player.Prefab(name);
             prefab.tag = tag;
             foreach (var t in Kit.Concat(new[] { script })) Fill(Player.Add(prefab, t));
+            foreach (var v in values)
+            {
+                var kv = v.Split(new[] { '=' }, 2);
+                if (kv[0] == "name") { prefab.name = kv[1]; continue; }
+                var f = script.GetField(kv[0]);
+                if (f == null) throw new ArgumentException(script.Name + " has no field " + kv[0]);
+                f.SetValue(prefab.GetComponents(script)[0],
+                    f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+            }
             return prefab;
         }
 
@@ -159,8 +168,28 @@ namespace LiHHost
             }
             if (!PrefabFields.TryGetValue(c.GetType().Name, out list) || !list.Split(' ').Contains(field)) return null;
             GameObject p;
-            if (!prefabs.TryGetValue(field, out p)) prefabs[field] = p = Blank(field);
+            if (!prefabs.TryGetValue(field, out p)) prefabs[field] = p = Known(field) ?? Blank(field);
             return p;
+        }
+
+        // What a prefab the build holds carries, where the scripts rely on it: its script, tag and
+        // name, and Inspector values as "field=value" (the place command's form).
+        public class Spec
+        {
+            public string Field, Script, Tag, Name;
+            public string[] Values = new string[0];
+        }
+        static Spec S(string field, string script, string tag, string name = null, params string[] values)
+        {
+            return new Spec { Field = field, Script = script, Tag = tag, Name = name ?? field, Values = values };
+        }
+        // The specs by part of the game, each in its own file (Scenes.*.cs).
+        static IEnumerable<Spec> Specs() { return GameSpecs.Concat(UnitSpecs).Concat(EnemySpecs).Concat(NatureSpecs); }
+
+        static GameObject Known(string field)
+        {
+            var spec = Specs().FirstOrDefault(x => x.Field == field);
+            return spec == null ? null : Prefab(spec.Name, spec.Tag, typeof(MenuScript).Assembly.GetType(spec.Script, true), spec.Values);
         }
 
         static GameObject Blank(string name)

@@ -1,0 +1,12 @@
+// Prefabs of the game scene's controller: buildings, traders, visitors, as the build holds them (see Scenes.Spec).
+using System.Collections.Generic;
+
+namespace LiHHost
+{
+    public static partial class Scenes
+    {
+        static readonly Spec[] GameSpecs =
+        {
+        };
+    }
+}
