@@ -20,6 +20,7 @@ namespace LiHHost
   mouse X Y | mouse over NAME   move the mouse to a screen point (pixels from the top left, as
                                 'gui' shows them) or over an object
   click [left|right] [X Y | over NAME]   press and release a mouse button there
+  scroll AMOUNT                  turn the mouse wheel (positive zooms in) for one frame
   gui                           show what the last frame's GUI drew
   gui click LABEL [N]           click the Nth control drawn with that text, texture or skin name
   place SCRIPT TAG X Y [FIELD=VALUE ...]   place an object carrying the script, with that tag, at
@@ -32,6 +33,7 @@ namespace LiHHost
         {
             if (args.Length < 1) { Console.WriteLine("usage: LiHHost.exe <data folder> [--demo] [--seed N]"); return 2; }
             Start(args);
+            Player.OnSound = (source, clip) => Console.WriteLine("[sound] " + (clip == null ? "(none)" : clip.name) + " on '" + source.name + "'");
             Console.WriteLine("Scene " + Player.SceneIndex + " loaded. Type 'help' for the commands.");
             string line;
             while (!Player.HasQuit && (line = Prompt()) != null)
@@ -82,6 +84,7 @@ namespace LiHHost
                     Aim(a, a.Count > 1 && (a[1] == "right" || a[1] == "left") ? 2 : 1);
                     Click(button);
                     break;
+                case "scroll": Player.Scroll(F(a[1])); Player.Frame(); break;
                 case "gui":
                     if (a.Count > 1 && a[1] == "click") ClickGui(a[2], a.Count > 3 ? int.Parse(a[3]) : 1, o);
                     else for (int i = 0; i < Player.Drawn.Count; i++) o.WriteLine("[{0}] {1}", i, Player.Drawn[i]);
@@ -178,7 +181,8 @@ namespace LiHHost
                 o.WriteLine("  " + c.GetType().Name);
                 var fields = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public);
                 var props = c.GetType().Assembly == typeof(Component).Assembly
-                    ? c.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly) : new PropertyInfo[0];
+                    ? c.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public)
+                        .Where(p => p.DeclaringType != typeof(Component) && p.DeclaringType != typeof(UnityEngine.Object)).ToArray() : new PropertyInfo[0];
                 foreach (var f in fields) o.WriteLine("    {0} = {1}", f.Name, Text(f.GetValue(c)));
                 foreach (var p in props) if (p.GetIndexParameters().Length == 0) o.WriteLine("    {0} = {1}", p.Name, Text(p.GetValue(c, null)));
             }

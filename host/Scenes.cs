@@ -66,6 +66,9 @@ namespace LiHHost
             var cam = Make("Main Camera", "MainCamera", typeof(Camera), typeof(AudioSource), typeof(DayNightScript), typeof(SaveLoad),
                 typeof(SaveEntropy), typeof(HazeScript), typeof(ParallaxCamera));
             cam.transform.position = new Vector3(0, 0, -10);
+            // The night sky: stars place themselves around their parent.
+            var stars = Make("stars", "Untagged");
+            Make("star", "Untagged", typeof(SpriteRenderer), typeof(Animator), typeof(StarScript)).transform.SetParent(stars.transform);
             var dns = cam.GetComponent<DayNightScript>();
             dns.sunset = sunset;
             dns.ratusha = ratusha;
@@ -151,8 +154,11 @@ namespace LiHHost
             { "TrapScript", "blood bones" },
             { "TravelerScript", "blood sockman" },
         };
-        // Objects a unit carries as its children.
-        static readonly string[] ChildFields = { "spriteobj" };
+        // Objects a script's object carries as its children, by script.
+        static readonly Dictionary<string, string> ChildFields = new Dictionary<string, string>
+        {
+            { "Aborigen", "spriteobj" }, { "FonarScript", "torch" },
+        };
         static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 
         // A GameObject field that the scene leaves unset stays null (it is set while the game runs),
@@ -160,7 +166,7 @@ namespace LiHHost
         static GameObject Referenced(Component c, string field)
         {
             string list;
-            if (ChildFields.Contains(field))
+            if (ChildFields.TryGetValue(c.GetType().Name, out list) && list.Split(' ').Contains(field))
             {
                 var child = Player.Child(c.gameObject, field);
                 Player.Add(child, typeof(SpriteRenderer));
