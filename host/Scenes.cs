@@ -88,11 +88,18 @@ namespace LiHHost
 
         // A prefab as the build holds it: the kit of engine components and the script, its
         // Inspector values filled.
+        // Engine components that a script's object carries besides the kit.
+        static readonly Dictionary<string, Type> Extra = new Dictionary<string, Type>
+        {
+            { "ParticleBlend", typeof(ParticleSystemRenderer) }, { "SoilScript", typeof(GrassWindScript) },
+        };
+
         public static GameObject Prefab(string name, string tag, Type script, params string[] values)
         {
             var prefab = Player.Prefab(name);
             prefab.tag = tag;
-            foreach (var t in Kit.Concat(new[] { script })) Fill(Player.Add(prefab, t));
+            Type extra;
+            foreach (var t in Kit.Concat(Extra.TryGetValue(script.Name, out extra) ? new[] { extra, script } : new[] { script })) Fill(Player.Add(prefab, t));
             foreach (var v in values)
             {
                 var kv = v.Split(new[] { '=' }, 2);

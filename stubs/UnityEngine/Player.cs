@@ -10,6 +10,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("LiH.Tests")]
+
 namespace UnityEngine.StandIn
 {
     public static class Player
