@@ -123,6 +123,8 @@ namespace LiH.Tests
                 p.StandardInput.Close();
                 output.Wait();
                 var text = System.Text.Encoding.GetEncoding(28591).GetString(bytes.ToArray()).Replace("\0", "");
+                // The store's handler runs on its own after the launch: give it time to record.
+                for (int i = 0; i < 50 && text.Contains("Launching") && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
                 return (p.ExitCode, text, File.Exists(log) ? File.ReadAllText(log) : "");
             }
         }

@@ -15,11 +15,17 @@ namespace LiH.Tests
         readonly Remote remote;
         public readonly string Data;
 
+        // Mono's remoting can fail when domains are made or unloaded at once from parallel tests.
+        static readonly object domains = new object();
+
         public GameSession(string data = null, params string[] args)
         {
             Data = data ?? NewDataFolder();
-            domain = AppDomain.CreateDomain("game", null, AppDomain.CurrentDomain.SetupInformation);
-            remote = (Remote)domain.CreateInstanceAndUnwrap(typeof(Remote).Assembly.FullName, typeof(Remote).FullName);
+            lock (domains)
+            {
+                domain = AppDomain.CreateDomain("game", null, AppDomain.CurrentDomain.SetupInformation);
+                remote = (Remote)domain.CreateInstanceAndUnwrap(typeof(Remote).Assembly.FullName, typeof(Remote).FullName);
+            }
             var all = new string[args.Length + 1];
             all[0] = Data;
             args.CopyTo(all, 1);
@@ -39,7 +45,7 @@ namespace LiH.Tests
         public T In<T>(Func<T> check) { return remote.In(check); }
         public T In<A, T>(Func<A, T> check, A arg) { return remote.In(check, arg); }
 
-        public void Dispose() { AppDomain.Unload(domain); }
+        public void Dispose() { lock (domains) AppDomain.Unload(domain); }
 
         public class Remote : MarshalByRefObject
         {

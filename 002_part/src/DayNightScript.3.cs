@@ -8,21 +8,14 @@ public partial class DayNightScript : MonoBehaviour {
 
     /// <summary>
     /// Runs the day clock as the menu runs its sky (MenuScript.Update): Timer goes from 0 to 3000
-    /// at 20 a second of game time, Blend is 1 by night and 0 by day with the dusk and dawn
-    /// between, and each wrap of Timer starts a new day.
+    /// at 20 a second of game time, Blend follows it (MenuScript.SkyBlend), and each wrap of Timer
+    /// starts a new day.
     /// </summary>
     void Update()
     {
         NullComponentFuller();
         Timer += Time.deltaTime * 20;
-        if (Timer > 350 && Timer < 800)
-            Blend = 1 - ((Timer - 350) / 450);
-        if (Timer > 2000 && Timer < 2700)
-            Blend = (Timer - 2000) / 700;
-        if (Timer < 350 || Timer > 2700)
-            Blend = 1;
-        if (Timer > 800 && Timer < 2000)
-            Blend = 0;
+        Blend = MenuScript.SkyBlend(Timer, Blend);
         if (Blend > 0.5f)
             SunsetBlend = (1 - Blend) * 2;
         if (Timer > 3000)

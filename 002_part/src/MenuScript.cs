@@ -75,22 +75,7 @@ public class MenuScript : MonoBehaviour
 		Monitor.ApplyResolution();
 		Cursor.visible = false;
 		Time1 += Time.deltaTime * 20;
-		if (Time1 > 350 && Time1 < 800)
-		{
-			Blend = 1 - ((Time1 - 350)/450);
-		}
-		if (Time1 > 2000 && Time1 < 2700)
-		{
-			Blend = (Time1 - 2000)/700;
-		}
-		if (Time1 < 350 || Time1 > 2700)
-		{
-			Blend = 1;
-		}
-		if (Time1 > 800 && Time1 < 2000)
-		{
-			Blend = 0;
-		}
+		Blend = SkyBlend(Time1, Blend);
 		if (Time1 > 3000)
 		{
 			Time1 = 0;
@@ -133,6 +118,32 @@ public class MenuScript : MonoBehaviour
 		{
 			transform.GetComponent<AudioSource>().volume = Ctrl.GetComponent<ControlScript>().music;
 		}
+	}
+
+	/// <summary>
+	/// The sky's blend at a time of the 3000-long day: 1 by night, 0 by day, with dusk and dawn
+	/// between; at the exact edges of those parts the blend given is kept. The game scene's day
+	/// clock (DayNightScript.Update) runs the same cycle.
+	/// </summary>
+	public static float SkyBlend(float Time1, float Blend)
+	{
+		if (Time1 > 350 && Time1 < 800)
+		{
+			Blend = 1 - ((Time1 - 350)/450);
+		}
+		if (Time1 > 2000 && Time1 < 2700)
+		{
+			Blend = (Time1 - 2000)/700;
+		}
+		if (Time1 < 350 || Time1 > 2700)
+		{
+			Blend = 1;
+		}
+		if (Time1 > 800 && Time1 < 2000)
+		{
+			Blend = 0;
+		}
+		return Blend;
 	}
 
 	void OnApplicationQuit()
