@@ -1,4 +1,5 @@
 // Prefabs of animals and the fog of war, as the build holds them (see Scenes.Spec).
+using System;
 using System.Collections.Generic;
 
 namespace LiHHost
@@ -7,6 +8,22 @@ namespace LiHHost
     {
         static readonly Spec[] NatureSpecs =
         {
+            // CloudSpawn's animals: counted by tag, deer and bears by specialization (3, 4).
+            S("animal", "AnimalScript", "animal", null, "specialization=1"),
+            S("deer", "AnimalScript", "deer", null, "specialization=3"),
+            S("bear", "AnimalScript", "bear", null, "specialization=4"),
+            S("rabbit", "RabbitScript", "rabbit"),
+            // The birds a villager's chopping scares off a tree.
+            S("birdy", "BirdyScript", "Untagged"),
+        };
+
+        // Components the prefabs of these scripts carry besides the kit: the scripts get them.
+        static readonly Dictionary<Type, Type[]> NatureCarried = new Dictionary<Type, Type[]>
+        {
+            { typeof(AnimalScript), new[] { typeof(BlendScript) } },
+            { typeof(RabbitScript), new[] { typeof(BlendScript) } },
+            { typeof(FogHider), new[] { typeof(UnityEngine.MeshRenderer) } },
+            { typeof(HazePivotScript), new[] { typeof(PivotScript) } },
         };
     }
 }

@@ -89,7 +89,7 @@ namespace LiHHost
         {
             var prefab = Player.Prefab(name);
             prefab.tag = tag;
-            foreach (var t in Kit.Concat(new[] { script })) Fill(Player.Add(prefab, t));
+            foreach (var t in Kit.Concat(Carried(script)).Concat(new[] { script })) Fill(Player.Add(prefab, t));
             foreach (var v in values)
             {
                 var kv = v.Split(new[] { '=' }, 2);
@@ -101,6 +101,9 @@ namespace LiHHost
             }
             return prefab;
         }
+
+        // Components a script's prefab carries besides the kit (the script gets them), by part (Scenes.*.cs).
+        static Type[] Carried(Type script) { Type[] t; return NatureCarried.TryGetValue(script, out t) ? t : Type.EmptyTypes; }
 
         // ---- Inspector values ----
         // What the engine gives a script's serialized fields that the scene leaves unset: empty

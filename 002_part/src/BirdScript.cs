@@ -9,7 +9,7 @@ public class BirdScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(ratusha == null) ratusha = GameObject.Find("ratusha");
+		if(ratusha == null) ratusha = GameObject.FindGameObjectWithTag("ratusha");
 		transform.Translate(Vector2.right * Time.deltaTime * 1.5f);
 		// Only horizontal distance from the ratusha counts, since its x is paired with the bird's
 		// own y; the bird is removed beyond 1300 units.

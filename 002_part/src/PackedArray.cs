@@ -235,7 +235,7 @@ public class PackedArray
         int x;
         if (point.x < 0)
         {
-            x = (point.x / Area.Size) - 1;
+            x = ((point.x + 1) / Area.Size) - 1;
         }
         else
         {
@@ -246,7 +246,7 @@ public class PackedArray
         int y;
         if (point.y < 0)
         {
-            y = (point.y / Area.Size) - 1;
+            y = ((point.y + 1) / Area.Size) - 1;
         }
         else
         {
