@@ -88,18 +88,11 @@ namespace LiHHost
 
         // A prefab as the build holds it: the kit of engine components and the script, its
         // Inspector values filled.
-        // Engine components that a script's object carries besides the kit.
-        static readonly Dictionary<string, Type> Extra = new Dictionary<string, Type>
-        {
-            { "ParticleBlend", typeof(ParticleSystemRenderer) }, { "SoilScript", typeof(GrassWindScript) },
-        };
-
         public static GameObject Prefab(string name, string tag, Type script, params string[] values)
         {
             var prefab = Player.Prefab(name);
             prefab.tag = tag;
-            Type extra;
-            foreach (var t in Kit.Concat(Extra.TryGetValue(script.Name, out extra) ? new[] { extra, script } : new[] { script })) Fill(Player.Add(prefab, t));
+            foreach (var t in Kit.Concat(Carried(script)).Concat(new[] { script })) Fill(Player.Add(prefab, t));
             foreach (var v in values)
             {
                 var kv = v.Split(new[] { '=' }, 2);
@@ -110,6 +103,13 @@ namespace LiHHost
                     f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
             }
             return prefab;
+        }
+
+        // Components a script's prefab carries besides the kit (the script gets them), by part (Scenes.*.cs).
+        static Type[] Carried(Type script)
+        {
+            Type[] t;
+            return GameCarried.TryGetValue(script, out t) || NatureCarried.TryGetValue(script, out t) ? t : Type.EmptyTypes;
         }
 
         // ---- Inspector values ----

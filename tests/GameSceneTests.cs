@@ -15,8 +15,7 @@ namespace LiH.Tests
         static GameSession Loaded()
         {
             var g = new GameSession();
-            WorldTests.NewGame(g);
-            g.In(() => DNS().stargui = 27);
+            WorldTests.PastIntro(g);
             return g;
         }
 
@@ -110,8 +109,6 @@ namespace LiH.Tests
                 Assert.Equal("6", g.In(() => Camera.main.orthographicSize.ToString("0.##")));
                 g.Do("scroll -0.5");
                 Assert.Equal("6", g.In(() => Camera.main.orthographicSize.ToString("0.##")));
-                g.In(() => DNS().flagchoose = true);
-                g.Do("frames 1");
                 Assert.Equal(1f, g.In(() => Time.timeScale));
                 g.In(() => DNS().paused = true);
                 g.Do("frames 1");

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using UnityEngine.StandIn;
 
@@ -26,10 +27,8 @@ namespace LiH.Tests
                 domain = AppDomain.CreateDomain("game", null, AppDomain.CurrentDomain.SetupInformation);
                 remote = (Remote)domain.CreateInstanceAndUnwrap(typeof(Remote).Assembly.FullName, typeof(Remote).FullName);
             }
-            var all = new string[args.Length + 1];
-            all[0] = Data;
-            args.CopyTo(all, 1);
-            remote.Start(all);
+            // A fixed seed, so that a run's random rolls are the same each time.
+            remote.Start(new[] { Data, "--seed", "1" }.Concat(args).ToArray());
         }
 
         public static string NewDataFolder()

@@ -17,6 +17,13 @@ namespace LiH.Tests
         // The menu's New Game on the first empty slot, through the loading screen into the game.
         public static void NewGame(GameSession g) { g.Do("key Escape", "gui click play", "gui click \"New Game\"", "frames 45"); }
 
+        // Then past the intro, as a loaded world is (DayNightScript's Load: stargui 27, flagchoose).
+        public static void PastIntro(GameSession g)
+        {
+            NewGame(g);
+            g.In(() => { var d = DNS(); d.stargui = 27; d.flagchoose = true; return 0; });
+        }
+
         [Fact]
         public void G4_NewGameOnASlotThenGameNThenDeleteAfterConfirmation()
         {
