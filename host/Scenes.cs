@@ -92,7 +92,7 @@ namespace LiHHost
         {
             var prefab = Player.Prefab(name);
             prefab.tag = tag;
-            foreach (var t in Kit.Concat(new[] { script })) Fill(Player.Add(prefab, t));
+            foreach (var t in Kit.Concat(Carried(script)).Concat(new[] { script })) Fill(Player.Add(prefab, t));
             foreach (var v in values)
             {
                 var kv = v.Split(new[] { '=' }, 2);
