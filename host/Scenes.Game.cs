@@ -8,13 +8,19 @@ namespace LiHHost
     {
         static readonly Spec[] GameSpecs =
         {
+            // What towers shoot (BuildingScript.Shoot aims the ArrowScript).
+            S("arrow", "ArrowScript", "Untagged"),
+            // The villager a refugee (TravelerScript type 1) becomes at the town hall.
+            S("sockman", "Aborigen", "man", "sockman", "gender=1", "child=0"),
         };
 
-        // Components the prefabs of these scripts carry besides the kit: the scripts get them.
+        // Components the prefabs of these scripts carry besides the kit: the scripts get them
+        // (raiders and traders switch their BlendScript with their visibility).
         static readonly Dictionary<Type, Type[]> GameCarried = new Dictionary<Type, Type[]>
         {
             { typeof(ParticleBlend), new[] { typeof(UnityEngine.ParticleSystemRenderer) } },
             { typeof(SoilScript), new[] { typeof(GrassWindScript) } },
+            { typeof(OrcScript), new[] { typeof(BlendScript) } },
         };
     }
 }
