@@ -89,7 +89,7 @@ namespace LiHHost
         {
             var prefab = Player.Prefab(name);
             prefab.tag = tag;
-            foreach (var t in Kit.Concat(new[] { script })) Fill(Player.Add(prefab, t));
+            foreach (var t in Kit.Concat(Carried(script)).Concat(new[] { script })) Fill(Player.Add(prefab, t));
             foreach (var v in values)
             {
                 var kv = v.Split(new[] { '=' }, 2);
@@ -164,6 +164,8 @@ namespace LiHHost
             {
                 var child = Player.Child(c.gameObject, field);
                 Player.Add(child, typeof(SpriteRenderer));
+                Type[] kit;
+                if (ChildKits.TryGetValue(field, out kit)) foreach (var t in kit) Fill(Player.Add(child, t));
                 return child;
             }
             if (!PrefabFields.TryGetValue(c.GetType().Name, out list) || !list.Split(' ').Contains(field)) return null;
@@ -189,7 +191,7 @@ namespace LiHHost
         static GameObject Known(string field)
         {
             var spec = Specs().FirstOrDefault(x => x.Field == field);
-            return spec == null ? null : Prefab(spec.Name, spec.Tag, typeof(MenuScript).Assembly.GetType(spec.Script, true), spec.Values);
+            return spec == null ? null : spec.Script == null ? Player.Prefab(spec.Name) : Prefab(spec.Name, spec.Tag, typeof(MenuScript).Assembly.GetType(spec.Script, true), spec.Values);
         }
 
         static GameObject Blank(string name)

@@ -1,6 +1,14 @@
 using UnityEngine;
 
 public partial class Aborigen : MonoBehaviour {
+	// A villager's frame: the nap it was sent to, and the tree or stone work (codes as in Start)
+	// or the weeding it was given; the clips' events (AxeSound, PickSound) run the work timer down.
+	void Update () {
+		if (sleepbool) Sleep();
+		if (workbool && (work == 1 || work == 3) && tree != null) Working();
+		if (workbool && (work == 2 || work == 4 || work == 5) && stone != null) Mining();
+		if (plantsbool && plants.Count > 0) Deplanting();
+	}
 	void Sleep(){
 		// Any active task or state cancels the nap and sets sleep back to 100.
 		if (!fight && !post && !swim && !tropic && !drinking && !carrying && !bushbool && !workbool && !stonebool && !sex && !hunting) {
