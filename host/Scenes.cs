@@ -69,6 +69,7 @@ namespace LiHHost
             var dns = cam.GetComponent<DayNightScript>();
             dns.sunset = sunset;
             dns.ratusha = ratusha;
+            AddResourceSpawner();
             // What a world's save holds besides SaveLoad's values: the objects of these tags, with
             // these scripts' fields.
             var save = cam.GetComponent<SaveEntropy>();
@@ -89,7 +90,8 @@ namespace LiHHost
         {
             var prefab = Player.Prefab(name);
             prefab.tag = tag;
-            foreach (var t in Kit.Concat(Carried(script)).Concat(new[] { script })) Fill(Player.Add(prefab, t));
+            foreach (var t in Kit.Concat(new[] { script })) Fill(Player.Add(prefab, t));
+            Dress(prefab, script);
             foreach (var v in values)
             {
                 var kv = v.Split(new[] { '=' }, 2);
@@ -164,13 +166,13 @@ namespace LiHHost
             {
                 var child = Player.Child(c.gameObject, field);
                 Player.Add(child, typeof(SpriteRenderer));
-                Type[] kit;
-                if (ChildKits.TryGetValue(field, out kit)) foreach (var t in kit) Fill(Player.Add(child, t));
                 return child;
             }
             if (!PrefabFields.TryGetValue(c.GetType().Name, out list) || !list.Split(' ').Contains(field)) return null;
             GameObject p;
-            if (!prefabs.TryGetValue(field, out p)) prefabs[field] = p = Known(field) ?? Blank(field);
+            // A spec named "Script.field" holds for that script's field only.
+            string key = Specs().Any(x => x.Field == c.GetType().Name + "." + field) ? c.GetType().Name + "." + field : field;
+            if (!prefabs.TryGetValue(key, out p)) prefabs[key] = p = Known(key) ?? Blank(field);
             return p;
         }
 
