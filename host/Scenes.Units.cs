@@ -20,24 +20,48 @@ namespace LiHHost
             S("mushroom", "ObjectScript", "mushroom", "mushroom", "plant=4"),
             S("palm", "ObjectScript", "tropictree"),
             S("ironstone", "ObjectScript", "tropicstone", "ironstone", "plant=4"),
+            // The hero's banners (FlagScript): the paladin's gives defence, the demon's torch rage.
+            S("flag", "FlagScript", "Untagged"),
+            S("dflag", "FlagScript", "Untagged", "dflag", "type=1"),
         };
 
-        // The game scene's spawner that grows trees, stones, bushes and mushrooms back (CloudSpawn).
-        static void AddResourceSpawner() { Make("CloudSpawn", "Untagged", typeof(CloudSpawn)); }
+        // Objects of the game scene: the spawner that grows trees, stones, bushes and mushrooms
+        // back (CloudSpawn), the flag that marks where the hero walks (HeroScript: tag flagg) and the
+        // source of the units' announcements (tag AS).
+        static void AddUnitsObjects()
+        {
+            Make("CloudSpawn", "Untagged", typeof(CloudSpawn));
+            Make("flagg", "flagg", typeof(SpriteRenderer), typeof(Animator)).transform.position = new Vector3(0, 60, 4);
+            Make("AS", "AS", typeof(AudioSource));
+        }
 
         // What a prefab of these scripts carries beside its script and the kit: the world's objects
-        // their BlendScript (ObjectScript reads it); a villager its task icon over its head
-        // (IconScript, on the spriteobj child) and the sack that shows what it carries (SackScript).
+        // their BlendScript (ObjectScript reads it); villagers and soldiers a head (Headscript; a
+        // soldier finds it by the name "head "); a villager its task icon over its head (IconScript,
+        // on the spriteobj child) and the sack that shows what it carries (SackScript); the hero a
+        // suit (SuitScript).
         static void Dress(GameObject prefab, Type script)
         {
             if (script == typeof(ObjectScript)) Fill(Player.Add(prefab, typeof(BlendScript)));
+            if (script == typeof(Aborigen) || script == typeof(SoldierScript))
+            {
+                var head = Wear(prefab, "head ", typeof(Headscript));
+                if (script == typeof(Aborigen)) prefab.GetComponent<Aborigen>().headobj = head;
+            }
+            if (script == typeof(HeroScript)) Wear(prefab, "suit", typeof(SuitScript));
             if (script != typeof(Aborigen)) return;
             var icon = prefab.transform.Find("spriteobj").gameObject;
             Player.Add(icon, typeof(BoxCollider2D));
             Fill(Player.Add(icon, typeof(IconScript)));
-            var sack = Player.Child(prefab, "sack");
-            Player.Add(sack, typeof(SpriteRenderer));
-            Fill(Player.Add(sack, typeof(SackScript)));
+            Wear(prefab, "sack", typeof(SackScript));
+        }
+
+        static GameObject Wear(GameObject unit, string name, Type script)
+        {
+            var child = Player.Child(unit, name);
+            Player.Add(child, typeof(SpriteRenderer));
+            Fill(Player.Add(child, script));
+            return child;
         }
     }
 }

@@ -69,7 +69,7 @@ namespace LiHHost
             var dns = cam.GetComponent<DayNightScript>();
             dns.sunset = sunset;
             dns.ratusha = ratusha;
-            AddResourceSpawner();
+            AddUnitsObjects();
             // What a world's save holds besides SaveLoad's values: the objects of these tags, with
             // these scripts' fields.
             var save = cam.GetComponent<SaveEntropy>();

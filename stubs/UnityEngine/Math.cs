@@ -159,12 +159,9 @@ namespace UnityEngine
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
         public Vector2 size { get { return new Vector2(width, height); } }
         internal Vector2 center { get { return new Vector2(x + width / 2, y + height / 2); } }
-        // Unity's rule: x in [xMin, xMax), y in [yMin, yMax), for negative sizes too.
-        public bool Contains(Vector2 p)
-        {
-            float x0 = Math.Min(x, x + width), x1 = Math.Max(x, x + width), y0 = Math.Min(y, y + height), y1 = Math.Max(y, y + height);
-            return p.x >= x0 && p.x < x1 && p.y >= y0 && p.y < y1;
-        }
+        // Unity's rule: x in [xMin, xMax), y in [yMin, yMax) with xMin = x, xMax = x + width: a
+        // rectangle of negative size holds no point (only Unity's Contains(p, allowInverse) takes those).
+        public bool Contains(Vector2 p) { return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height; }
         public bool Contains(Vector3 p) { return Contains(new Vector2(p.x, p.y)); }
         public override string ToString() { return string.Format("(x:{0:F0}, y:{1:F0}, w:{2:F0}, h:{3:F0})", x, y, width, height); }
     }
