@@ -36,13 +36,14 @@ namespace LiHHost
         }
 
         // What a prefab of these scripts carries beside its script and the kit: the world's objects
-        // their BlendScript (ObjectScript reads it); villagers and soldiers a head (Headscript; a
-        // soldier finds it by the name "head "); a villager its task icon over its head (IconScript,
-        // on the spriteobj child) and the sack that shows what it carries (SackScript); the hero a
-        // suit (SuitScript).
+        // their BlendScript (ObjectScript reads it), soil its grass (GrassWindScript); villagers and
+        // soldiers a head (Headscript; a soldier finds it by the name "head "); a villager its task
+        // icon over its head (IconScript, on the spriteobj child) and the sack that shows what it
+        // carries (SackScript); the hero a suit (SuitScript).
         static void Dress(GameObject prefab, Type script)
         {
             if (script == typeof(ObjectScript)) Fill(Player.Add(prefab, typeof(BlendScript)));
+            if (script == typeof(SoilScript)) Player.Add(prefab, typeof(GrassWindScript));
             if (script == typeof(Aborigen) || script == typeof(SoldierScript))
             {
                 var head = Wear(prefab, "head ", typeof(Headscript));
