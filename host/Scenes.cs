@@ -72,6 +72,7 @@ namespace LiHHost
             var dns = cam.GetComponent<DayNightScript>();
             dns.sunset = sunset;
             dns.ratusha = ratusha;
+            AddUnitsObjects();
             // What a world's save holds besides SaveLoad's values: the objects of these tags, with
             // these scripts' fields.
             var save = cam.GetComponent<SaveEntropy>();
@@ -93,6 +94,7 @@ namespace LiHHost
             var prefab = Player.Prefab(name);
             prefab.tag = tag;
             foreach (var t in Kit.Concat(Carried(script)).Concat(new[] { script })) Fill(Player.Add(prefab, t));
+            Dress(prefab, script);
             foreach (var v in values)
             {
                 var kv = v.Split(new[] { '=' }, 2);
@@ -109,7 +111,7 @@ namespace LiHHost
         static Type[] Carried(Type script)
         {
             Type[] t;
-            return GameCarried.TryGetValue(script, out t) || NatureCarried.TryGetValue(script, out t) ? t : Type.EmptyTypes;
+            return GameCarried.TryGetValue(script, out t) || UnitCarried.TryGetValue(script, out t) || NatureCarried.TryGetValue(script, out t) ? t : Type.EmptyTypes;
         }
 
         // ---- Inspector values ----
@@ -181,7 +183,9 @@ namespace LiHHost
             }
             if (!PrefabFields.TryGetValue(c.GetType().Name, out list) || !list.Split(' ').Contains(field)) return null;
             GameObject p;
-            if (!prefabs.TryGetValue(field, out p)) prefabs[field] = p = Known(field) ?? Blank(field);
+            // A spec named "Script.field" holds for that script's field only.
+            string key = Specs().Any(x => x.Field == c.GetType().Name + "." + field) ? c.GetType().Name + "." + field : field;
+            if (!prefabs.TryGetValue(key, out p)) prefabs[key] = p = Known(key) ?? Blank(field);
             return p;
         }
 
@@ -202,7 +206,7 @@ namespace LiHHost
         static GameObject Known(string field)
         {
             var spec = Specs().FirstOrDefault(x => x.Field == field);
-            return spec == null ? null : Prefab(spec.Name, spec.Tag, typeof(MenuScript).Assembly.GetType(spec.Script, true), spec.Values);
+            return spec == null ? null : spec.Script == null ? Player.Prefab(spec.Name) : Prefab(spec.Name, spec.Tag, typeof(MenuScript).Assembly.GetType(spec.Script, true), spec.Values);
         }
 
         static GameObject Blank(string name)

@@ -8,6 +8,8 @@ namespace LiH.Tests
     public class NatureTests
     {
         static GameObject Get(string name) { return GameObject.Find(name + "(Clone)"); }
+        // The scene's spawner out of the way, so that the animals counted are the ones placed.
+        static int NoSpawner() { Object.Destroy(GameObject.Find("CloudSpawn")); return 0; }
         static string X(string name) { var g = GameObject.FindGameObjectsWithTag(name).FirstOrDefault() ?? GameObject.Find(name + "(Clone)"); return g == null ? "gone" : g.transform.position.x.ToString("0.0"); }
         // The alpha of a texel of a drawn texture (the stand-in keeps the pixels it was given).
         static float Alpha(Texture2D t, int x, int y) { return ((Color[])typeof(Texture2D).GetField("pixels", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(t))[y * t.width + x].a; }
@@ -18,6 +20,7 @@ namespace LiH.Tests
             using (var g = new GameSession())
             {
                 WorldTests.PastIntro(g);
+                g.In(NoSpawner);
                 g.Do("place AnimalScript animal 2 -1.91 specialization=1", "frames 100");
                 Assert.NotEqual("2.0", g.In(() => X("animal")));
                 g.Do("place AnimalScript deer 40 -1.66 specialization=3",
@@ -49,6 +52,7 @@ namespace LiH.Tests
             using (var g = new GameSession())
             {
                 WorldTests.NewGame(g);
+                g.In(NoSpawner);
                 g.Do("place BuildingScript pigfarm -3 -1.9 name=pen hp=100", "place AnimalScript animal 0 -1.91 specialization=1 tamed=true", "frames 300");
                 Assert.Equal("True False 9", g.In(() => { var a = GameObject.FindGameObjectWithTag("animal").GetComponent<AnimalScript>(); return a.prisoned + " " + a.farm.GetComponent<BuildingScript>().empty + " " + a.transform.position.z; }));
                 g.In(() => GameObject.FindGameObjectWithTag("pigfarm").GetComponent<BuildingScript>().alive = 0);

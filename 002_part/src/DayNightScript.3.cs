@@ -14,6 +14,10 @@ public partial class DayNightScript : MonoBehaviour {
     void Update()
     {
         NullComponentFuller();
+        // The start idle runs out at 60 ticks a second, as DesertScript's does; the villagers'
+        // panels wait for it (Aborigen's OnGUI).
+        if (starttimer > 0)
+            starttimer -= Time.deltaTime * 60;
         Timer += Time.deltaTime * 20;
         Blend = MenuScript.SkyBlend(Timer, Blend);
         if (Blend > 0.5f)
