@@ -23,7 +23,8 @@ namespace LiHHost
   gui                           show what the last frame's GUI drew
   gui click LABEL [N]           click the Nth control drawn with that text, texture or skin name
   place SCRIPT TAG X Y [FIELD=VALUE ...]   place an object carrying the script, with that tag, at
-                                a world point, its prefab holding those values (name=... names it)
+                                a world point, its prefab holding those values (name=... names it;
+                                an object field takes a scene object's name, e.g. bereg=bereg)
   show [NAME]                   show an object's components and fields (NAME or #tag); no
                                 NAME lists the scene's objects
   quit                          quit the game (Application.Quit) and end";

@@ -74,6 +74,7 @@ namespace LiHHost
             var save = cam.GetComponent<SaveEntropy>();
             save.Patterns = Saved.Select(p => Prefab(p.Key, p.Key, p.Value)).ToArray();
             save.AllowedComponents = Saved.Select(p => p.Value.Name).Distinct().ToArray();
+            BuildRaids(dns);
         }
 
         static readonly KeyValuePair<string, Type>[] Saved =
@@ -89,7 +90,7 @@ namespace LiHHost
         {
             var prefab = Player.Prefab(name);
             prefab.tag = tag;
-            foreach (var t in Kit.Concat(new[] { script })) Fill(Player.Add(prefab, t));
+            foreach (var t in Kit.Concat(new[] { script }).Concat(Carried(script))) Fill(Player.Add(prefab, t));
             foreach (var v in values)
             {
                 var kv = v.Split(new[] { '=' }, 2);
@@ -97,7 +98,7 @@ namespace LiHHost
                 var f = script.GetField(kv[0]);
                 if (f == null) throw new ArgumentException(script.Name + " has no field " + kv[0]);
                 f.SetValue(prefab.GetComponents(script)[0],
-                    f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    f.FieldType == typeof(GameObject) ? GameObject.Find(kv[1]) : f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
             }
             return prefab;
         }
@@ -168,7 +169,9 @@ namespace LiHHost
             }
             if (!PrefabFields.TryGetValue(c.GetType().Name, out list) || !list.Split(' ').Contains(field)) return null;
             GameObject p;
-            if (!prefabs.TryGetValue(field, out p)) prefabs[field] = p = Known(field) ?? Blank(field);
+            // A spec named "Script.field" is that script's own prefab (e.g. the archers' arrow).
+            var key = Specs().Any(x => x.Field == c.GetType().Name + "." + field) ? c.GetType().Name + "." + field : field;
+            if (!prefabs.TryGetValue(key, out p)) prefabs[key] = p = Known(key) ?? Blank(field);
             return p;
         }
 
