@@ -95,7 +95,14 @@ namespace LiH.Tests
                 g.Do("place Aborigen man 3 -1.7 gender=1 child=0 hp=100", "place Aborigen man -30 -1.7 gender=1 child=0 hp=100 dungeon=true",
                     "place OrcScript nordaxe 4 -1.8 specialization=2 type=0 damage=10", "place BanditScript bandit 10 -1.8 specialization=1 hp=100",
                     "place DesertScript desert -10 -1.8 specialization=1 type=3 hp=60", "place AborigenScript aborigen 20 -1.8 specialization=3 speed=0.75",
-                    "place NordScript nord -20 -1.8", "place CoboldScript cobold -28 -1.8", "place NecrScript necromancer 30 -1.8 hp=100", "frames 30");
+                    "place NordScript nord -20 -1.8", "place NecrScript necromancer 30 -1.8 hp=100",
+                    "place DwarfScript dwarfwar -60 -1.8 type=1 specialization=1", "place CoboldScript cobold -56 -1.8 mining=true");
+                // A mine's spawner lets its cobold go; the cobold goes for the settler in the dungeon.
+                g.In(() => { LiHHost.Program.Place("CoboldScript", "cobold", -28, -1.8f).transform.SetParent(LiHHost.Program.Place("MineSpawnerScript", "spawner", -28, -1.8f).transform); return 0; });
+                g.Do("frames 30");
+                Assert.Equal("0 True", g.In(() => Count("spawner") + " " + GameObject.FindGameObjectsWithTag("cobold").Any(c => c.transform.parent == null && c.GetComponent<CoboldScript>().near.name.StartsWith("Aborigen"))));
+                // A dwarf shoots bullets at the cobold in the mine.
+                Assert.True(g.In(() => One<DwarfScript>("dwarfwar").fight && Player.AllObjects().Any(o => o.GetComponent<ArrowScript>() != null && o.GetComponent<ArrowScript>().bullet == 1)));
                 // The store's check in OrcScript.Start stands: without it Start stops early (obj stays unset), yet the raider acts.
                 Assert.Equal("True True", g.In(() => (One<OrcScript>("nordaxe").obj == null) + " " + (One<OrcScript>("nordaxe").near.tag == "man")));
                 Assert.Equal("99 99 59 69 79", g.In(() => string.Join(" ", new[] { "nordaxe", "bandit", "desert", "aborigen", "nord" }.Select(t =>
@@ -107,12 +114,13 @@ namespace LiH.Tests
                 g.In(() =>
                 {
                     foreach (var d in Player.AllObjects().SelectMany(o => o.GetComponents(typeof(MonoBehaviour)).OfType<IDamagable>())) d.Damage(1000);
-                    One<CoboldScript>("cobold").Damage(1000);
+                    foreach (var c in GameObject.FindGameObjectsWithTag("cobold")) c.GetComponent<CoboldScript>().Damage(1000);
+                    One<DwarfScript>("dwarfwar").hp = 0;
                     One<NecrScript>("necromancer").Damage(1000);
                     return 0;
                 });
                 g.Do("frames 330");
-                Assert.Equal(0, g.In(() => new[] { "nordaxe", "bandit", "desert", "aborigen", "nord", "cobold", "necromancer" }.Sum(t => Count(t))));
+                Assert.Equal(0, g.In(() => new[] { "nordaxe", "bandit", "desert", "aborigen", "nord", "cobold", "necromancer", "dwarfwar" }.Sum(t => Count(t))));
                 // The raider's last target was a settler: a kill. The necromancer's death ends its season.
                 Assert.Equal("1 1 True 1", g.In(() => DNS().nordskilled + " " + DNS().killed + " " + DNS().necrdead + " " + DNS().days));
                 g.In(() => SteamManager.Initialized = true);
