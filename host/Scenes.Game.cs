@@ -8,8 +8,6 @@ namespace LiHHost
     {
         static readonly Spec[] GameSpecs =
         {
-            // What towers shoot (BuildingScript.Shoot aims the ArrowScript).
-            S("arrow", "ArrowScript", "Untagged"),
             // The villager a refugee (TravelerScript type 1) becomes at the town hall.
             S("sockman", "Aborigen", "man", "sockman", "gender=1", "child=0"),
         };

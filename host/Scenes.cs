@@ -78,6 +78,7 @@ namespace LiHHost
             var save = cam.GetComponent<SaveEntropy>();
             save.Patterns = Saved.Select(p => Prefab(p.Key, p.Key, p.Value)).ToArray();
             save.AllowedComponents = Saved.Select(p => p.Value.Name).Distinct().ToArray();
+            BuildRaids(dns);
         }
 
         static readonly KeyValuePair<string, Type>[] Saved =
@@ -102,7 +103,7 @@ namespace LiHHost
                 var f = script.GetField(kv[0]);
                 if (f == null) throw new ArgumentException(script.Name + " has no field " + kv[0]);
                 f.SetValue(prefab.GetComponents(script)[0],
-                    f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    f.FieldType == typeof(GameObject) ? GameObject.Find(kv[1]) : f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
             }
             return prefab;
         }
@@ -111,7 +112,8 @@ namespace LiHHost
         static Type[] Carried(Type script)
         {
             Type[] t;
-            return GameCarried.TryGetValue(script, out t) || UnitCarried.TryGetValue(script, out t) || NatureCarried.TryGetValue(script, out t) ? t : Type.EmptyTypes;
+            return GameCarried.TryGetValue(script, out t) || UnitCarried.TryGetValue(script, out t) || EnemyCarried.TryGetValue(script, out t)
+                || NatureCarried.TryGetValue(script, out t) ? t : Type.EmptyTypes;
         }
 
         // ---- Inspector values ----
@@ -183,7 +185,7 @@ namespace LiHHost
             }
             if (!PrefabFields.TryGetValue(c.GetType().Name, out list) || !list.Split(' ').Contains(field)) return null;
             GameObject p;
-            // A spec named "Script.field" holds for that script's field only.
+            // A spec named "Script.field" holds for that script's field only (e.g. the archers' arrow).
             string key = Specs().Any(x => x.Field == c.GetType().Name + "." + field) ? c.GetType().Name + "." + field : field;
             if (!prefabs.TryGetValue(key, out p)) prefabs[key] = p = Known(key) ?? Blank(field);
             return p;
