@@ -15,10 +15,10 @@ namespace LiH.Tests
         static int Count(string text, string what) { return Regex.Matches(text, Regex.Escape(what)).Count; }
 
         // The menu's New Game on the first empty slot, through the loading screen into the game.
-        public static void NewGame(GameSession g) { g.Do("key Escape", "gui click play", "gui click \"New Game\"", "frames 45"); }
+        internal static void NewGame(GameSession g) { g.Do("key Escape", "gui click play", "gui click \"New Game\"", "frames 45"); }
 
         // Then past the intro, as a loaded world is (DayNightScript's Load: stargui 27, flagchoose).
-        public static void PastIntro(GameSession g)
+        internal static void PastIntro(GameSession g)
         {
             NewGame(g);
             g.In(() => { var d = DNS(); d.stargui = 27; d.flagchoose = true; return 0; });
