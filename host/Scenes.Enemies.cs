@@ -50,14 +50,6 @@ namespace LiHHost
             S("MeteorScript.meteor", "ObjectScript", "meteorit", "meteorit"),
         };
 
-        // Components the prefabs of these scripts carry besides the kit: the scripts read their
-        // BlendScript from their own object without a check.
-        static readonly Dictionary<Type, Type[]> EnemyCarried = new Dictionary<Type, Type[]>
-        {
-            { typeof(CoboldScript), new[] { typeof(BlendScript) } },
-            { typeof(FireScript), new[] { typeof(BlendScript) } },
-        };
-
         // Places of the world the raiders and visitors look up: where visitors leave to ("Aim"),
         // the nord town hall and port the raid ship sails from and the shore it lands at, the
         // desert portals, the mine's two ends. Where the code gives a point it is used (the back

@@ -1,5 +1,4 @@
 // Prefabs of animals and the fog of war, as the build holds them (see Scenes.Spec).
-using System;
 using System.Collections.Generic;
 
 namespace LiHHost
@@ -15,15 +14,6 @@ namespace LiHHost
             S("rabbit", "RabbitScript", "rabbit"),
             // The birds a villager's chopping scares off a tree.
             S("birdy", "BirdyScript", "Untagged"),
-        };
-
-        // Components the prefabs of these scripts carry besides the kit: the scripts get them.
-        static readonly Dictionary<Type, Type[]> NatureCarried = new Dictionary<Type, Type[]>
-        {
-            { typeof(AnimalScript), new[] { typeof(BlendScript) } },
-            { typeof(RabbitScript), new[] { typeof(BlendScript) } },
-            { typeof(FogHider), new[] { typeof(UnityEngine.MeshRenderer) } },
-            { typeof(HazePivotScript), new[] { typeof(PivotScript) } },
         };
     }
 }

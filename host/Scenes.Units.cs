@@ -35,13 +35,6 @@ namespace LiHHost
             Make("AS", "AS", typeof(AudioSource));
         }
 
-        // Components the prefabs of these scripts carry besides the kit: the world's objects their
-        // BlendScript (ObjectScript reads it).
-        static readonly Dictionary<Type, Type[]> UnitCarried = new Dictionary<Type, Type[]>
-        {
-            { typeof(ObjectScript), new[] { typeof(BlendScript) } },
-        };
-
         // The children a prefab of these scripts carries: villagers and soldiers a head (Headscript; a soldier finds it by the name "head "); a villager its task
         // icon over its head (IconScript, on the spriteobj child) and the sack that shows what it
         // carries (SackScript); the hero a suit (SuitScript).

@@ -108,13 +108,24 @@ namespace LiHHost
             return prefab;
         }
 
-        // Components a script's prefab carries besides the kit (the script gets them), by part (Scenes.*.cs).
-        static Type[] Carried(Type script)
+        // Components a script's prefab carries besides the kit, where the script gets them from its
+        // own object without a check: BlendScript (units and the world's objects switch it with
+        // their visibility), soil its grass, particles their renderer, fog hiders their mesh, the
+        // haze's pivots their sway.
+        static readonly Dictionary<Type, Type[]> Carries = new Dictionary<Type, Type[]>
         {
-            Type[] t;
-            return GameCarried.TryGetValue(script, out t) || UnitCarried.TryGetValue(script, out t) || EnemyCarried.TryGetValue(script, out t)
-                || NatureCarried.TryGetValue(script, out t) ? t : Type.EmptyTypes;
-        }
+            { typeof(OrcScript), new[] { typeof(BlendScript) } },
+            { typeof(CoboldScript), new[] { typeof(BlendScript) } },
+            { typeof(FireScript), new[] { typeof(BlendScript) } },
+            { typeof(ObjectScript), new[] { typeof(BlendScript) } },
+            { typeof(AnimalScript), new[] { typeof(BlendScript) } },
+            { typeof(RabbitScript), new[] { typeof(BlendScript) } },
+            { typeof(SoilScript), new[] { typeof(GrassWindScript) } },
+            { typeof(ParticleBlend), new[] { typeof(ParticleSystemRenderer) } },
+            { typeof(FogHider), new[] { typeof(MeshRenderer) } },
+            { typeof(HazePivotScript), new[] { typeof(PivotScript) } },
+        };
+        static Type[] Carried(Type script) { Type[] t; return Carries.TryGetValue(script, out t) ? t : Type.EmptyTypes; }
 
         // ---- Inspector values ----
         // What the engine gives a script's serialized fields that the scene leaves unset: empty

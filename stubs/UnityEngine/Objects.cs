@@ -100,7 +100,7 @@ namespace UnityEngine
     {
         public void Invoke(string methodName, float time) { Player.Invoke(this, methodName, time); }
         public Coroutine StartCoroutine(System.Collections.IEnumerator routine) { return Player.StartCoroutine(this, routine); }
-        public Coroutine StartCoroutine(string methodName) { return Player.StartCoroutine(this, (System.Collections.IEnumerator)Player.Call(this, methodName)); }
+        public Coroutine StartCoroutine(string methodName) { return Player.StartCoroutine(this, (System.Collections.IEnumerator)Player.Send(this, methodName)); }
     }
 
     public sealed class Coroutine { }

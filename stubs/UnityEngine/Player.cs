@@ -135,7 +135,6 @@ namespace UnityEngine.StandIn
             try { return m.Invoke(b, args); }
             catch (TargetInvocationException e) { Exception(b, name, e.InnerException); return null; }
         }
-        internal static object Call(MonoBehaviour b, string name) { return Send(b, name); }
         static void Exception(MonoBehaviour b, string name, Exception e)
         {
             Log("exception", e.GetType().Name + ": " + e.Message + " (" + b.GetType().Name + "." + name + " on '" + b.name + "')\n" + e.StackTrace);
