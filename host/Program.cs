@@ -19,7 +19,8 @@ namespace LiHHost
   key NAME press|hold|release   a key (KeyCode name: Escape, Alpha1, W, ...); press lasts one frame
   mouse X Y | mouse over NAME   move the mouse to a screen point (pixels from the top left, as
                                 'gui' shows them) or over an object
-  click [left|right] [X Y | over NAME]   press and release a mouse button there
+  click [left|right] [X Y | over NAME] [press|hold|release]   a mouse button there; press (the
+                                default) is a click, hold keeps it down until release
   scroll AMOUNT                  turn the mouse wheel (positive zooms in) for one frame
   gui                           show what the last frame's GUI drew
   gui click LABEL [N]           click the Nth control drawn with that text, texture or skin name
@@ -82,8 +83,11 @@ namespace LiHHost
                 case "mouse": Aim(a, 1); Player.Frame(); break;
                 case "click":
                     int button = a.Count > 1 && a[1] == "right" ? 1 : 0;
+                    string act = "press";
+                    if (new[] { "press", "hold", "release" }.Contains(a[a.Count - 1])) { act = a[a.Count - 1]; a.RemoveAt(a.Count - 1); }
                     Aim(a, a.Count > 1 && (a[1] == "right" || a[1] == "left") ? 2 : 1);
-                    Click(button);
+                    if (act == "press") Click(button);
+                    else { Player.MouseButton(button, act == "hold"); Player.Frame(); }
                     break;
                 case "scroll": Player.Scroll(F(a[1])); Player.Frame(); break;
                 case "gui":

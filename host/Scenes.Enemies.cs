@@ -32,7 +32,7 @@ namespace LiHHost
             S("DayNightScript.skeleton", "OrcScript", "skeleton", "skeleton", "type=1", "specialization=2", "started=true", "damage=10"),
             S("skeletonarcher", "OrcScript", "skeletonarcher", "skeletonarcher", "type=1", "specialization=1", "started=true"),
             S("skeletonheavy", "OrcScript", "skeletonknight", "skeletonheavy", "type=3", "specialization=2", "started=true", "damage=10"),
-            S("nordaxe", "OrcScript", "nordaxe", "nordaxe", "specialization=2", "damage=10"),
+            S("nordaxe", "OrcScript", "nordaxe", "nordaxe", "specialization=2", "nordtype=1", "damage=10"),
             S("nordbow", "OrcScript", "nordbow", "nordbow", "specialization=1"),
             // Sea beasts climb out of the sea (exit): hound 0, crab 1, nagas 2 and 3.
             S("hound", "AborigenScript", "aborigen", "hound", "specialization=3", "type=0", "exit=true", "damage=15", "speed=0.75"),

@@ -1,6 +1,7 @@
 // Prefabs of villagers, hero, soldiers and the world's resources, as the build holds them (see Scenes.Spec).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.StandIn;
 
@@ -37,7 +38,8 @@ namespace LiHHost
 
         // The children a prefab of these scripts carries: villagers and soldiers a head (Headscript; a soldier finds it by the name "head "); a villager its task
         // icon over its head (IconScript, on the spriteobj child) and the sack that shows what it
-        // carries (SackScript); the hero a suit (SuitScript).
+        // carries (SackScript); the hero a suit (SuitScript); a building the fire that shows when
+        // it burns low (FireScript, which reads its parent's BuildingScript).
         static void Dress(GameObject prefab, Type script)
         {
             if (script == typeof(Aborigen) || script == typeof(SoldierScript))
@@ -46,6 +48,7 @@ namespace LiHHost
                 if (script == typeof(Aborigen)) prefab.GetComponent<Aborigen>().headobj = head;
             }
             if (script == typeof(HeroScript)) Wear(prefab, "suit", typeof(SuitScript));
+            if (script == typeof(BuildingScript)) Wear(prefab, "fire", typeof(FireScript));
             if (script != typeof(Aborigen)) return;
             var icon = prefab.transform.Find("spriteobj").gameObject;
             Player.Add(icon, typeof(BoxCollider2D));
@@ -57,7 +60,7 @@ namespace LiHHost
         {
             var child = Player.Child(unit, name);
             Player.Add(child, typeof(SpriteRenderer));
-            Fill(Player.Add(child, script));
+            foreach (var t in Carried(script).Concat(new[] { script })) Fill(Player.Add(child, t));
             return child;
         }
     }

@@ -61,6 +61,7 @@ namespace LiHHost
             Make("houseobj", "houseobj", typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(HouseobjScript));
             // The town hall: building type 9, whose loss ends the game.
             var ratusha = Make("ratusha", "ratusha", Kit.Concat(new[] { typeof(BuildingScript) }).ToArray());
+            Wear(ratusha, "fire", typeof(FireScript));
             ratusha.GetComponent<BuildingScript>().building = 9;
             ratusha.transform.position = new Vector3(0, -0.6f, 5);
             var cam = Make("Main Camera", "MainCamera", typeof(Camera), typeof(AudioSource), typeof(DayNightScript), typeof(SaveLoad),
@@ -69,6 +70,12 @@ namespace LiHHost
             // The night sky: stars place themselves around their parent.
             var stars = Make("stars", "Untagged");
             Make("star", "Untagged", typeof(SpriteRenderer), typeof(Animator), typeof(StarScript)).transform.SetParent(stars.transform);
+            // The background whose layer the camera's moves scroll, over the stretch of the map
+            // the code moves the camera on (x -635 to 68); the range and factor are plain picks.
+            var layer = Make("layer", "layer", typeof(SpriteRenderer), typeof(ParallaxLayer));
+            layer.transform.SetParent(Make("background", "Untagged", typeof(ParallaxBackground)).transform);
+            var parallax = layer.GetComponent<ParallaxLayer>();
+            parallax.x1 = 100; parallax.x2 = -700; parallax.parallaxFactor = 0.5f;
             var dns = cam.GetComponent<DayNightScript>();
             dns.sunset = sunset;
             dns.ratusha = ratusha;
@@ -129,9 +136,12 @@ namespace LiHHost
 
         // ---- Inspector values ----
         // What the engine gives a script's serialized fields that the scene leaves unset: empty
-        // strings, lists and arrays, new [Serializable] objects, and blank placeholder assets.
+        // strings, lists and arrays, new [Serializable] objects, blank placeholder assets, and the
+        // build's animator controller (Scenes.Clips.cs), also an animator's.
         public static void Fill(Component c)
         {
+            var animator = c as Animator;
+            if (animator != null) animator.runtimeAnimatorController = Controller("controller");
             if (c.GetType().Assembly == typeof(Component).Assembly) return;
             for (var t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -225,7 +235,7 @@ namespace LiHHost
         static GameObject Blank(string name)
         {
             var p = Player.Prefab(name);
-            foreach (var t in Kit) Player.Add(p, t);
+            foreach (var t in Kit) Fill(Player.Add(p, t));
             return p;
         }
 
@@ -240,8 +250,9 @@ namespace LiHHost
             if (t.IsArray) return Array.CreateInstance(t.GetElementType(), 0);
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
             if (t == typeof(Texture2D)) return new Texture2D(64, 64) { name = name };
+            if (t == typeof(RuntimeAnimatorController)) return Controller(name);
             if (t == typeof(Texture) || t == typeof(MovieTexture) || t == typeof(GUISkin) || t == typeof(AudioClip) || t == typeof(Sprite)
-                || t == typeof(Material) || t == typeof(RuntimeAnimatorController) || t == typeof(AnimationClip))
+                || t == typeof(Material) || t == typeof(AnimationClip))
             {
                 var o = (UnityEngine.Object)Activator.CreateInstance(t);
                 o.name = name;

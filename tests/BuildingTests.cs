@@ -20,20 +20,12 @@ namespace LiH.Tests
             return w;
         }
 
-        // Holds the left button on the drawn control with this texture for some frames: the
-        // trade panel counts while the button is held.
+        // Holds the left button on the drawn control with this texture for some frames (the host's
+        // click hold and release): the trade panel counts while the button is held.
         static void Hold(GameSession g, string texture, int frames)
         {
-            g.In(a =>
-            {
-                var r = System.Linq.Enumerable.First(Player.Drawn, c => c.Texture == (string)a[0]).Rect;
-                Player.MoveMouse(r.x + r.width / 2, Screen.height - (r.y + r.height / 2));
-                Player.MouseButton(0, true);
-                Player.Run((int)a[1]);
-                Player.MouseButton(0, false);
-                Player.Frame();
-                return 0;
-            }, new object[] { texture, frames });
+            var at = g.In(t => { var r = System.Linq.Enumerable.First(Player.Drawn, c => c.Texture == t).Rect; return (r.x + r.width / 2) + " " + (r.y + r.height / 2); }, texture);
+            g.Do("click " + at + " hold", "frames " + frames, "click release");
         }
 
         // A building near the town hall works only watered: nothing in the code fills
@@ -77,6 +69,10 @@ namespace LiH.Tests
                 g.In(() => { DNS().days = 3; return 0; });
                 g.Do("frames 1");
                 Assert.Equal("True False", g.In(() => B("chapel").watered + " " + B("house").watered));
+                // A building brought under a tenth of its hp shows its fire.
+                g.In(() => { B("house").hp = 6; return 0; });
+                g.Do("frames 1");
+                Assert.Equal("True False", g.In(() => B("house").transform.Find("fire").GetComponent<SpriteRenderer>().enabled + " " + B("chapel").transform.Find("fire").GetComponent<SpriteRenderer>().enabled));
                 // An empty chapel outside the tutorial shows notice 12 instead of opening.
                 g.Do("click over #chapel");
                 Assert.Equal("False True 12", g.In(() => DNS().chapelb + " " + DNS().showaut + " " + DNS().showautint));

@@ -30,8 +30,9 @@ namespace LiH.Tests
                     "place Aborigen man -40 -1.7 gender=1 child=0 hp=100 name=Camper", "place RandomSpawner spawner -40 -1.8 type=1",
                     "place Aborigen woman 68 -1.7 gender=0 child=0 hp=100 name=Victim", "place NecrScript necromancer 80 -1.8 hp=100 speed=1",
                     "frames 1500");
-                // The ship sails to the shore and drops a raider every 2 seconds that it moors.
-                Assert.Equal("130 3 True", g.In(() => { var d = One<OrcScript>("enemy"); return d.hp + " " + d.specialization + " " + (d.near.GetComponent<Aborigen>() == Settler("Tropic")); }));
+                // The ship sails to the shore and drops a raider every 2 seconds that it moors; they
+                // strike the settler on the shore, again as each attack clip ends, past 0 hp.
+                Assert.Equal("130 3 True", g.In(() => { var d = One<OrcScript>("enemy"); return d.hp + " " + d.specialization + " " + (Settler("Tropic").hp <= 0); }));
                 Assert.InRange(g.In(() => Count("enemy")), 2, 5);
                 // The camp's four foresters; those within 8 units went for the settler next to it.
                 Assert.Equal(4, g.In(() => GameObject.FindGameObjectsWithTag("bandit").Count(b => b.GetComponent<BanditScript>().forester)));

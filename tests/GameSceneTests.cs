@@ -37,6 +37,17 @@ namespace LiH.Tests
                 g.In(() => DNS().days = 20);
                 g.Do("frames 2");
                 Assert.Equal("wintersprite False", g.In(() => Get<SpriteRenderer>("soil").sprite.name + " " + Get<GrassWindScript>("soil").enabled));
+                // The day the ground turns to autumn, the season is told, game time held, until
+                // its countdown closes it; other days tell nothing.
+                g.In(() => { DNS().days = 12; DNS().Timer = 3000; return 0; });
+                g.Do("frames 1");
+                Assert.Contains("\"Here comes autumn...\"", g.Do("gui"));
+                Assert.Equal("13 0", g.In(() => DNS().days + " " + Time.timeScale));
+                g.Do("frames 190");
+                Assert.Equal("False 1", g.In(() => DNS().showaut + " " + Time.timeScale));
+                g.In(() => DNS().Timer = 3000);
+                g.Do("frames 1");
+                Assert.False(g.In(() => DNS().showaut));
             }
         }
 
@@ -89,7 +100,7 @@ namespace LiH.Tests
                 g.Do("frames 420");
                 Assert.False(g.In(() => DNS().showaut));
                 g.In(() => DNS().allwood = 60);
-                g.Do("frames 1");
+                Assert.Contains("[achievement] ID29 stored", g.Do("frames 1"));
                 Assert.Equal("ID29", g.In(() => string.Join(",", SteamUserStats.Stored)));
                 // A debug session leaves the player's stats alone.
                 g.In(() => { DNS().debug = true; DNS().allwood = 100; return 0; });
@@ -122,12 +133,6 @@ namespace LiH.Tests
             using (var g = Loaded())
             {
                 g.Do("place MouseScript pointer 0 0", "place ClickSound clicks 0 0");
-                g.In(() =>
-                {
-                    var back = LiHHost.Program.Place("ParallaxBackground", "back", 0, 0);
-                    LiHHost.Program.Place("ParallaxLayer", "layer", 0, 0, "x1=100", "x2=-100", "parallaxFactor=0.5").transform.SetParent(back.transform);
-                    return 0;
-                });
                 g.Do("click 1440 270", "frames 1");
                 Assert.True(g.In(() => (Vector3)(Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition) == GameObject.FindGameObjectWithTag("pointer").transform.position));
                 Assert.NotEqual(0f, g.In(() => GameObject.FindGameObjectWithTag("pointer").transform.position.x));

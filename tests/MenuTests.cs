@@ -59,7 +59,7 @@ namespace LiH.Tests
         }
 
         [Fact]
-        public void G1_DemoTutorialsSetTheTutorAndLoadTheLoadingScene()
+        public void G1_DemoTutorialsSetTheTutorThatTheGameSceneTakes()
         {
             foreach (var t in new[] { Tuple.Create("Manufacturing and construction", 1), Tuple.Create("Rural economy", 2), Tuple.Create("Religion and magic", 4), Tuple.Create("Battles", 3) })
                 using (var g = new GameSession(null, "--demo"))
@@ -67,6 +67,9 @@ namespace LiH.Tests
                     g.Do("key Escape", "gui click tutor", "gui click \"" + t.Item1 + "\"");
                     Assert.Equal(2, g.In(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex));
                     Assert.Equal(t.Item2, g.In(() => Control().tutor));
+                    // The game scene takes the tutorial chosen.
+                    g.Do("frames 45");
+                    Assert.Equal(t.Item2, g.In(() => Camera.main.GetComponent<DayNightScript>().tutor));
                 }
         }
 

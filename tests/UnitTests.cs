@@ -4,8 +4,8 @@ using Xunit;
 
 namespace LiH.Tests
 {
-    // Villagers, hero, soldiers and the world's resources (G11-G14), placed through the host. The
-    // clips' events (AxeSound, PickSound, Shield, AttackspeedSwitcher) are called as a clip would.
+    // Villagers, hero, soldiers and the world's resources (G11-G14), placed through the host; the
+    // clips the units play send their events (AxeSound, PickSound, Shield, AttackspeedSwitcher...).
     public class UnitTests
     {
         static DayNightScript DNS() { return Camera.main.GetComponent<DayNightScript>(); }
@@ -33,19 +33,12 @@ namespace LiH.Tests
                 d.people = d.objectscripts = d.notbusy = GameObject.FindGameObjectsWithTag("man").Concat(GameObject.FindGameObjectsWithTag("woman")).ToList();
                 d.soldiers = GameObject.FindGameObjectsWithTag("soldier").Concat(GameObject.FindGameObjectsWithTag("mercenary")).ToList();
                 d.soldierschosen = d.soldiers.Where(s => s.GetComponent<SoldierScript>() != null ? s.GetComponent<SoldierScript>().chosen : s.GetComponent<MercenaryScript>().chosen).ToList();
-                d.hero = Tagged("hero");
-                d.heros = d.hero == null ? null : d.hero.GetComponent<HeroScript>();
                 return 0;
             });
         }
 
-        static void Strike(GameSession g, string tag, string script, string clipEvent, int times)
-        {
-            for (int i = 0; i < times; i++)
-                g.In(a => { var c = Tagged(a[0]).GetComponents(typeof(Component)).First(x => x.GetType().Name == a[1]); c.GetType().GetMethod(a[2], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Invoke(c, null); return 0; },
-                    new[] { tag, script, clipEvent });
-            g.Do("frames 1");
-        }
+        // The strokes a load takes: 50 off the work timer each.
+        static int Strokes(GameSession g) { return g.In(() => (int)System.Math.Ceiling(Man().worktimer / 50)); }
 
         [Fact]
         public void G11_AClickedVillagerShowsItsPanelSleepsOnTheOrderAndItsIconThenCancelsATask()
@@ -77,11 +70,16 @@ namespace LiH.Tests
         {
             using (var g = new GameSession())
             {
-                World(g, "place Aborigen man 2 -1.7 gender=1 child=0 hp=100", "place ObjectScript tree 4 -1.5 sapling=0 hp=2 name=Tree");
+                // The hero there is known to the game scene; it is not chosen, so the click sends the villager.
+                World(g, "place Aborigen man 2 -1.7 gender=1 child=0 hp=100", "place ObjectScript tree 4 -1.5 sapling=0 hp=2 name=Tree", "place HeroScript hero -8 -1.7");
+                Assert.True(g.In(() => DNS().hero == Tagged("hero") && DNS().heros == Tagged("hero").GetComponent<HeroScript>()));
                 g.Do("click over #tree", "frames 1");
                 Assert.Equal("3 True", g.In(() => Man().work + " " + (Man().tree == Tagged("tree"))));
                 Assert.Equal("Work", g.In(() => Man().anim.GetCurrentAnimatorStateInfo(0).IsName("Work") ? "Work" : "?"));
-                Strike(g, "man", "Aborigen", "AxeSound", 16);
+                // Each end of the Work clip (a second) strikes 50 off the work timer; the last ends the load.
+                g.Do("frames " + (Strokes(g) * 60 - 10));
+                Assert.True(g.In(() => Man().workbool));
+                g.Do("frames 20");
                 Assert.Equal("1 True 1 False", g.In(() => GameObject.Find("Tree(Clone)").GetComponent<ObjectScript>().hp + " " + Man().carrying + " " + Man().carry + " " + Man().workbool));
                 Assert.True(g.In(() => Man().transform.Find("sack").GetComponent<SpriteRenderer>().enabled));
             }
@@ -95,7 +93,9 @@ namespace LiH.Tests
                 World(g, "place Aborigen man 2 -1.7 gender=1 child=0 hp=100 mining=true", "place ObjectScript stone 4 -1.5 plant=4");
                 g.Do("click over #stone", "frames 1");
                 Assert.Equal("4 True", g.In(() => Man().work + " " + Man().workbool));
-                Strike(g, "man", "Aborigen", "PickSound", 16);
+                g.Do("frames " + (Strokes(g) * 60 - 10));
+                Assert.Equal("0 False True", g.In(() => Man().carry + " " + Man().carrying + " " + (Tagged("stone") != null)));
+                g.Do("frames 20");
                 Assert.Equal("2 True False", g.In(() => Man().carry + " " + Man().carrying + " " + (Tagged("stone") != null)));
             }
         }
@@ -135,22 +135,28 @@ namespace LiH.Tests
         {
             using (var g = new GameSession())
             {
-                World(g, "place HeroScript hero 2 -1.7 speed=1 damage=10 attackrange=0.5", "place AborigenScript aborigen 5 -1.7 hp=50");
+                World(g, "place HeroScript hero 2 -1.7 speed=1 damage=10 attackrange=0.5 open4=true", "place AborigenScript aborigen 5 -1.7 hp=200");
                 g.Do("click over #hero");
                 Assert.Contains("tex=newspell", g.Do("gui"));
                 g.Do("click right 100 500", "frames 30");
                 Assert.True(g.In(() => Tagged("hero").GetComponent<HeroScript>().walkpoint.x < -5 && Tagged("hero").transform.position.x < 1.8f));
-                g.Do("click right over #aborigen", "frames 300");
-                Assert.Equal(40, g.In(() => Tagged("aborigen").GetComponent<AborigenScript>().hp));
-                Strike(g, "hero", "HeroScript", "AttackspeedSwitcher", 1);
-                Assert.Equal(30, g.In(() => Tagged("aborigen").GetComponent<AborigenScript>().hp));
-                g.Do("gui click newspell", "gui click spell1");
-                Strike(g, "hero", "HeroScript", "Shield", 1);
-                Assert.Equal(1200, g.In(() => Tagged("hero").GetComponent<HeroScript>().cd1), 0);
+                // It reaches the foe and strikes, again each time its hit clip ends.
+                g.Do("click right over #aborigen", "frames 240");
+                var hp = g.In(() => Tagged("aborigen").GetComponent<AborigenScript>().hp);
+                g.Do("frames 120");
+                Assert.Equal(hp - 20, g.In(() => Tagged("aborigen").GetComponent<AborigenScript>().hp));
+                // The shield's clip arms its blow (30) midway and ends the skill, which cools down.
+                g.Do("gui click newspell", "gui click spell1", "frames 40");
+                Assert.Equal("True " + (hp - 50), g.In(() => Tagged("hero").GetComponent<HeroScript>().shieldbool + " " + Tagged("aborigen").GetComponent<AborigenScript>().hp));
+                g.Do("frames 30");
+                Assert.InRange(g.In(() => Tagged("hero").GetComponent<HeroScript>().cd1), 1150, 1180);
+                Assert.False(g.In(() => Tagged("hero").GetComponent<HeroScript>().shieldbool));
                 Assert.DoesNotContain("tex=spell1", g.Do("gui"));
-                Assert.Equal(0, g.In(() => Tagged("aborigen").GetComponent<AborigenScript>().hp));
-                g.Do("frames 60");
-                Assert.InRange(g.In(() => Tagged("hero").GetComponent<HeroScript>().cd1), 1139, 1141);
+                // So does the ultimate's (50).
+                hp = g.In(() => Tagged("aborigen").GetComponent<AborigenScript>().hp);
+                g.Do("gui click ulti", "frames 70");
+                Assert.Equal("False " + (hp - 50), g.In(() => Tagged("hero").GetComponent<HeroScript>().ultbool + " " + Tagged("aborigen").GetComponent<AborigenScript>().hp));
+                Assert.InRange(g.In(() => Tagged("hero").GetComponent<HeroScript>().cd4), 4400, 4500);
             }
         }
 
@@ -165,11 +171,26 @@ namespace LiH.Tests
                 Lists(g);
                 g.Do("gui click patrult");
                 Assert.Equal(1, g.In(() => Tagged("soldier").GetComponent<SoldierScript>().mode));
-                // The order readies the swing; the clip's event lets it land once the soldier is in reach.
+                // The order readies the swing; the clip's event lets it land once the soldier is in
+                // reach, and again each time the clip ends.
                 g.Do("click right over #aborigen", "frames 200");
-                Assert.Equal("True 50", g.In(() => (Tagged("soldier").transform.position.x > 3.4f) + " " + Tagged("aborigen").GetComponent<AborigenScript>().hp));
-                Strike(g, "soldier", "SoldierScript", "AttackspeedSwitcher", 1);
-                Assert.Equal(40, g.In(() => Tagged("aborigen").GetComponent<AborigenScript>().hp));
+                var hp = g.In(() => Tagged("aborigen").GetComponent<AborigenScript>().hp);
+                Assert.True(g.In(() => Tagged("soldier").transform.position.x > 3.4f) && hp < 50);
+                g.Do("frames 120");
+                Assert.Equal(hp - 20, g.In(() => Tagged("aborigen").GetComponent<AborigenScript>().hp));
+            }
+        }
+
+        [Fact]
+        public void G14_ASoldierShotDownDiesAsItsDeathClipEndsAndItsFoeStopsThrowing()
+        {
+            using (var g = new GameSession())
+            {
+                World(g, "place SoldierScript soldier 2 -1.7 hp=15 maxhp=100 damage=10 attackrange=0.5", "place OrcScript nordbow 7 -1.8 specialization=1 type=0 hp=100");
+                // The archer's arrows bring it to 0 hp; until its death clip ends, the archer throws.
+                Assert.Contains("[exception] NullReferenceException", g.Do("frames 600"));
+                Assert.Equal("dead True wdeath", g.In(() => { var s = GameObject.Find("SoldierScript(Clone)"); return s.tag + " " + s.GetComponent<SoldierScript>().death + " " + string.Join(",", s.GetComponent<AudioSource>().played); }));
+                Assert.DoesNotContain("[exception]", g.Do("frames 60"));
             }
         }
 
@@ -194,11 +215,10 @@ namespace LiH.Tests
             using (var g = new GameSession())
             {
                 World(g, "place Aborigen man 2 -1.7 gender=1 child=0 hp=100", "place ObjectScript wheat 3 -1.5 plant=2 name=Wheat");
-                // The panel's axe sets the chop with no tree chosen: the strikes cut nothing.
+                // The panel's axe sets the chop with no tree chosen: nothing is cut.
                 g.Do("click over #man", "gui click axetexture");
                 Assert.Equal("1 True True", g.In(() => Man().work + " " + Man().workbool + " " + Man().autowork));
-                Strike(g, "man", "Aborigen", "AxeSound", 16);
-                Assert.DoesNotContain("[exception]", g.Do("frames 1"));
+                Assert.DoesNotContain("[exception]", g.Do("frames 400"));
                 Assert.Equal("True False", g.In(() => Man().workbool + " " + Man().carrying));
                 // Weeding with nothing to weed does nothing; with a plant it takes the first and gives seeds.
                 g.In(() => { Man().workbool = false; Man().plantsbool = true; Man().deplanttimer = 30; return 0; });

@@ -181,6 +181,8 @@ public partial class DayNightScript : MonoBehaviour
         desertportal = GameObject.FindGameObjectWithTag("desertportal");
 
         controller = GameObject.FindGameObjectWithTag("Control");
+        // The tutorial the menu chose (MenuScript, Section 6); 0 is a plain game.
+        tutor = controller.GetComponent<ControlScript>().tutor;
 
         stargui = 1;
         if (GPrefs.HasSaves(GPrefs.WorldID))

@@ -27,6 +27,15 @@ public partial class DayNightScript : MonoBehaviour {
             Timer = 0;
             days++;
             alldays++;
+            // A new season is announced on the day the ground changes (SoilScript): autumn on day
+            // 13, winter on 19, spring on 31 (ShowAutDraw's messages 1 to 3).
+            int season = days == 13 ? 1 : days == 19 ? 2 : days == 31 ? 3 : 0;
+            if (season > 0)
+            {
+                showaut = true;
+                showautint = season;
+                showtimeraut = 550f;
+            }
         }
         TimeScaleController();
         Scroller();
@@ -490,7 +499,10 @@ public partial class DayNightScript : MonoBehaviour {
         if (desertportal == null)
             desertportal = GameObject.FindGameObjectWithTag("desertportal");
 
-        // heros can only be filled once hero exists. Until then it stays null.
+        // The hero is found by its tag, as the other scripts find it; heros can only be filled
+        // once hero exists. Until then it stays null.
+        if (hero == null)
+            hero = GameObject.FindGameObjectWithTag("hero");
         if (heros == null)
         {
             if (hero != null)

@@ -1840,10 +1840,11 @@ public class HeroScript : MonoBehaviour
 				flagbool = false;
 			}
 		}
-		// The ultimate ends 130 ticks after the 4500 reset. Type 5 instead spawns its treant once,
-		// about 215 ticks in, and then clears the flag.
+		// The ultimate ends 130 ticks after the 4500 reset (before it, cd4 is at most 0 and the
+		// ultimate waits for its clip's Ult). Type 5 instead spawns its treant once, about 215
+		// ticks in, and then clears the flag.
 		if (type != 5) {
-			if (cd4 <= 4370) {
+			if (cd4 > 0 && cd4 <= 4370) {
 				ultbool = false;
 			}
 		} else {

@@ -1,7 +1,7 @@
 // Stand-in for Steamworks.NET (the store's client library) and its SteamManager script.
 // SteamManager stands for the store's sign-in: it answers not initialized; only a test's own call
 // (internal setter, visible to the tests) may set it. SteamUserStats records the achievements set
-// and what StoreStats stored, so that a host or a test can show them.
+// and what StoreStats stored, logged as it is stored.
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;
@@ -28,6 +28,8 @@ namespace Steamworks
 
         public static bool StoreStats()
         {
+            // Shown as the host shows sounds: what is stored, in the run's log.
+            foreach (var a in Pending) UnityEngine.StandIn.Player.Log("achievement", a + " stored");
             Stored.AddRange(Pending);
             Pending.Clear();
             return true;

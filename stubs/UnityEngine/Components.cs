@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine.dll): the built-in components and assets the scripts use.
-// Nothing is drawn or heard: renderers, cameras, audio sources and animators keep the state the
-// scripts set (what plays, which state), and cameras do the orthographic screen/world mapping.
+// Nothing is drawn or heard: renderers, cameras and audio sources keep the state the scripts set
+// (what plays), animators play their states' clips for the clips' events, and cameras do the
+// orthographic screen/world mapping.
 using System;
 using System.Collections.Generic;
 using UnityEngine.StandIn;
@@ -74,8 +75,25 @@ namespace UnityEngine
 
     public class Sprite : Object { }
     public class AudioClip : Object { }
-    public class AnimationClip : Object { }
-    public class RuntimeAnimatorController : Object { }
+
+    // A clip: its length in seconds and the events it sends as it passes their times.
+    public class AnimationClip : Object
+    {
+        public float length { get; set; } = 1f;
+        public AnimationEvent[] events { get; set; } = new AnimationEvent[0];
+    }
+
+    public class AnimationEvent
+    {
+        public float time { get; set; }
+        public string functionName { get; set; }
+    }
+
+    // An animator's states, each playing the clip of its name.
+    public class RuntimeAnimatorController : Object
+    {
+        public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
+    }
     public class Animation : Behaviour { }
 
     public class AudioSource : Behaviour
@@ -94,14 +112,41 @@ namespace UnityEngine
         public bool IsName(string name) { return state == name; }
     }
 
-    // Plays no clips: Play sets the current state, bools are kept, and clip events are not sent.
+    // Play asks for a state; at the animator's update the last state asked for in the frame starts
+    // its clip from the controller (the state already playing goes on), and the clip advances by
+    // game time, sending its events to the scripts on the animator's object, loop after loop.
+    // Bools are kept; nothing is drawn.
     public class Animator : Behaviour
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         internal string state = "";
+        string asked;
+        AnimationClip clip;
+        float time;
         public float speed { get; set; } = 1f;
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-        public void Play(string stateName) { state = stateName; }
+        public void Play(string stateName) { asked = stateName; }
+        // The events whose times the clip passes in this step, its start included; an event that
+        // plays another state ends the rest of this one's.
+        internal void Update(float delta)
+        {
+            if (asked != null && asked != state)
+            {
+                state = asked;
+                time = 0;
+                clip = runtimeAnimatorController == null ? null : Array.Find(runtimeAnimatorController.animationClips, c => c.name == state);
+            }
+            asked = null;
+            var playing = clip;
+            if (playing == null || !enabled || speed * delta <= 0) return;
+            float from = time, to = time += speed * delta, length = Math.Max(playing.length, 0.001f);
+            for (float loop = (float)Math.Floor(from / length) * length; loop <= to; loop += length)
+                foreach (var e in playing.events)
+                {
+                    float at = loop + e.time;
+                    if ((at > from || from == 0) && at <= to && asked == null && !destroyed) Player.SendTo(gameObject, e.functionName);
+                }
+        }
         public void Stop() { speed = 0f; }
         public bool GetBool(string name) { bool b; return bools.TryGetValue(name, out b) && b; }
         public void SetBool(string name, bool value) { bools[name] = value; }

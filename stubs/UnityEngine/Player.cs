@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's player loop: the part of the engine that runs a built game.
 // It holds the running scene's objects, calls the scripts' messages by name as the engine does
 // (Awake, OnEnable, Start, FixedUpdate, the trigger and mouse messages, Update, LateUpdate, OnGUI,
-// OnApplicationQuit), runs invokes and coroutines, destroys at the end of the frame and switches
+// OnApplicationQuit), runs invokes and coroutines, plays the animators' clips, destroys at the end of the frame and switches
 // scenes with the objects a host builds for each. An exception thrown by a message is logged and
 // the loop goes on, as in the engine.
 using System;
@@ -161,7 +161,7 @@ namespace UnityEngine.StandIn
         {
             foreach (var b in Running()) if (b.started && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) Send(b, name);
         }
-        static void SendTo(GameObject g, string name, params object[] args)
+        internal static void SendTo(GameObject g, string name, params object[] args)
         {
             foreach (var c in g.components.ToArray())
             {
@@ -228,6 +228,9 @@ namespace UnityEngine.StandIn
                 if (r.wait == null || r.wait.isDone) Step(r);
             }
 
+            // The animators play their clips, sending the clips' events.
+            foreach (var g in Objects())
+                foreach (var a in g.components.OfType<Animator>().ToArray()) a.Update(Time.deltaTime);
             SendAll("LateUpdate");
             Gui.Frame(Running().Where(b => b.started && Has(b, "OnGUI")).ToList(), b => Send(b, "OnGUI"));
 
