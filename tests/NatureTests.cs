@@ -32,6 +32,8 @@ namespace LiH.Tests
                 // Its warning holds the game until the player reads on.
                 Assert.Equal(0f, g.In(() => Time.timeScale));
                 g.Do("gui click Continue", "frames 300");
+                // It strikes again each time its attack clip ends.
+                Assert.True(g.In(() => GameObject.FindGameObjectWithTag("man").GetComponent<Aborigen>().hp) <= 100 - 2 * 15);
                 Assert.Equal("gone", g.In(() => X("birdy")));
                 Assert.True(float.Parse(g.In(() => X("bird"))) > 5);
                 g.In(() => { GameObject.FindGameObjectWithTag("animal").GetComponent<AnimalScript>().Damage(100); return 0; });

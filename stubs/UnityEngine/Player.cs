@@ -1,9 +1,9 @@
 // Stand-in for the Unity engine's player loop: the part of the engine that runs a built game.
 // It holds the running scene's objects, calls the scripts' messages by name as the engine does
 // (Awake, OnEnable, Start, FixedUpdate, the trigger and mouse messages, Update, LateUpdate, OnGUI,
-// OnApplicationQuit), runs invokes and coroutines, plays the animators' clips, destroys at the end of the frame and switches
-// scenes with the objects a host builds for each. An exception thrown by a message is logged and
-// the loop goes on, as in the engine.
+// OnApplicationQuit), runs invokes and coroutines, plays the animators' clips, destroys at the end
+// of the frame and switches scenes with the objects a host builds for each. An exception thrown by
+// a message is logged and the loop goes on, as in the engine.
 using System;
 using System.Collections;
 using System.Collections.Generic;
