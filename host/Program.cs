@@ -21,7 +21,7 @@ namespace LiHHost
                                 'gui' shows them) or over an object
   click [left|right] [X Y | over NAME] [press|hold|release]   a mouse button there; press (the
                                 default) is a click, hold keeps it down until release
-  scroll AMOUNT                  turn the mouse wheel (positive zooms in) for one frame
+  scroll AMOUNT                 turn the mouse wheel (positive zooms in) for one frame
   gui                           show what the last frame's GUI drew
   gui click LABEL [N]           click the Nth control drawn with that text, texture or skin name
   place SCRIPT TAG X Y [FIELD=VALUE ...]   place an object carrying the script, with that tag, at

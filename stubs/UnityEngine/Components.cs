@@ -137,11 +137,10 @@ namespace UnityEngine
                 clip = runtimeAnimatorController == null ? null : Array.Find(runtimeAnimatorController.animationClips, c => c.name == state);
             }
             asked = null;
-            var playing = clip;
-            if (playing == null || !enabled || speed * delta <= 0) return;
-            float from = time, to = time += speed * delta, length = Math.Max(playing.length, 0.001f);
+            if (clip == null || !enabled || speed * delta <= 0) return;
+            float from = time, to = time += speed * delta, length = Math.Max(clip.length, 0.001f);
             for (float loop = (float)Math.Floor(from / length) * length; loop <= to; loop += length)
-                foreach (var e in playing.events)
+                foreach (var e in clip.events)
                 {
                     float at = loop + e.time;
                     if ((at > from || from == 0) && at <= to && asked == null && !destroyed) Player.SendTo(gameObject, e.functionName);
