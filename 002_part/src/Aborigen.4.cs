@@ -1126,13 +1126,10 @@ public partial class Aborigen : MonoBehaviour
                                 }
                                 // Choosing the item already worn returns it, then takes it again,
                                 // so the net stock and stats are unchanged.
-                                if (helmint != 1)
-                                {
-                                    helmint = 1;
-                                    DNS.winterhat--;
-                                    hat = 1;
-                                    warm += 6;
-                                }
+                                helmint = 1;
+                                DNS.winterhat--;
+                                hat = 1;
+                                warm += 6;
                                 invent = 0;
                             }
                         }
@@ -1189,12 +1186,9 @@ public partial class Aborigen : MonoBehaviour
                                     DNS.leatherhelmet += 1;
                                     defence -= 5;
                                 }
-                                if (helmint != 3)
-                                {
-                                    helmint = 3;
-                                    DNS.leatherhelmet -= 1;
-                                    defence += 5;
-                                }
+                                helmint = 3;
+                                DNS.leatherhelmet -= 1;
+                                defence += 5;
                                 invent = 0;
                             }
                         }
@@ -1397,6 +1391,10 @@ public partial class Aborigen : MonoBehaviour
                             // the wand is held.
                             if (DNS.malachetewand >= 1)
                             {
+                                if (wand == 3)
+                                {
+                                    DNS.malachetewand += 1;
+                                }
                                 attackrange = 3f;
                                 wand = 3;
                                 DNS.malachetewand -= 1;
@@ -2810,7 +2808,14 @@ public partial class Aborigen : MonoBehaviour
                                 autowork = true;
                                 if (animal != null)
                                 {
-                                    animal.GetComponent<AnimalScript>().empty = false;
+                                    if (animal.GetComponent<AnimalScript>() != null)
+                                    {
+                                        animal.GetComponent<AnimalScript>().empty = false;
+                                    }
+                                    else if (animal.GetComponent<RabbitScript>() != null)
+                                    {
+                                        animal.GetComponent<RabbitScript>().empty = false;
+                                    }
                                 }
                                 chosen = false;
                                 SR.material = defaultone;
@@ -2831,7 +2836,14 @@ public partial class Aborigen : MonoBehaviour
                                     fightoff = false;
                                     if (animal != null)
                                     {
-                                        animal.GetComponent<AnimalScript>().empty = true;
+                                        if (animal.GetComponent<AnimalScript>() != null)
+                                        {
+                                            animal.GetComponent<AnimalScript>().empty = true;
+                                        }
+                                        else if (animal.GetComponent<RabbitScript>() != null)
+                                        {
+                                            animal.GetComponent<RabbitScript>().empty = true;
+                                        }
                                     }
                                     animal = null;
                                     AniID = "";
