@@ -181,9 +181,8 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 				// hp in total over roughly 16.7 seconds, after which the counters reset for the
 				// next bleed.
 				hp -= 5;
-				// Blood spawns at the current target's x, not this creature's, so near must be
-				// non-null while bleeding.
-				Instantiate(blood, new Vector2(near.transform.position.x, -2.052f), transform.rotation);
+				// Blood spawns at this creature's own x.
+				Instantiate(blood, new Vector2(transform.position.x, -2.052f), transform.rotation);
 				bloodi--;
 				bloodf = 200;
 			}
@@ -317,6 +316,7 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 		}
 		if(specialization == 3) {
 			enemies.Clear();
+			fightenemies.Clear();
 			// Specialization 3 west of -400 hunts tropic units with tropiccount 1 and desert
 			// creatures and buildings; east of it, it targets the player's side.
 			if(transform.position.x < -400) {
@@ -360,8 +360,8 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 				GameObject[] aboriginenam = GameObject.FindGameObjectsWithTag("man");
 				foreach(GameObject man in aboriginenam) {
 					if(!man.GetComponent<Aborigen>().death && !man.GetComponent<Aborigen>().mining && !man.GetComponent<Aborigen>().swim && !man.GetComponent<Aborigen>().tropic && !man.GetComponent<Aborigen>().death && !man.GetComponent<Aborigen>().fight && !man.GetComponent<Aborigen>().dungeon && man.GetComponent<SpriteRenderer>().enabled) {
-						// fightenemies is never cleared in this branch, so the same object can be
-						// added again each frame.
+						// fightenemies is cleared at the start of each update for this
+						// specialization.
 						fightenemies.Add(man);
 					}
 				}
@@ -424,10 +424,10 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 			enemies.Clear();
 			fightenemies.Clear();
 			GameObject[] aboriginenam = GameObject.FindGameObjectsWithTag("man");
-			if(meteor != null)
+			if(meteor != null) {
 				foreach(GameObject man in aboriginenam) {
 					// Targets for specialization 4 must be within 20 units of the meteorite;
-					// meteor is checked for null only for the first group.
+					// nothing is gathered while no meteorite exists.
 					if(Vector2.Distance(man.transform.position, meteor.transform.position) < 20)
 						enemies.Add(man);
 				}
@@ -472,6 +472,7 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 					if(Vector2.Distance(oth.transform.position, meteor.transform.position) < 20) {
 					enemies.Add(oth);
 				}
+			}
 			}
 			if(enemies.Count != 0 && enemies != null && !starting) {
 				near = enemies[Random.Range(0, enemies.Count-1)];
@@ -731,10 +732,11 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 				}
 			}
 			if(specialization == 4)
-			   if(near != null)
+			   if(near != null && meteor != null)
 				if(Vector2.Distance(near.transform.position, meteor.transform.position) > 35) {
 					near = null;
 				}
+		}
 			if(hp <= 0) {
 				fight = false;
 				animate = false;
@@ -760,9 +762,10 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 				// animation before the object is destroyed.
 				death -= Time.deltaTime*30;
 				if(death <= 0) {
+					if(near != null) {
 					if(specialization == 1) {
-						// Kill counters are credited based on what the last target was; near must
-						// still be non-null here.
+						// Kill counters are credited based on what the last target was, only
+						// while a last target is still set.
 						if(near.GetComponent<Aborigen>() != null || near.GetComponent<HeroScript>() != null || near.GetComponent<SoldierScript>() != null) {
 							DNS.aborkilled++;
 							DNS.killed += 1;
@@ -809,9 +812,11 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 					if(specialization == 3 && near.GetComponent<Aborigen>() != null) {
 						DNS.trust += 5;
 					}
+					}
 					Destroy(gameObject);
 				}
 			}
+		if(near != null) {
 			if(specialization == 1 || specialization == 2 || specialization == 4) {
 				if(fight && hp > 0 && near != null) {
 					anim.enabled = true;
@@ -844,10 +849,9 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 						if(near.tag == "man" || near.tag == "woman") {
 							Instantiate(blood, new Vector2(near.transform.position.x, -2.052f), transform.rotation);
 							if(near.GetComponent<Aborigen>().defence > 0) {
-								// defence is divided by the integer 100 before scaling; if defence
-								// is an int field this is integer division, so any defence from 1
-								// to 99 gives a factor of 1 and the full 15.
-								near.GetComponent<Aborigen>().Damage(Mathf.FloorToInt(15*(1-near.GetComponent<Aborigen>().defence/100)));
+								// Defence is a percentage of the 15 damage, divided in floating
+								// point and floored.
+								near.GetComponent<Aborigen>().Damage(Mathf.FloorToInt(15*(1-near.GetComponent<Aborigen>().defence/100f)));
 
 							}
 							if(near.GetComponent<Aborigen>().defence == 0)
@@ -860,7 +864,7 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 						if(near.tag == "soldier") {
 							Instantiate(blood, new Vector2(near.transform.position.x, -2.052f), transform.rotation);
 							if(near.GetComponent<SoldierScript>().defence > 0) {
-								near.GetComponent<SoldierScript>().Damage(Mathf.FloorToInt(12*(1-near.GetComponent<SoldierScript>().defence/100)));
+								near.GetComponent<SoldierScript>().Damage(Mathf.FloorToInt(12*(1-near.GetComponent<SoldierScript>().defence/100f)));
 							}
 							if(near.GetComponent<SoldierScript>().defence == 0)
 							{
@@ -919,15 +923,15 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 							near = null;
 						}
 					}
-					if(near.tag == "enemy" && near.GetComponent<OrcScript>().hp <= 0) {
+					if(near != null && near.tag == "enemy" && near.GetComponent<OrcScript>().hp <= 0) {
 						animate = true;
 						near = null;
 					}
-					if(near.tag == "desertangry" && near.GetComponent<DesertScript>().hp <= 0) {
+					if(near != null && near.tag == "desertangry" && near.GetComponent<DesertScript>().hp <= 0) {
 						animate = true;
 						near = null;
 					}
-					if(near.tag == "mercenary" && near.GetComponent<MercenaryScript>().hp <= 0) {
+					if(near != null && near.tag == "mercenary" && near.GetComponent<MercenaryScript>().hp <= 0) {
 						animate = true;
 						near = null;
 					}
@@ -939,9 +943,9 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 							}
 						}
 					}
-					// After the checks above near may already be null here, and reading its tag
-					// would then fail.
-					if(near.tag == "man" || near.tag == "woman" || near.tag == "dead") {
+					// After the checks above near may already be null here, so it is tested
+					// before its tag is read.
+					if(near != null && (near.tag == "man" || near.tag == "woman" || near.tag == "dead")) {
 						if(near.GetComponent<Aborigen>() != null) {
 							if(near.GetComponent<Aborigen>().hp <= 0) {
 								animate = true;
@@ -949,7 +953,7 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 							}
 						}
 					}
-					if(near.tag == "soldier" || near.tag == "catapult" || near.tag == "dead") {
+					if(near != null && (near.tag == "soldier" || near.tag == "catapult" || near.tag == "dead")) {
 						if(near.GetComponent<SoldierScript>() != null) {
 							if(near.GetComponent<SoldierScript>().hp <= 0) {
 								animate = true;
@@ -985,7 +989,7 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 							// The same defence/100 scaling as the Damage calls above, applied
 							// straight to hp. Damage(0) below is then called only for its side
 							// effects on the target, since it subtracts nothing.
-							near.GetComponent<SoldierScript>().hp -= damage * (1-near.GetComponent<SoldierScript>().defence/100);
+							near.GetComponent<SoldierScript>().hp -= damage * (1-near.GetComponent<SoldierScript>().defence/100f);
 						}
 						if(near.GetComponent<SoldierScript>().defence == 0)
 						{
@@ -1109,9 +1113,9 @@ public class AborigenScript : MonoBehaviour, IDamagable {
 	void OnMouseOver() {
 		
 		// The || lets this run with hero1 null when soldchoose is set, and hero1 is then
-		// dereferenced.
+		// left untouched.
 		if(hero1 != null || DNS.soldchoose) {
-			if(hero1.GetComponent<HeroScript>().chosen || DNS.soldchoose) {
+			if(DNS.soldchoose || hero1.GetComponent<HeroScript>().chosen) {
 				
 				if(!shown)
 					shown = true;
