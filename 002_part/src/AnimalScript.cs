@@ -638,7 +638,7 @@ public class AnimalScript : MonoBehaviour, IDamagable
                             {
                                 if (far.GetComponent<ObjectScript>() != null)
                                 {
-                                    if (Vector2.Distance(myTransform.position, new Vector2(far.transform.position.x, myTransform.position.y)) < Vector2.Distance(myTransform.position, new Vector2(farm.transform.position.x, myTransform.position.y)) &&
+                                    if ((farm == null || Vector2.Distance(myTransform.position, new Vector2(far.transform.position.x, myTransform.position.y)) < Vector2.Distance(myTransform.position, new Vector2(farm.transform.position.x, myTransform.position.y))) &&
                                         far.GetComponent<ObjectScript>().empty && !far.GetComponent<ObjectScript>().pressed)
                                         farm = far;
                                 }
@@ -1496,7 +1496,7 @@ public class AnimalScript : MonoBehaviour, IDamagable
                                 empty = true;
                                 // After killing a villager the animal picks another random
                                 // candidate and stops fighting.
-                                near = people[UnityEngine.Random.Range(0, people.Count - 1)];
+                                near = people.Count != 0 ? people[UnityEngine.Random.Range(0, people.Count - 1)] : null;
                                 fight = false;
                             }
                         }
@@ -1504,7 +1504,7 @@ public class AnimalScript : MonoBehaviour, IDamagable
                         if (near != null && (near.tag == "hero") && near.GetComponent<HeroScript>().hp <= 0)
                         {
                             empty = true;
-                            near = people[UnityEngine.Random.Range(0, people.Count - 1)];
+                            near = people.Count != 0 ? people[UnityEngine.Random.Range(0, people.Count - 1)] : null;
                             fight = false;
                         }
                     }
@@ -1520,7 +1520,7 @@ public class AnimalScript : MonoBehaviour, IDamagable
             if (taming && !tamed && specialization == 1)
             {
                 // Taming stops when the villager assigned to this pig stops hunting.
-                if (near != null && !near.GetComponent<Aborigen>().hunting) { taming = false; }
+                if (near != null && near.GetComponent<Aborigen>() != null && !near.GetComponent<Aborigen>().hunting) { taming = false; }
                 anim.Play("AnimalTame");
             }
 
@@ -1695,11 +1695,11 @@ public class AnimalScript : MonoBehaviour, IDamagable
             if (myCollision.transform.position.y < 1)
             {
 
-                if (empty == false)
+                if (empty == false && worknear != null)
                 {
                     fight = false;
-                    near.GetComponent<Aborigen>().hunting = false;
-                    near.GetComponent<Aborigen>().fight = false;
+                    worknear.GetComponent<Aborigen>().hunting = false;
+                    worknear.GetComponent<Aborigen>().fight = false;
                     hp = 0;
                 }
                 else
@@ -1724,7 +1724,7 @@ public class AnimalScript : MonoBehaviour, IDamagable
             {
                 if (type != 1)
                 {
-                    if (DNS.hero.GetComponent<HeroScript>().chosen == true || DNS.soldchoose)
+                    if ((DNS.hero != null && DNS.hero.GetComponent<HeroScript>().chosen == true) || DNS.soldchoose)
                     {
                         if (!shown)
                         {
@@ -1734,7 +1734,7 @@ public class AnimalScript : MonoBehaviour, IDamagable
 
                         // The hero's attack order is ignored while its shield or ultimate is
                         // active.
-                        if (DNS.hero.GetComponent<HeroScript>().chosen == true && (!DNS.soldchoose) && hp > 0 && Input.GetMouseButtonDown(1) && !DNS.heros.shieldbool && !DNS.heros.ultbool)
+                        if ((!DNS.soldchoose) && DNS.hero.GetComponent<HeroScript>().chosen == true && hp > 0 && Input.GetMouseButtonDown(1) && !DNS.heros.shieldbool && !DNS.heros.ultbool)
                         {
 
                             DNS.hero.GetComponent<HeroScript>().walk = false;
@@ -1832,7 +1832,7 @@ public class AnimalScript : MonoBehaviour, IDamagable
                         // Hunting can be ordered only after the tutorial step (tutor at least 1 or
                         // stargui above 26), outside the tribute screen, and only for a villager
                         // with no current task.
-                        if (Input.GetMouseButtonDown(0) && near != null && type != 1 && Input.GetMouseButtonDown(0) && !DNS.tribute)
+                        if (Input.GetMouseButtonDown(0) && near != null && near.GetComponent<Aborigen>() != null && type != 1 && Input.GetMouseButtonDown(0) && !DNS.tribute)
                         {
                             if (DNS.tutor >= 1 || DNS.stargui > 26)
                             {
