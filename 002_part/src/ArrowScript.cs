@@ -122,6 +122,10 @@ public class ArrowScript : MonoBehaviour
             }
             transform.GetComponent<SpriteRenderer>().sprite = bul;
             bullet = 1;
+            if (anim == null)
+            {
+                anim = GetComponent<Animator>();
+            }
         }
         
         // Counts down 60 per second, so the default 200 gives a lifetime of about 3.3 seconds at
