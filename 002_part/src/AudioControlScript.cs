@@ -16,6 +16,9 @@ public class AudioControlScript : MonoBehaviour {
 			// Tagged object may not exist yet at Start or may be replaced, so the lookup repeats
 			// each frame until found.
 			controller = GameObject.FindGameObjectWithTag("Control");
+			if (controller == null) {
+				return;
+			}
 		}
 		// Volume is 80% of the setting; a setting of 1 gives 0.8.
 		if (AU.volume != controller.GetComponent<ControlScript>().sound * 0.8f) {
