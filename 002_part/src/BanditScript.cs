@@ -579,6 +579,7 @@ public class BanditScript : MonoBehaviour, IDamagable
 								Instantiate(blood, new Vector2(near.transform.position.x, -2.052f), transform.rotation);
 							}
 							if(near.tag == "desert"){near.GetComponent<DesertScript>().Damage(Random.Range(10, 15)); Instantiate(blood, new Vector2(near.transform.position.x, -2.052f), transform.rotation);}
+							if(near.tag == "mercenary"){near.GetComponent<MercenaryScript>().Damage(Random.Range(5, 15)); Instantiate(blood, new Vector2(near.transform.position.x, -2.052f), transform.rotation);}
 							if(near.tag == "building"){near.GetComponent<BuildingScript>().hp -= Random.Range(5, 15);}
 							attackspeed = 120;
 						}
@@ -593,31 +594,31 @@ public class BanditScript : MonoBehaviour, IDamagable
 						near = null;
 					}
 				}
-				if(near.tag == "soldier" || near.tag == "catapult"){
+				if(near != null && (near.tag == "soldier" || near.tag == "catapult")){
 					if(near.GetComponent<SoldierScript>().hp <= 0){
 						fight = false;
 						near = null;
 					}
 				}
-				if(near.tag == "hero"){
+				if(near != null && near.tag == "hero"){
 					if(near.GetComponent<HeroScript>().hp <= 0){
 						fight = false;
 						near = null;
 					}
 				}
-				if(near.tag == "desert"){
+				if(near != null && near.tag == "desert"){
 					if(near.GetComponent<DesertScript>().hp <= 0){
 						fight = false;
 						near = null;
 					}
 				}
-				if(near.tag == "enemy"){
+				if(near != null && near.tag == "enemy"){
 					if(near.GetComponent<OrcScript>().hp <= 0){
 						fight = false;
 						near = null;
 					}
 				}
-				if(near.tag == "building"){
+				if(near != null && near.tag == "building"){
 					if(near.GetComponent<BuildingScript>().hp <= 0){
 						if(near.GetComponent<BuildingScript>().building == -1){
 							near = null;
@@ -678,7 +679,7 @@ public class BanditScript : MonoBehaviour, IDamagable
 		// Hovering highlights the raider for a selected hero or soldier. A right-click orders an
 		// attack on it.
 		if(hero != null || DNS.soldchoose){
-			if(hero.GetComponent<HeroScript>().chosen || DNS.soldchoose){
+			if((hero != null && hero.GetComponent<HeroScript>().chosen) || DNS.soldchoose){
 				if(!shown){
 					shown = true;
 				}
