@@ -545,8 +545,9 @@ public partial class BuildingScript : MonoBehaviour
 			}
 		}
 		// A fisher house under construction is not treated as destroyed. Every other building runs
-		// this teardown once its health reaches 0.
-		if (hp <= 0f && (tag != "fisherhouse" || (tag == "fisherhouse" && !construction)))
+		// this teardown once its health reaches 0. Apart from gates and type 30, it waits while a
+		// popup is showing.
+		if (hp <= 0f && (tag != "fisherhouse" || (tag == "fisherhouse" && !construction)) && (!DNS.showaut || building == -1 || building == 30))
 		{
 			if (building == 1)
 			{
@@ -644,10 +645,6 @@ public partial class BuildingScript : MonoBehaviour
 				}
 				DNS.wellcount--;
 			}
-			if (building == 18)
-			{
-				DNS.smelint--;
-			}
 			if (building == 40)
 			{
 				DNS.showaut = true;
@@ -659,8 +656,9 @@ public partial class BuildingScript : MonoBehaviour
 				DNS.farmcount--;
 			}
 			// Type 9 and gates are never removed here. Other buildings wait while a popup is
-			// showing. Type 30 also waits while nordpay is set.
-			if (building != 9 && building != -1 && !DNS.showaut && (building != 30 || (building == 30 && !DNS.showaut && !DNS.nordpay)))
+			// showing, except type 40, which raises its own popup just above. Type 30 also waits
+			// while nordpay is set.
+			if (building != 9 && building != -1 && (!DNS.showaut || building == 40) && (building != 30 || (building == 30 && !DNS.showaut && !DNS.nordpay)))
 			{
 				Destroy(gameObject);
 			}
@@ -1247,7 +1245,7 @@ public partial class BuildingScript : MonoBehaviour
 					else
 					{
 						SoldierScript nearSoldier = near.GetComponent<SoldierScript>();
-						if (Vector2.Distance(myTransform.position, new Vector2(person.transform.position.x, myTransform.position.y)) < Vector2.Distance(myTransform.position, new Vector2(near.transform.position.x, myTransform.position.y)) && !nearSoldier.GetComponent<SoldierScript>().death)
+						if (Vector2.Distance(myTransform.position, new Vector2(person.transform.position.x, myTransform.position.y)) < Vector2.Distance(myTransform.position, new Vector2(near.transform.position.x, myTransform.position.y)) && (nearSoldier == null || !nearSoldier.GetComponent<SoldierScript>().death))
 						{
 							near = person;
 						}
@@ -1255,7 +1253,7 @@ public partial class BuildingScript : MonoBehaviour
 				}
 				if (checked1)
 				{
-					if (people[check].GetComponent<Aborigen>() != null)
+					if (check < people.Count && people[check].GetComponent<Aborigen>() != null)
 					{
 						check = 0;
 						while (check < people.Count)
@@ -1358,7 +1356,7 @@ public partial class BuildingScript : MonoBehaviour
 				{
 					continue;
 				}
-				if (people[check].GetComponent<Aborigen>() != null)
+				if (near.GetComponent<Aborigen>() != null)
 				{
 					Aborigen nearAborigen = near.GetComponent<Aborigen>();
 					if (Vector2.Distance(myTransform.position, new Vector2(person.transform.position.x, myTransform.position.y)) < Vector2.Distance(myTransform.position, new Vector2(near.transform.position.x, myTransform.position.y)))
@@ -1373,7 +1371,7 @@ public partial class BuildingScript : MonoBehaviour
 				else
 				{
 					SoldierScript nearSoldier = near.GetComponent<SoldierScript>();
-					if (Vector2.Distance(myTransform.position, new Vector2(person.transform.position.x, myTransform.position.y)) < Vector2.Distance(myTransform.position, new Vector2(near.transform.position.x, myTransform.position.y)) && !nearSoldier.GetComponent<SoldierScript>().death)
+					if (Vector2.Distance(myTransform.position, new Vector2(person.transform.position.x, myTransform.position.y)) < Vector2.Distance(myTransform.position, new Vector2(near.transform.position.x, myTransform.position.y)) && (nearSoldier == null || !nearSoldier.GetComponent<SoldierScript>().death))
 					{
 						near = person;
 					}
@@ -1437,7 +1435,7 @@ public partial class BuildingScript : MonoBehaviour
 						continue;
 					}
 					SoldierScript nearSoldier = near.GetComponent<SoldierScript>();
-					if (Vector2.Distance(myTransform.position, new Vector2(person.transform.position.x, myTransform.position.y)) < Vector2.Distance(myTransform.position, new Vector2(near.transform.position.x, myTransform.position.y)) && !nearSoldier.GetComponent<SoldierScript>().death)
+					if (Vector2.Distance(myTransform.position, new Vector2(person.transform.position.x, myTransform.position.y)) < Vector2.Distance(myTransform.position, new Vector2(near.transform.position.x, myTransform.position.y)) && (nearSoldier == null || !nearSoldier.GetComponent<SoldierScript>().death))
 					{
 						near = person;
 					}
@@ -1505,7 +1503,7 @@ public partial class BuildingScript : MonoBehaviour
 				{
 					continue;
 				}
-				if (people[check].GetComponent<Aborigen>() != null)
+				if (near.GetComponent<Aborigen>() != null)
 				{
 					Aborigen nearAborigen = near.GetComponent<Aborigen>();
 					if (Vector2.Distance(myTransform.position, new Vector2(person.transform.position.x, myTransform.position.y)) < Vector2.Distance(myTransform.position, new Vector2(near.transform.position.x, myTransform.position.y)))
@@ -1520,7 +1518,7 @@ public partial class BuildingScript : MonoBehaviour
 				else
 				{
 					SoldierScript nearSoldier = near.GetComponent<SoldierScript>();
-					if (Vector2.Distance(myTransform.position, new Vector2(person.transform.position.x, myTransform.position.y)) < Vector2.Distance(myTransform.position, new Vector2(near.transform.position.x, myTransform.position.y)) && !nearSoldier.GetComponent<SoldierScript>().death)
+					if (Vector2.Distance(myTransform.position, new Vector2(person.transform.position.x, myTransform.position.y)) < Vector2.Distance(myTransform.position, new Vector2(near.transform.position.x, myTransform.position.y)) && (nearSoldier == null || !nearSoldier.GetComponent<SoldierScript>().death))
 					{
 						near = person;
 					}
@@ -3626,16 +3624,19 @@ public partial class BuildingScript : MonoBehaviour
 			}
 		}
 		// Learning counts down ltimer at 60 per second. At 0 the learner is made visible again and
-		// freed, and the building becomes empty. Near must still be set at that point.
+		// freed, and the building becomes empty. The learner is restored only if near is still set.
 		if (damageup)
 		{
 			ltimer -= Time.deltaTime * 60f;
 			if (ltimer <= 0f)
 			{
-				near.GetComponent<Aborigen>().learning = false;
-				near.GetComponent<Aborigen>().headobj.GetComponent<SpriteRenderer>().enabled = true;
-				near.GetComponent<Aborigen>().spriteobj.GetComponent<SpriteRenderer>().enabled = true;
-				near.GetComponent<SpriteRenderer>().enabled = true;
+				if (near != null)
+				{
+					near.GetComponent<Aborigen>().learning = false;
+					near.GetComponent<Aborigen>().headobj.GetComponent<SpriteRenderer>().enabled = true;
+					near.GetComponent<Aborigen>().spriteobj.GetComponent<SpriteRenderer>().enabled = true;
+					near.GetComponent<SpriteRenderer>().enabled = true;
+				}
 				empty = true;
 				damageup = false;
 			}
