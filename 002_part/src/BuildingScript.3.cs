@@ -133,7 +133,7 @@ public partial class BuildingScript : MonoBehaviour {
 
 							}
 
-							if (building == 4 && !construction && !destroyed && Input.GetMouseButtonDown(0) && !DNS.chapelb)
+							if (building == 4 && !construction && !destroyed && Input.GetMouseButtonDown(0) && !DNS.chapelb && !(DNS.building && DNS.build == 31))
 							{
 								// Taken when the building is staffed, or when it is empty during a
 								// tutorial. An empty building outside the tutorial shows notice 12
