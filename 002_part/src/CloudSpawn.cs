@@ -392,25 +392,25 @@ public class CloudSpawn : MonoBehaviour
             {
                 if (DNS.anims.Count < 15)
                 {
-                    // With int Random.Range(1, 2) the first check always passes and the second,
-                    // testing for 2, never does, so each kind spawns only on the left.
+                    // With int Random.Range(1, 2) the first check always passes, so each kind always
+                    // spawns on the left; the second check adds a right-side spawn half the time.
                     if (Random.Range(1, 2) == 1) { Instantiate(animal, new Vector3(Random.Range(leftspawn, -32.3f), -1.91f, 2), transform.rotation); }
 
-                    if (Random.Range(1, 2) == 2) { Instantiate(animal, new Vector3(Random.Range(32.3f, 262.1f), -1.91f, 2), transform.rotation); }
+                    if (Random.Range(1, 3) == 2) { Instantiate(animal, new Vector3(Random.Range(32.3f, 262.1f), -1.91f, 2), transform.rotation); }
                 }
 
                 if (deers.Count < 8)
                 {
                     if (Random.Range(1, 2) == 1) { Instantiate(deer, new Vector3(Random.Range(leftspawn, -148.3f), -1.66f, 3), transform.rotation); }
 
-                    if (Random.Range(1, 2) == 2) { Instantiate(deer, new Vector3(Random.Range(-34.3f, 120.1f), -1.66f, 3), transform.rotation); }
+                    if (Random.Range(1, 3) == 2) { Instantiate(deer, new Vector3(Random.Range(-34.3f, 120.1f), -1.66f, 3), transform.rotation); }
                 }
 
                 if (rabbits.Count < 12)
                 {
                     if (Random.Range(1, 2) == 1) { Instantiate(rabbit, new Vector3(Random.Range(leftspawn, -148.3f), -1.89f, 1), transform.rotation); }
 
-                    if (Random.Range(1, 2) == 2) { Instantiate(rabbit, new Vector3(Random.Range(-34.3f, 120.1f), -1.89f, 1), transform.rotation); }
+                    if (Random.Range(1, 3) == 2) { Instantiate(rabbit, new Vector3(Random.Range(-34.3f, 120.1f), -1.89f, 1), transform.rotation); }
                 }
 
                 animtimer = 600;
