@@ -244,6 +244,8 @@ public class CoboldScript : MonoBehaviour {
 			if(Vector2.Distance(transform.position,new Vector2(first.transform.position.x,transform.position.y)) >= 0.005f){if(Vector2.Distance(transform.position,new Vector2(second.transform.position.x,transform.position.y)) >= 0.005f){animate = true;}}
 			if(animate == false && fight == false){transform.GetComponent<SpriteRenderer>().sprite = def;}
 		}
+		if(near == null && hp <= 0){fight = false; DNS.coboldover = false; anim.enabled = true; anim.Play("CoboldDeath"); death -= Time.deltaTime * 60;
+			if(death <= 0){Destroy(gameObject);}}
 		if(near != null){
 			// Inside 25 units it chases at 0.65, slower than the 0.75 patrol speed. Within 0.5 it
 			// stops and fights.
@@ -257,16 +259,16 @@ public class CoboldScript : MonoBehaviour {
 				}
 			}
 			// Outside mining, a target that has left the dungeon is dropped.
-			if(!mining && near.GetComponent<Aborigen>().dungeon == false){near = null;}
+			if(!mining && near.GetComponent<Aborigen>() != null && near.GetComponent<Aborigen>().dungeon == false){near = null;}
 			// Death frees the target's reference to this cobold and ends the target's fight if it
 			// has no other enemies, before destroying the object.
 			if(hp <= 0){fight = false; DNS.coboldover = false; anim.Play("CoboldDeath"); death -= Time.deltaTime * 60;
 				if(death <= 0){
-					if(near.tag == "man" || near.tag == "woman"){
+					if(near != null && (near.tag == "man" || near.tag == "woman")){
 						near.GetComponent<Aborigen>().near = null;
 						if(near.GetComponent<Aborigen>().enemies.Count == 0){near.GetComponent<Aborigen>().fight = false;}
 				}
-				if(near.tag == "bossdwarf" || near.tag == "dwarfwar"){
+				if(near != null && (near.tag == "bossdwarf" || near.tag == "dwarfwar")){
 					near.GetComponent<DwarfScript>().near = null;
 					if(near.GetComponent<DwarfScript>().enemies.Count == 0){near.GetComponent<DwarfScript>().fight = false;}
 				}
@@ -308,7 +310,7 @@ public class CoboldScript : MonoBehaviour {
 				if(near.tag == "dwarfwar" || near.tag == "bossdwarf"){if(near.GetComponent<DwarfScript>().hp <= 0){fight = false; if(enemies.Count != 0 && enemies != null){near = enemies[UnityEngine.Random.Range(0,enemies.Count-1)];}}}
 			}
 			// After a kill the target is cleared and patrol resumes after 1 to 19 frames.
-			if(near.tag == "man" || near.tag == "woman" || near.tag == "dead"){if(near.GetComponent<Aborigen>().hp <= 0){near = null; waiting = UnityEngine.Random.Range(1,20);}}
+			if(near != null && (near.tag == "man" || near.tag == "woman" || near.tag == "dead")){if(near.GetComponent<Aborigen>().hp <= 0){near = null; waiting = UnityEngine.Random.Range(1,20);}}
 			if(near != null){if(near.tag == "dwarfwar" || near.tag == "bossdwarf"){if(near.GetComponent<DwarfScript>().hp <= 0){near = null; waiting = UnityEngine.Random.Range(1,20);}}}
 		}
 	}
