@@ -905,7 +905,7 @@ public partial class DayNightScript : MonoBehaviour {
 				// 63).
 				if (necrdead){
 					nordtrust++;
-					showaut=false;
+					showaut=true;
 					showautint=66;
 				}else{
 					showautint=63;
