@@ -144,8 +144,8 @@ public partial class DayNightScript : MonoBehaviour
                     }
                 }
 
-                // The right button counts down, gated only on the count being above -1.
-                if (Input.GetMouseButton(1) && woodgive > -1)
+                // The right button counts down, gated only on the count being above 0.
+                if (Input.GetMouseButton(1) && woodgive > 0)
                 {
                     if (Time.timeScale != 0)
                         caravantradetimer -= Time.deltaTime * 30;
@@ -201,7 +201,7 @@ public partial class DayNightScript : MonoBehaviour
                     }
                 }
 
-                if (Input.GetMouseButton(1) && stonegive > -1)
+                if (Input.GetMouseButton(1) && stonegive > 0)
                 {
                     if (Time.timeScale != 0)
                         caravantradetimer -= Time.deltaTime * 30;
@@ -258,7 +258,7 @@ public partial class DayNightScript : MonoBehaviour
                     }
                 }
 
-                if (Input.GetMouseButton(1) && seedsgive > -1)
+                if (Input.GetMouseButton(1) && seedsgive > 0)
                 {
                     if (Time.timeScale != 0)
                         caravantradetimer -= Time.deltaTime * 30;
@@ -313,7 +313,7 @@ public partial class DayNightScript : MonoBehaviour
                     }
                 }
 
-                if (Input.GetMouseButton(1) && leathergive > -1)
+                if (Input.GetMouseButton(1) && leathergive > 0)
                 {
                     if (Time.timeScale != 0)
                         caravantradetimer -= Time.deltaTime * 30;
@@ -368,7 +368,7 @@ public partial class DayNightScript : MonoBehaviour
                     }
                 }
 
-                if (Input.GetMouseButton(1) && irongive > -1)
+                if (Input.GetMouseButton(1) && irongive > 0)
                 {
                     if (Time.timeScale != 0)
                         caravantradetimer -= Time.deltaTime * 30;
@@ -430,7 +430,7 @@ public partial class DayNightScript : MonoBehaviour
                     }
                 }
 
-                if (Input.GetMouseButton(1) && woodget > -1)
+                if (Input.GetMouseButton(1) && woodget > 0)
                 {
                     if (Time.timeScale != 0)
                         caravantradetimer -= Time.deltaTime * 30;
@@ -484,7 +484,7 @@ public partial class DayNightScript : MonoBehaviour
                     }
                 }
 
-                if (Input.GetMouseButton(1) && stoneget > -1)
+                if (Input.GetMouseButton(1) && stoneget > 0)
                 {
                     if (Time.timeScale != 0)
                         caravantradetimer -= Time.deltaTime * 30;
@@ -539,7 +539,7 @@ public partial class DayNightScript : MonoBehaviour
                     }
                 }
 
-                if (Input.GetMouseButton(1) && seedsget > -1)
+                if (Input.GetMouseButton(1) && seedsget > 0)
                 {
                     if (Time.timeScale != 0)
                         caravantradetimer -= Time.deltaTime * 30;
@@ -594,7 +594,7 @@ public partial class DayNightScript : MonoBehaviour
                     }
                 }
 
-                if (Input.GetMouseButton(1) && leatherget > -1)
+                if (Input.GetMouseButton(1) && leatherget > 0)
                 {
                     if (Time.timeScale != 0)
                         caravantradetimer -= Time.deltaTime * 30;
@@ -649,7 +649,7 @@ public partial class DayNightScript : MonoBehaviour
                     }
                 }
 
-                if (Input.GetMouseButton(1) && ironget > -1)
+                if (Input.GetMouseButton(1) && ironget > 0)
                 {
                     if (Time.timeScale != 0)
                         caravantradetimer -= Time.deltaTime * 30;
@@ -753,8 +753,18 @@ public partial class DayNightScript : MonoBehaviour
                         caravangood = true;
                     }
 
-                    // Only value is reset after a Deal; the per-resource counts keep their numbers
-                    // until the x button clears them.
+                    // The value and the per-resource counts are reset after a Deal.
+                    woodget = 0;
+                    vegsget = 0;
+                    stoneget = 0;
+                    seedsget = 0;
+                    leatherget = 0;
+                    ironget = 0;
+                    woodgive = 0;
+                    stonegive = 0;
+                    seedsgive = 0;
+                    leathergive = 0;
+                    irongive = 0;
                     value = 0;
                 }
             }
