@@ -506,8 +506,8 @@ public class DesertScript : MonoBehaviour, IDamagable
                                 if (hp > 0)
                                 {
                                     thissource.PlayOneShot(attacksound);
-                                    // Named buildings skip the OrcScript branch, and only those
-                                    // also tagged "enemy" take building damage. The checks below
+                                    // Named buildings skip the OrcScript branch, and those with
+                                    // a BuildingScript take building damage. The checks below
                                     // still run for any target that has the matching component or
                                     // tag.
                                     if (near.name != "NordTower" && near.name != "nordhouse" && near.name != "nordratucha" && near.name != "swamphouse" && near.name != "BanditTent(Clone)")
@@ -518,7 +518,7 @@ public class DesertScript : MonoBehaviour, IDamagable
                                             near.GetComponent<OrcScript>().Damage(5);
                                         }
                                     }
-                                    else if (near.tag == "enemy")
+                                    else if (near.GetComponent<BuildingScript>() != null)
                                     {
                                         near.GetComponent<BuildingScript>().hp -= 2;
                                     }
@@ -580,7 +580,7 @@ public class DesertScript : MonoBehaviour, IDamagable
                                             near.GetComponent<OrcScript>().Damage(15);
                                         }
                                     }
-                                    else if (near.tag == "enemy")
+                                    else if (near.GetComponent<BuildingScript>() != null)
                                     {
                                         near.GetComponent<BuildingScript>().hp -= 5;
                                     }
@@ -1019,7 +1019,7 @@ public class DesertScript : MonoBehaviour, IDamagable
                             }
                         }
                     }
-                    if (type == 4)
+                    if (type == 4 && near != null)
                     {
 
                         animate = false;
@@ -1131,7 +1131,7 @@ public class DesertScript : MonoBehaviour, IDamagable
     {
         if (specialization == 2)
         {
-            if (hero1.GetComponent<HeroScript>().chosen)
+            if (hero1 != null && hero1.GetComponent<HeroScript>().chosen)
             {
                 shown = true;
 
