@@ -44,6 +44,10 @@ public class DstrangerScript : MonoBehaviour
 		{
 			dratusha = GameObject.FindGameObjectWithTag("desertratusha");
 		}
+		if(ratusha == null)
+		{
+			return;
+		}
 		if(!away)
 		{
 			// Distance ignores height by using this object's own y, so only the horizontal gap
@@ -105,7 +109,7 @@ public class DstrangerScript : MonoBehaviour
 	private void OnMouseOver()
 	{
 		// Clicks only count while standing at the town hall and not yet leaving.
-		if(Vector2.Distance(transform.position, new Vector2(ratusha.transform.position.x, transform.position.y)) <= 3f)
+		if(ratusha != null && Vector2.Distance(transform.position, new Vector2(ratusha.transform.position.x, transform.position.y)) <= 3f)
 		{
 			if(Input.GetMouseButtonDown(0))
 			{
@@ -121,7 +125,7 @@ public class DstrangerScript : MonoBehaviour
 	private void OnGUI()
 	{
 		screenPos = Camera.main.WorldToScreenPoint(transform.position);
-		if(Vector2.Distance(transform.position, new Vector2(ratusha.transform.position.x, transform.position.y)) <= 3f)
+		if(ratusha != null && Vector2.Distance(transform.position, new Vector2(ratusha.transform.position.x, transform.position.y)) <= 3f)
 		{
 			// Arrival is detected in OnGUI, which clears the walk animation flag for the next
 			// Update.
