@@ -73,9 +73,12 @@ public class DwarfScript : MonoBehaviour
 		{
 			transform.GetComponent<SpriteRenderer>().enabled = false;
 		}
-		// A new marker is created every frame to hold the current position as the exit reference
+		// One marker, created on the first frame, holds the current position as the exit reference
 		// for specialization 4.
-		end = new GameObject();
+		if(end == null)
+		{
+			end = new GameObject();
+		}
 		boss = GameObject.FindGameObjectWithTag("bossdwarf");
 		// Once the boss's timer runs out, or there is no boss and no fight, every dwarf switches
 		// to leaving mode.
@@ -196,10 +199,9 @@ public class DwarfScript : MonoBehaviour
 				second = new GameObject();
 				second.transform.position = new Vector2(transform.position.x - Random.Range(4f, 7.5f), transform.position.y);
 				mining = true;
-				if(near == null)
+				if(near == null && enemies.Count > 0)
 				{
-					// This indexes enemies without checking the count, so it requires at least one
-					// enemy present.
+					// A random enemy is picked only when at least one enemy is present.
 					near = enemies[Random.Range(0, enemies.Count - 1)];
 				}
 			}
