@@ -45,7 +45,7 @@ public class FlagScript : MonoBehaviour {
 				if (type == 1)ib.GetComponent<Aborigen>().rage = false;
 			}
 			foreach (GameObject ib in DNS.soldiers) {
-				if (ib.GetComponent<SoldierScript>() != null) {
+				if (type == 0 && ib.GetComponent<SoldierScript>() != null) {
 					ib.GetComponent<SoldierScript>().defence -= 5;
 				}
 			}
