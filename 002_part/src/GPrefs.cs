@@ -350,6 +350,7 @@ public class GPrefs{
             Debug.Log("Save to: " + Path);
         } catch (System.Exception ex){
             Debug.Log("Save file error: " + ex.ToString());
+            throw;
         }
     }
 
