@@ -98,8 +98,9 @@ public class Haze{
 
     public static void GenerateMap(){
         Camera c = Camera.main;
-        // Redraws only when the camera moved or either point count changed since the last pass.
-        if(Camera.main.transform.position == old_position && VisitedPoints.Count == old_VisitedPoints && ControlledPoints.Count == old_ControlledPoints){
+        // Redraws when the camera moved, the visited count changed, or controlled points exist
+        // now or did last pass.
+        if(Camera.main.transform.position == old_position && VisitedPoints.Count == old_VisitedPoints && ControlledPoints.Count == 0 && old_ControlledPoints == 0){
             return;
         }
         old_position = Camera.main.transform.position;
@@ -186,9 +187,9 @@ public class Haze{
             int py = y * Scale;
             for(int x = 0; x < TX; x++){
                 Color screencol = new Color(0f, 0f, 0f, 0.95f);
-                float pwx = (float)x / (float)(TX / 100);
+                float pwx = (float)x / ((float)TX / 100f);
                 float rwx = A.x + ((B.x - A.x) / 100f) * pwx;
-                float pwy = (float)y / (float)(TX / 100);
+                float pwy = (float)y / ((float)TY / 100f);
                 float rwy = A.y + ((B.y - A.y) / 100f) * pwy;
                 // Same negative-to-positive shift as HasMapProjection, but truncated instead of
                 // rounded.
@@ -295,6 +296,9 @@ public class Haze{
                 }
                 // Each world cell fills a dw by dh block of texels; cells that do not divide by
                 // Devider produce zero-size blocks.
+                if((rx - a + 1) * dw > TX || (ry - c1 + 1) * dh > TY){
+                    continue;
+                }
                 Map.SetPixels((rx - a) * dw, (ry - c1) * dh, dw, dh, cc);
             }
         }
