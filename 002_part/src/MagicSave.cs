@@ -138,9 +138,9 @@ public class MagicSave {
             if (AllowedField) {
                 string MName = fields[i].Name;
                 string MType = fields[i].FieldType.Name;
-                // Throws on a null field value, such as an unset string, and that aborts the whole
-                // save.
-                string MValue = fields[i].GetValue(c).ToString();
+                // A null field value, such as an unset string, is written as an empty value.
+                object FValue = fields[i].GetValue(c);
+                string MValue = FValue == null ? string.Empty : FValue.ToString();
                 MValue = CutSeparators(MValue);
                 // Field layout: name Ⓐ type Ⓐ value, closed by "|". Values have every separator
                 // replaced with "?" first, so a string field that held one of these characters
