@@ -14,6 +14,13 @@ public partial class DayNightScript : MonoBehaviour {
     void Update()
     {
         NullComponentFuller();
+        // The units' drag box (their OnGUI) runs from where the left button went down. While the
+        // button is up the point follows the mouse, so only a drag makes a box.
+        if (Input.GetMouseButtonDown(0) || !Input.GetMouseButton(0))
+        {
+            mouseclickx = Input.mousePosition.x;
+            mouseclicky = Input.mousePosition.y;
+        }
         // The start idle runs out at 60 ticks a second, as DesertScript's does; the villagers'
         // panels wait for it (Aborigen's OnGUI).
         if (starttimer > 0)

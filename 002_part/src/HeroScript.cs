@@ -2442,17 +2442,17 @@ public class HeroScript : MonoBehaviour
 		Vector3 objectPos = Camera.main.WorldToScreenPoint(transform.position);
 		objectPos.y = Screen.height - objectPos.y;
 		
-		// The drag rectangle is built with a negative height, measured from the click point,
-		// because GUI y runs downward while mouse y runs upward.
+		// The drag rectangle's top is the higher of the click point and the mouse, flipped to GUI y
+		// (which runs downward while mouse y runs upward), so its height is never negative.
 		if (Input.mousePosition.x > DNS.mouseclickx) {
-			if (new Rect(DNS.mouseclickx, Screen.height - DNS.mouseclicky, Input.mousePosition.x - DNS.mouseclickx,
-		             -(Input.mousePosition.y - DNS.mouseclicky)).Contains(objectPos)) {
+			if (new Rect(DNS.mouseclickx, Screen.height - Mathf.Max(Input.mousePosition.y, DNS.mouseclicky), Input.mousePosition.x - DNS.mouseclickx,
+		             Mathf.Abs(Input.mousePosition.y - DNS.mouseclicky)).Contains(objectPos)) {
 				choosed = true; }
 			else {choosed = false;}
 		}
 		if (Input.mousePosition.x <= DNS.mouseclickx) {
-			if (new Rect(Input.mousePosition.x, Screen.height - DNS.mouseclicky, DNS.mouseclickx - Input.mousePosition.x, 
-		             -(Input.mousePosition.y - DNS.mouseclicky)).Contains(objectPos)) {
+			if (new Rect(Input.mousePosition.x, Screen.height - Mathf.Max(Input.mousePosition.y, DNS.mouseclicky), DNS.mouseclickx - Input.mousePosition.x, 
+		             Mathf.Abs(Input.mousePosition.y - DNS.mouseclicky)).Contains(objectPos)) {
 				choosed = true; }
 			else {choosed = false;}
 		}

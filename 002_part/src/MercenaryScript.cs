@@ -1252,13 +1252,13 @@ public class MercenaryScript : MonoBehaviour
                 // The drag box runs from the press point stored in DNS to the current mouse
                 // position, with heights flipped to GUI space. Each side of the press point gets
                 // its own branch because Rect needs a positive width.
-                if (new Rect(DNS.mouseclickx, Screen.height - DNS.mouseclicky, (Input.mousePosition.x - DNS.mouseclickx), (-(Input.mousePosition.y) + DNS.mouseclicky)).Contains(screenPos)) { choosed = true; }
+                if (new Rect(DNS.mouseclickx, Screen.height - Mathf.Max(Input.mousePosition.y, DNS.mouseclicky), (Input.mousePosition.x - DNS.mouseclickx), Mathf.Abs(-(Input.mousePosition.y) + DNS.mouseclicky)).Contains(screenPos)) { choosed = true; }
                 else { choosed = false; }
 
             }
             if (Input.mousePosition.x <= DNS.mouseclickx)
             {
-                if (new Rect(Input.mousePosition.x, Screen.height - DNS.mouseclicky, (DNS.mouseclickx - Input.mousePosition.x), (-(Input.mousePosition.y) + DNS.mouseclicky)).Contains(screenPos)) { choosed = true; }
+                if (new Rect(Input.mousePosition.x, Screen.height - Mathf.Max(Input.mousePosition.y, DNS.mouseclicky), (DNS.mouseclickx - Input.mousePosition.x), Mathf.Abs(-(Input.mousePosition.y) + DNS.mouseclicky)).Contains(screenPos)) { choosed = true; }
                 else { choosed = false; }
             }
 

@@ -118,10 +118,10 @@ public partial class SoldierScript : MonoBehaviour
 				// x is the left edge; otherwise the current mouse x is.
 				if(Input.mousePosition.x> DNS.mouseclickx)
 				{
-					// Screen.height - mouseclicky turns the stored drag anchor into GUI
-					// coordinates. The height is the negated Input y delta because Input y grows
+					// Screen.height minus the higher of the anchor and current y is the box's top
+					// in GUI coordinates, and the height is their distance, since Input y grows
 					// upward while GUI y grows downward.
-					if(new Rect(DNS.mouseclickx, Screen.height-DNS.mouseclicky, Input.mousePosition.x-DNS.mouseclickx, -(Input.mousePosition.y-DNS.mouseclicky)).Contains(screenPos))
+					if(new Rect(DNS.mouseclickx, Screen.height-Mathf.Max(Input.mousePosition.y, DNS.mouseclicky), Input.mousePosition.x-DNS.mouseclickx, Mathf.Abs(Input.mousePosition.y-DNS.mouseclicky)).Contains(screenPos))
 					{
 						// choosed is rewritten on every OnGUI pass while this branch runs, so it
 						// follows the current box rather than latching.
@@ -135,7 +135,7 @@ public partial class SoldierScript : MonoBehaviour
 				
 				if(Input.mousePosition.x<= DNS.mouseclickx)
 				{
-					if(new Rect(Input.mousePosition.x, Screen.height-DNS.mouseclicky, DNS.mouseclickx-Input.mousePosition.x, -(Input.mousePosition.y-DNS.mouseclicky)).Contains(screenPos))
+					if(new Rect(Input.mousePosition.x, Screen.height-Mathf.Max(Input.mousePosition.y, DNS.mouseclicky), DNS.mouseclickx-Input.mousePosition.x, Mathf.Abs(Input.mousePosition.y-DNS.mouseclicky)).Contains(screenPos))
 					{
 						choosed = true;
 					}
