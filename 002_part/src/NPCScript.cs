@@ -51,6 +51,7 @@ public class NPCScript : MonoBehaviour
 
     public AudioClip spawnsound;
     public AudioClip deathsound;
+    private bool deathplayed;
 
     /// <summary>
     /// Concatenates the results of one tag search per tag, in the given order. A tag listed twice
@@ -166,8 +167,8 @@ public class NPCScript : MonoBehaviour
                 }
             }
         }
-        // near keeps the nearest threat and is never cleared here. Each role treats a non-null
-        // near as "flee"; it only drops to null when the object is destroyed.
+        // near keeps the nearest threat and is cleared here once no threat is in range. Each role
+        // treats a non-null near as "flee".
         if (enemies.Count > 0 && enemies != null)
         {
             if (near == null)
@@ -187,6 +188,7 @@ public class NPCScript : MonoBehaviour
         }
         else
         {
+            near = null;
             // With no threats, a sheltering worker (state 3 or 4) comes back out visible at
             // walking speed and restarts its commute. Monks and clowns are made visible again each
             // frame; their own code hides them again when they reach the shelter.
@@ -266,9 +268,9 @@ public class NPCScript : MonoBehaviour
             }
             if (near == null)
             {
-                if (ghost == null)
+                if (ghost == null || state == 3)
                 {
-                    if (mill == null)
+                    if (mill == null || state == 3)
                     {
                         // Idle patrol: state 1 is 4 units left of the hall, state 2 is 4 units
                         // right of it, and state 3 goes into the hall for the night.
@@ -425,6 +427,12 @@ public class NPCScript : MonoBehaviour
                         {
                             // The monk returns to patrol state 1 after banishing.
                             state = 1;
+                            NPCScript gs = ghost.GetComponent<NPCScript>();
+                            if (gs.mill != null && gs.mill.GetComponent<ObjectScript>() != null && gs.mill.GetComponent<ObjectScript>().worknear == ghost)
+                            {
+                                gs.mill.GetComponent<ObjectScript>().empty = true;
+                                gs.mill.GetComponent<ObjectScript>().worknear = null;
+                            }
                             ghost.GetComponent<NPCScript>().state = 4;
                             ghost = null;
                             worktimer = Random.Range(200, 400);
@@ -664,8 +672,12 @@ public class NPCScript : MonoBehaviour
                     break;
                 case 4:
                         anim.Play("GhostDie");
-                        // PlayOneShot runs on every frame of the dying state, not just once.
-                        GetComponent<AudioSource>().PlayOneShot(deathsound);
+                        // The death sound is played once, on the first frame of the dying state.
+                        if (!deathplayed)
+                        {
+                            GetComponent<AudioSource>().PlayOneShot(deathsound);
+                            deathplayed = true;
+                        }
                         // The countdown left over from the last state is what decides how long the
                         // death lasts.
                         worktimer -= Time.deltaTime * 30;
@@ -722,7 +734,7 @@ public class NPCScript : MonoBehaviour
                 {
                     anim.enabled = true;
                 }
-                if (mill == null)
+                if (mill == null || cooldown || state == 3)
                 {
                     switch (state)
                     {
@@ -1170,9 +1182,8 @@ public class NPCScript : MonoBehaviour
             {
                 // The worker runs to whichever shelter the threat is farther from than it is: the
                 // workplace (state 3) when the threat is farther off than the workplace, and
-                // otherwise the hall (state 4). This reads mill without a null check, so a worker
-                // with no workplace throws when a threat appears.
-                if (Vector2.Distance(transform.position, near.transform.position) > Vector2.Distance(transform.position, mill.transform.position))
+                // otherwise the hall (state 4). A worker with no workplace runs to the hall.
+                if (mill != null && Vector2.Distance(transform.position, near.transform.position) > Vector2.Distance(transform.position, mill.transform.position))
                 {
                     if (state != 3)
                     {
