@@ -268,6 +268,10 @@ public class NordScript : MonoBehaviour, IDamagable
 				work = false;
 			}
 		}
+		if (enemy == null)
+		{
+			fight = false;
+		}
 		if (fight)
 		{
 			work = false;
@@ -319,10 +323,9 @@ public class NordScript : MonoBehaviour, IDamagable
 					{
 						if (enemy.GetComponent<Aborigen>().defence > 0)
 						{
-							// Defence is an integer here, so defence / 100 is integer division:
-							// any defence from 1 to 99 gives 8 * (1 - 0) = 8 full damage, and only
-							// defence of 100 or more reduces it.
-							enemy.GetComponent<Aborigen>().hp -= 8 * (1 - enemy.GetComponent<Aborigen>().defence / 100);
+							// Defence is a percentage of the 8 damage; dividing by 100f keeps the
+							// fraction, so defence 40 takes 4.8.
+							enemy.GetComponent<Aborigen>().hp -= 8 * (1 - enemy.GetComponent<Aborigen>().defence / 100f);
 						}
 						if (enemy.GetComponent<Aborigen>().defence == 0)
 						{
@@ -331,7 +334,7 @@ public class NordScript : MonoBehaviour, IDamagable
 					}
 					if (enemy.tag == "soldier" || enemy.tag == "catapult")
 					{
-						enemy.GetComponent<HeroScript>().hp -= 10;
+						enemy.GetComponent<SoldierScript>().hp -= 10;
 					}
 					if (enemy.tag == "hero")
 					{
@@ -451,7 +454,7 @@ public class NordScript : MonoBehaviour, IDamagable
 				}
 				else work = false;
 			}
-			if (workbool == 2 && tree != null)
+			if (workbool == 2)
 			{
 				if (tree != null)
 				{
@@ -588,7 +591,7 @@ public class NordScript : MonoBehaviour, IDamagable
 			DNS.killing = false;
 		}
 		// When the hero is selected, a right click sends it to attack this villager.
-		if (hero.GetComponent<HeroScript>().chosen)
+		if (hero != null && hero.GetComponent<HeroScript>().chosen)
 		{
 			shown = true;
 			if (Input.GetMouseButtonDown(1))
