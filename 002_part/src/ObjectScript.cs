@@ -1783,8 +1783,8 @@ public class ObjectScript : MonoBehaviour {
 					{
 						if (people[check].GetComponent<Aborigen>().mining)
 						{people.Remove(people[check]);
-						near = people[Random.Range(0,people.Count-1)];}
-						check++;
+						near = people.Count != 0 ? people[Random.Range(0,people.Count-1)] : null;}
+						else check++;
 					}
 				if(near == null)
 				if(people.Count != 0)
@@ -2585,6 +2585,7 @@ public class ObjectScript : MonoBehaviour {
 					if(near.GetComponent<Aborigen>().deplantbool == false)
 					{
 						// Tutorial step 7 moves to 8 when the first tree is assigned.
+						bool stepped = DNS.tutor ==1 && DNS.stargui == 7;
 						if (DNS.tutor ==1 && DNS.stargui == 7)
 						{
 							
@@ -2607,9 +2608,9 @@ public class ObjectScript : MonoBehaviour {
 					
 					empty = false;
 					GetComponent<SpriteRenderer>().material = chosenmat;
-					// Outside the finished tutorial each assignment also advances stargui, up to
-					// 26.
-					if (DNS.stargui < 26)
+					// Outside the finished tutorial every other assignment also advances stargui,
+					// up to 26; the step 7 assignment above has already advanced it.
+					if (DNS.stargui < 26 && !stepped)
 					DNS.stargui += 1;
 
 					near.GetComponent<Aborigen>().thissource.Stop();
@@ -3257,17 +3258,17 @@ public class ObjectScript : MonoBehaviour {
 		{
 			if(myCollision.transform.position.y < 1.0f)
 			{
-				if(!empty || pressed)
+				if((!empty || pressed) && worknear != null)
 				{
-					near.GetComponent<Aborigen>().fightoff = false;
-					near.GetComponent<Aborigen>().workbool = false;
-					near.GetComponent<Aborigen>().stonebool = false;
-					near.GetComponent<Aborigen>().workprocess = false;
-					near.GetComponent<Aborigen>().autowork = false;
+					worknear.GetComponent<Aborigen>().fightoff = false;
+					worknear.GetComponent<Aborigen>().workbool = false;
+					worknear.GetComponent<Aborigen>().stonebool = false;
+					worknear.GetComponent<Aborigen>().workprocess = false;
+					worknear.GetComponent<Aborigen>().autowork = false;
 
-					near.GetComponent<Aborigen>().deplantbool = false;
-					near.GetComponent<Aborigen>().plantprocess = false;
-					near.GetComponent<Aborigen>().bushbool = false;
+					worknear.GetComponent<Aborigen>().deplantbool = false;
+					worknear.GetComponent<Aborigen>().plantprocess = false;
+					worknear.GetComponent<Aborigen>().bushbool = false;
 				}
 				Destroy(gameObject) ;
 				
