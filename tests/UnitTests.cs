@@ -187,8 +187,8 @@ namespace LiH.Tests
             using (var g = new GameSession())
             {
                 World(g, "place SoldierScript soldier 2 -1.7 hp=15 maxhp=100 damage=10 attackrange=0.5", "place OrcScript nordbow 7 -1.8 specialization=1 type=0 hp=100");
-                // The archer's arrows bring it to 0 hp; until its death clip ends, the archer throws.
-                Assert.Contains("[exception] NullReferenceException", g.Do("frames 600"));
+                // The archer's arrows bring it to 0 hp; the archer then lets the dead soldier go.
+                Assert.DoesNotContain("[exception]", g.Do("frames 600"));
                 Assert.Equal("dead True wdeath", g.In(() => { var s = GameObject.Find("SoldierScript(Clone)"); return s.tag + " " + s.GetComponent<SoldierScript>().death + " " + string.Join(",", s.GetComponent<AudioSource>().played); }));
                 Assert.DoesNotContain("[exception]", g.Do("frames 60"));
             }

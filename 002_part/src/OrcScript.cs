@@ -383,14 +383,13 @@ public class OrcScript : MonoBehaviour, IDamagable {
                 }
             }
             // Bleeding. Every 200 frame units (about 3.3 s) it takes 5 hp and spawns a blood
-            // splash at ground height under the current target. After 5 ticks, 25 hp in total, it
-            // stops and bloodi is restored for the next bleed. The splash reads near, so a
-            // bleeding character needs a target.
+            // splash at ground height under itself. After 5 ticks, 25 hp in total, it stops and
+            // bloodi is restored for the next bleed.
             if (bloodb) {
                 bloodf -= Time.deltaTime * 60;
                 if (bloodf <= 0) {
                     hp -= 5;
-                    Instantiate(blood, new Vector2(near.transform.position.x, -2.052f), transform.rotation);
+                    Instantiate(blood, new Vector2(transform.position.x, -2.052f), transform.rotation);
                     bloodi -= 1;
                     bloodf = 200;
                 }
@@ -578,9 +577,9 @@ public class OrcScript : MonoBehaviour, IDamagable {
                         timer -= Time.deltaTime * 60;
                     }
                     // The musicians leave only when both the stay is over and no performance
-                    // cooldown is running (frozenf below 0). OnGUI clamps frozenf at 0 while fight
-                    // is true; fight is cleared only inside this block.
-                    if (timer <= 0 && frozenf < 0) {
+                    // cooldown is running (frozenf at or below 0). OnGUI clamps frozenf at 0 while
+                    // fight is true; fight is cleared only inside this block.
+                    if (timer <= 0 && frozenf <= 0) {
                         if (fight) {
                             transform.position = new Vector3(transform.position.x, -1.6f, transform.position.z);
                             fight = false;
@@ -720,9 +719,9 @@ public class OrcScript : MonoBehaviour, IDamagable {
                 }
                 if (DNS.chooseint == 4) {
                     animate = true;
-                    // A new empty object is created on every frame of this walk and is not
-                    // destroyed here. It only marks the point 80 units to the right of the town
-                    // hall.
+                    // A new empty object is created on every frame of this walk and destroyed
+                    // again at the end of this block. It only marks the point 80 units to the right
+                    // of the town hall.
                     GameObject tltrader = new GameObject();
                     tltrader.transform.position = new Vector2(ratusha.transform.position.x + 80, myTransform.position.y);
                     myTransform.position = Vector3.MoveTowards(myTransform.position, new Vector3(tltrader.transform.position.x, myTransform.position.y, 3), speed * Time.deltaTime);
@@ -735,6 +734,7 @@ public class OrcScript : MonoBehaviour, IDamagable {
                         Instantiate(d, new Vector3(myTransform.position.x, -0.83f, 1), myTransform.rotation);
                         Destroy(gameObject);
                     }
+                    Destroy(tltrader);
                 }
                 if (DNS.chooseint == 3) timer = 0;
                 if (timer <= 0) {
@@ -800,6 +800,7 @@ public class OrcScript : MonoBehaviour, IDamagable {
                         Instantiate(d, new Vector3(myTransform.position.x, -0.6f, 3), myTransform.rotation);
                         Destroy(gameObject);
                     }
+                    Destroy(oltrader);
                 }
                 if (DNS.chooseint == 2) timer = 0;
                 if (timer <= 0) {
@@ -932,10 +933,14 @@ public class OrcScript : MonoBehaviour, IDamagable {
                         if (near == null) near = enemies[UnityEngine.Random.Range(0, enemies.Count)];
                         if (near != null) {
                             if (near.GetComponent<Aborigen>() != null && near.GetComponent<Aborigen>().death) near = null;
-                            // The next lines read near again right after these checks may have
-                            // cleared it.
-                            if((near.GetComponent<SoldierScript>()!= null) && (near.GetComponent<SoldierScript>().death)) near = null;
-                            if((near.GetComponent<MercenaryScript>() != null) && (near.GetComponent<MercenaryScript>().hp <= 0)) near = null;
+                            // If these checks clear near, this frame ends here with fight off, and a
+                            // new random target is drawn from enemies on the next frame.
+                            if((near != null) && (near.GetComponent<SoldierScript>()!= null) && (near.GetComponent<SoldierScript>().death)) near = null;
+                            if((near != null) && (near.GetComponent<MercenaryScript>() != null) && (near.GetComponent<MercenaryScript>().hp <= 0)) near = null;
+                            if (near == null) {
+                                fight = false;
+                                return;
+                            }
                             // Archers stop at 6.5 units and shoot; melee units close to 0.5 units
                             // horizontally. Movement is skipped during the spawn clip.
                             if (Vector2.Distance(myTransform.position, near.transform.position) > 6.5f) {
@@ -1314,7 +1319,7 @@ public class OrcScript : MonoBehaviour, IDamagable {
                             starting = true;
                         }
                         // The null check here happens before the death checks. If a check clears
-                        // near, the distance comparison on the next lines reads it.
+                        // near, the rest of that pass is skipped.
                         foreach (GameObject i in enemies) {
                             if (near != null) {
                                 if (near.tag == "man" || near.tag == "woman" || near.tag == "dead" || near.tag == "soldier" || near.tag == "catapult") {
@@ -1322,11 +1327,12 @@ public class OrcScript : MonoBehaviour, IDamagable {
                                         near = null;
                                         fight = false;
                                     }
-                                    if (near.GetComponent<SoldierScript>() != null && near.GetComponent<SoldierScript>().death) {
+                                    if (near != null && near.GetComponent<SoldierScript>() != null && near.GetComponent<SoldierScript>().death) {
                                         near = null;
                                         fight = false;
                                     }
                                 }
+                                if (near == null) continue;
                                 if (
                                     Vector2.Distance(myTransform.position, new Vector3(i.transform.position.x, myTransform.position.y, myTransform.position.z))
                                     < Vector2.Distance(myTransform.position, new Vector3(near.transform.position.x, myTransform.position.y, myTransform.position.z))
@@ -1458,7 +1464,7 @@ public class OrcScript : MonoBehaviour, IDamagable {
                                     fight = false;
                                 }
                             }
-                            if (near.tag == "soldier" || near.tag == "catapult") {
+                            if (near != null && (near.tag == "soldier" || near.tag == "catapult")) {
                                 if (near.GetComponent<SoldierScript>().hp <= 0) {
                                     fight = false;
                                     animate = true;
@@ -1479,7 +1485,7 @@ public class OrcScript : MonoBehaviour, IDamagable {
                                     }
                                 }
                             }
-                            if (near.GetComponent<BuildingScript>() != null) {
+                            if (near != null && near.GetComponent<BuildingScript>() != null) {
                                 if (near.GetComponent<BuildingScript>().hp <= 0) {
                                     near = null;
                                     fight = false;
@@ -1545,9 +1551,8 @@ public class OrcScript : MonoBehaviour, IDamagable {
                                         near.GetComponent<Aborigen>().hunting = false;
                                         // Defence reduces the damage by a percentage, rounded
                                         // down. Example: damage 10 with defence 30 gives floor(10
-                                        // * 0.7) = 7, provided the division by 100 is done in
-                                        // floating point.
-                                        if (near.GetComponent<Aborigen>().defence > 0) near.GetComponent<Aborigen>().Damage(Mathf.FloorToInt(damage * (1 - near.GetComponent<Aborigen>().defence / 100)));
+                                        // * 0.7) = 7.
+                                        if (near.GetComponent<Aborigen>().defence > 0) near.GetComponent<Aborigen>().Damage(Mathf.FloorToInt(damage * (1 - near.GetComponent<Aborigen>().defence / 100f)));
                                         if (near.GetComponent<Aborigen>().defence == 0) near.GetComponent<Aborigen>().Damage(damage);
                                     }
                                     if (near.tag == "soldier" || near.tag == "catapult") {
@@ -1564,7 +1569,7 @@ public class OrcScript : MonoBehaviour, IDamagable {
                                         // Soldiers and catapults take 75% before defence. Example:
                                         // damage 10 with no defence deals floor(7.5) = 7.
                                         if (near.GetComponent<SoldierScript>().defence > 0) near.GetComponent<SoldierScript>().Damage(
-                                            Mathf.FloorToInt(damage * 0.75f * (1 - near.GetComponent<SoldierScript>().defence / 100))
+                                            Mathf.FloorToInt(damage * 0.75f * (1 - near.GetComponent<SoldierScript>().defence / 100f))
                                         );
                                         if (near.GetComponent<SoldierScript>().defence == 0) near.GetComponent<SoldierScript>().Damage(Mathf.FloorToInt(damage * 0.75f));
                                     }
@@ -1687,7 +1692,7 @@ public class OrcScript : MonoBehaviour, IDamagable {
                                     near.GetComponent<Aborigen>().plantprocess = false;
                                     near.GetComponent<Aborigen>().plantsbool = false;
                                     near.GetComponent<Aborigen>().hunting = false;
-                                    if (near.GetComponent<Aborigen>().defence > 0) near.GetComponent<Aborigen>().Damage(Mathf.FloorToInt(damage * (1 - near.GetComponent<Aborigen>().defence / 100)));
+                                    if (near.GetComponent<Aborigen>().defence > 0) near.GetComponent<Aborigen>().Damage(Mathf.FloorToInt(damage * (1 - near.GetComponent<Aborigen>().defence / 100f)));
                                     if (near.GetComponent<Aborigen>().defence == 0) near.GetComponent<Aborigen>().Damage(damage);
                                 }
                                 if (near.tag == "soldier" || near.tag == "catapult") {
@@ -1699,9 +1704,8 @@ public class OrcScript : MonoBehaviour, IDamagable {
                                         near.GetComponent<SoldierScript>().near = gameObject;
                                         near.GetComponent<SoldierScript>().fight = true;
                                     }
-                                    // The defence value here is read from the Aborigen component
-                                    // of a soldier object.
-                                    if (near.GetComponent<SoldierScript>().defence > 0) near.GetComponent<SoldierScript>().Damage(Mathf.FloorToInt(damage * (1 - near.GetComponent<Aborigen>().defence / 100)));
+                                    // The defence is the soldier's own, from its SoldierScript.
+                                    if (near.GetComponent<SoldierScript>().defence > 0) near.GetComponent<SoldierScript>().Damage(Mathf.FloorToInt(damage * (1 - near.GetComponent<SoldierScript>().defence / 100f)));
                                     if (near.GetComponent<SoldierScript>().defence == 0) near.GetComponent<SoldierScript>().Damage(damage);
                                 }
                                 if (near.tag == "desert" || near.tag == "undeaddesert" || near.tag == "treant") {
@@ -1758,13 +1762,13 @@ public class OrcScript : MonoBehaviour, IDamagable {
                                 }
                                 if (near == null && fight) fight = false;
                             }
-                            if (near.tag == "soldier" || near.tag == "catapult")
+                            if (near != null && (near.tag == "soldier" || near.tag == "catapult"))
                                 if (near.GetComponent<SoldierScript>().hp <= 0) {
                                     fight = false;
                                     animate = true;
                                 }
                             if (
-                                near.GetComponent<BuildingScript>() != null
+                                near != null && near.GetComponent<BuildingScript>() != null
                             )
                                 if (near.GetComponent<BuildingScript>().hp <= 0) {
                                     near = null;
@@ -1781,14 +1785,14 @@ public class OrcScript : MonoBehaviour, IDamagable {
 
     /// <summary>
     /// A meteor that hits at ground level (y below 1) kills this character outright. Villagers
-    /// within 25 units stop fighting. This casts every listed enemy to Aborigen, so non-villager
-    /// entries in enemies would throw here.
+    /// within 25 units stop fighting. Entries in enemies without an Aborigen component are
+    /// skipped.
     /// </summary>
     private void OnTriggerEnter2D(Collider2D myCollision) {
         if (myCollision.tag == "meteor" && myCollision.transform.position.y < 1) {
             fight = false;
             foreach (GameObject i in enemies)
-                if (Vector2.Distance(myTransform.position, new Vector2(i.transform.position.x, myTransform.position.y)) < 25) i.GetComponent<Aborigen>().fight = false;
+                if (Vector2.Distance(myTransform.position, new Vector2(i.transform.position.x, myTransform.position.y)) < 25 && i.GetComponent<Aborigen>() != null) i.GetComponent<Aborigen>().fight = false;
             hp = 0;
         }
     }
@@ -1816,9 +1820,9 @@ public class OrcScript : MonoBehaviour, IDamagable {
             !trader && !diplomat && !dtrader && !gtrader && near != null
             && near.tag == "gatesopen"
         ) near = null;
-        // If soldchoose is true while hero is null, the next line reads hero and throws.
+        // The hero is read only when it exists.
         if (!trader && !diplomat && !dtrader && !gtrader && (hero != null || DNS.soldchoose))
-            if (hero.GetComponent<HeroScript>().chosen || DNS.soldchoose) {
+            if ((hero != null && hero.GetComponent<HeroScript>().chosen) || DNS.soldchoose) {
                 if (!shown && hp > 0) shown = true;
                 // The hero's order is blocked while its shield or ultimate is active. It walks to
                 // this raider's x, using the flag marker, and fights it.
