@@ -79,6 +79,10 @@ public class SaveEntropy : MonoBehaviour {
 					SavePatternsInThread (((BackgroundWorker)sender));
 				};
 			SavingWorker.RunWorkerCompleted += (object sender, RunWorkerCompletedEventArgs e) => {
+					if (e.Error != null) {
+						Debug.LogException (e.Error);
+						return;
+					}
 					Saved = true;
 					if (OnSave != null) {
 						OnSave ();

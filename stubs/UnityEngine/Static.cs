@@ -83,6 +83,7 @@ namespace UnityEngine
     {
         public static void Log(object message) { Player.Log("log", message); }
         public static void LogError(object message) { Player.Log("error", message); }
+        public static void LogException(Exception exception) { Player.Log("exception", exception); }
     }
 
     public static class SystemInfo
