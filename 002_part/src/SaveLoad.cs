@@ -818,6 +818,7 @@ public class SaveLoad : MonoBehaviour
         GPrefs.SetString("sseeds", DNS.sseeds);
         GPrefs.SetFloat("btimer", DNS.btimer);
         GPrefs.SetFloat("miniboomtimer", DNS.miniboomtimer);
+        GPrefs.SetFloat("SunsetBlend", DNS.SunsetBlend);
 
     }
 }
