@@ -49,7 +49,7 @@ public class SeabeastsSpawner : MonoBehaviour
 							}
 							else
 							{
-								if(Random.Range(1,2)==1)
+								if(Random.Range(1,3)==1)
 								{
 									Instantiate(naga1, new Vector3(this.transform.position.x+0.3f,-2.45f,3), this.transform.rotation);
 								}
