@@ -725,11 +725,11 @@ public partial class SoldierScript : MonoBehaviour
 										DNS.leatherhelmet += 1;
 										defence -= 5;
 									}
-									// The new helmet's bonus is added only when it differs from
-									// the worn one, after the worn one's bonus was removed above.
+									// The new helmet is then taken from stock and its bonus
+									// added, after the worn one's bonus was removed above.
 									// Example: iron (10) over copper (7) gives defence -7 then
 									// +10, a net +3.
-									if(helmint != 4)
+									if(DNS.helmet >= 1)
 									{
 										DNS.helmet -= 1;
 										helmint = 4;
@@ -782,7 +782,7 @@ public partial class SoldierScript : MonoBehaviour
 										DNS.leatherhelmet += 1;
 										defence -= 5;
 									}
-									if(helmint != 3)
+									if(DNS.leatherhelmet >= 1)
 									{
 										helmint = 3;
 										DNS.leatherhelmet -= 1;
@@ -835,7 +835,7 @@ public partial class SoldierScript : MonoBehaviour
 										DNS.leatherhelmet += 1;
 										defence -= 5;
 									}
-									if(helmint != 5)
+									if(DNS.dwarfhelmet >= 1)
 									{
 										DNS.dwarfhelmet -= 1;
 										helmint = 5;
@@ -888,7 +888,7 @@ public partial class SoldierScript : MonoBehaviour
 										DNS.leatherhelmet += 1;
 										defence -= 5;
 									}
-									if(helmint != 6)
+									if(DNS.tropichelmet >= 1)
 									{
 										helmint = 6;
 										DNS.tropichelmet -= 1;
@@ -942,7 +942,7 @@ public partial class SoldierScript : MonoBehaviour
 										DNS.leatherhelmet += 1;
 										defence -= 5;
 									}
-									if(helmint != 7)
+									if(DNS.nordhelmet >= 1)
 									{
 										DNS.nordhelmet -= 1;
 										helmint = 7;
@@ -996,7 +996,7 @@ public partial class SoldierScript : MonoBehaviour
 										DNS.leatherhelmet += 1;
 										defence -= 5;
 									}
-									if(helmint != 8)
+									if(DNS.skeletonhelmet >= 1)
 									{
 										DNS.skeletonhelmet -= 1;
 										helmint = 8;
@@ -1050,7 +1050,7 @@ public partial class SoldierScript : MonoBehaviour
 										DNS.leatherhelmet += 1;
 										defence -= 5;
 									}
-									if(helmint != 2)
+									if(DNS.copperhelmet >= 1)
 									{
 										DNS.copperhelmet -= 1;
 										helmint = 2;
@@ -1797,9 +1797,15 @@ public partial class SoldierScript : MonoBehaviour
 							// then return any weapon and clear weapon.
 							if(GUI.Button(new Rect(Screen.width/2 - Perc (15f), Screen.height - Perc (24.5f), Perc (8f), Perc (8f)), firewand) && DNS.rubywand>=1)
 							{
+								if(wand == 1)
+								{
+									DNS.rubywand += 1;
+									damage -= 10;
+								}
 								if(wand == 2)
 								{
 									DNS.sappherewand++;
+									damage -= 5;
 								}
 								if(wand == 3)
 								{
@@ -1808,6 +1814,7 @@ public partial class SoldierScript : MonoBehaviour
 								if(wand == 4)
 								{
 									DNS.topazwand++;
+									damage -= 15;
 								}
 								// attackrange is set to 3 for every wand, whether or not it was
 								// already held.
@@ -1857,6 +1864,11 @@ public partial class SoldierScript : MonoBehaviour
 							
 							if(GUI.Button(new Rect(Screen.width/2 - Perc (15f), Screen.height - Perc (32.5f), Perc (8f), Perc (8f)), icewand) && DNS.sappherewand>=1)
 							{
+								if(wand == 2)
+								{
+									DNS.sappherewand += 1;
+									damage -= 5;
+								}
 								if(wand == 3)
 								{
 									DNS.malachetewand += 1;
@@ -1918,6 +1930,10 @@ public partial class SoldierScript : MonoBehaviour
 							
 							if(GUI.Button(new Rect(Screen.width/2 - Perc (15f), Screen.height - Perc (40.5f), Perc (8f), Perc (8f)), healwand) && DNS.malachetewand>=1)
 							{
+								if(wand == 3)
+								{
+									DNS.malachetewand += 1;
+								}
 								if(wand == 1)
 								{
 									DNS.rubywand += 1;
@@ -1979,6 +1995,11 @@ public partial class SoldierScript : MonoBehaviour
 							
 							if(GUI.Button(new Rect(Screen.width/2 - Perc (15f), Screen.height - Perc (48.5f), Perc (8f), Perc (8f)), darkwand) && DNS.topazwand>=1)
 							{
+								if(wand == 4)
+								{
+									DNS.topazwand += 1;
+									damage -= 15;
+								}
 								if(wand == 1)
 								{
 									DNS.rubywand += 1;
