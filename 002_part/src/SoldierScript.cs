@@ -300,14 +300,14 @@ public partial class SoldierScript : MonoBehaviour {
 			}
 			thissource.PlayOneShot(spawn);
 			// Both slots are reset to zero first, so the helmet and armour checks below always run
-			// for a fresh unit. A weapon that was already set is kept.
+			// for a fresh soldier; a catapult takes no gear. A weapon that was already set is kept.
 			helmint = 0;
 			clothint = 0;
 			mode = 2;
 			// Weapons are taken in the order sword, bow, bet, one item from the shared stock. Each
 			// choice sets the range and adds damage: sword 0.5 range and +20, bow 3.5 and +10, bet
 			// 0.5 and +5. If all stocks are empty, weapon stays 0.
-			if(weapon == 0)
+			if(weapon == 0 && catapult == false)
 			{
 				if(DNS.swords>0)
 				{
@@ -340,7 +340,7 @@ public partial class SoldierScript : MonoBehaviour {
 			// Body armour is taken in the order armorcloth, coppercloth, leathercloth. These add
 			// +20, +15 and +10 defence and set clothint to 2, 3 and 5. Example: a unit given
 			// armorcloth and a helmet at godmood 95 gains 20+10+3 = 33 defence.
-			if(clothint == 0)
+			if(clothint == 0 && catapult == false)
 			{
 				if(DNS.armorcloth>0)
 				{
@@ -369,7 +369,7 @@ public partial class SoldierScript : MonoBehaviour {
 			}
 			// Helmets are taken in the order helmet, copperhelmet, leatherhelmet. These add +10,
 			// +7 and +5 and set helmint to 4, 2 and 3.
-			if(helmint == 0)
+			if(helmint == 0 && catapult == false)
 			{
 				if(DNS.helmet>0)
 				{
