@@ -1216,7 +1216,7 @@ public partial class SoldierScript : MonoBehaviour
                         {
                             this.friend = null;
                         }
-                        bool flag169 = this.friend.GetComponent<SoldierScript>() != null && this.friend.GetComponent<SoldierScript>().death;
+                        bool flag169 = this.friend != null && this.friend.GetComponent<SoldierScript>() != null && this.friend.GetComponent<SoldierScript>().death;
                         if (flag169)
                         {
                             this.friend = null;
@@ -3353,7 +3353,7 @@ public partial class SoldierScript : MonoBehaviour
                         {
                             this.near = null;
                         }
-                        bool flag564 = this.near.GetComponent<BuildingScript>().hp <= 0f && !this.mining && this.mode != 1;
+                        bool flag564 = this.near != null && this.near.GetComponent<BuildingScript>().hp <= 0f && !this.mining && this.mode != 1;
                         if (flag564)
                         {
                             this.near = null;
@@ -3366,7 +3366,7 @@ public partial class SoldierScript : MonoBehaviour
                                 this.walk = true;
                             }
                         }
-                        bool flag566 = this.near.GetComponent<BuildingScript>() != null && this.near.GetComponent<BuildingScript>().hp <= 0f && !this.mining;
+                        bool flag566 = this.near != null && this.near.GetComponent<BuildingScript>() != null && this.near.GetComponent<BuildingScript>().hp <= 0f && !this.mining;
                         if (flag566)
                         {
                             this.fightwalk = false;
@@ -3396,7 +3396,7 @@ public partial class SoldierScript : MonoBehaviour
                             this.walk = true;
                         }
                     }
-                    bool flag570 = this.near.GetComponent<NordScript>() != null && this.near.GetComponent<NordScript>().hp <= 0 && !this.mining;
+                    bool flag570 = this.near != null && this.near.GetComponent<NordScript>() != null && this.near.GetComponent<NordScript>().hp <= 0 && !this.mining;
                     if (flag570)
                     {
                         this.fightwalk = false;
@@ -3423,7 +3423,7 @@ public partial class SoldierScript : MonoBehaviour
                             this.walk = true;
                         }
                     }
-                    bool flag574 = this.near.GetComponent<NecrScript>() != null && this.near.GetComponent<NecrScript>().hp <= 0 && !this.mining;
+                    bool flag574 = this.near != null && this.near.GetComponent<NecrScript>() != null && this.near.GetComponent<NecrScript>().hp <= 0 && !this.mining;
                     if (flag574)
                     {
                         this.fightwalk = false;
@@ -3454,7 +3454,7 @@ public partial class SoldierScript : MonoBehaviour
                             }
                         }
                     }
-                    bool flag580 = this.near.GetComponent<BanditScript>() != null && this.near.GetComponent<BanditScript>().hp <= 0 && !this.mining;
+                    bool flag580 = this.near != null && this.near.GetComponent<BanditScript>() != null && this.near.GetComponent<BanditScript>().hp <= 0 && !this.mining;
                     if (flag580)
                     {
                         this.fightwalk = false;
@@ -3481,7 +3481,7 @@ public partial class SoldierScript : MonoBehaviour
                             this.walk = true;
                         }
                     }
-                    bool flag585 = this.near.GetComponent<DesertScript>() != null && this.near.GetComponent<DesertScript>().hp <= 0 && !this.mining;
+                    bool flag585 = this.near != null && this.near.GetComponent<DesertScript>() != null && this.near.GetComponent<DesertScript>().hp <= 0 && !this.mining;
                     if (flag585)
                     {
                         this.fightwalk = false;
@@ -3548,7 +3548,7 @@ public partial class SoldierScript : MonoBehaviour
                             }
                         }
                     }
-                    bool flag597 = this.near.GetComponent<CoboldScript>() != null && this.near.GetComponent<CoboldScript>().hp <= 0f && this.mining;
+                    bool flag597 = this.near != null && this.near.GetComponent<CoboldScript>() != null && this.near.GetComponent<CoboldScript>().hp <= 0f && this.mining;
                     if (flag597)
                     {
                         this.fightwalk = false;
@@ -3579,7 +3579,7 @@ public partial class SoldierScript : MonoBehaviour
                             this.animate = false;
                         }
                     }
-                    bool flag601 = this.near.GetComponent<AnimalScript>() != null && this.near.GetComponent<AnimalScript>().hp <= 0f && !this.mining;
+                    bool flag601 = this.near != null && this.near.GetComponent<AnimalScript>() != null && this.near.GetComponent<AnimalScript>().hp <= 0f && !this.mining;
                     if (flag601)
                     {
                         this.fightwalk = false;
@@ -3736,7 +3736,7 @@ public partial class SoldierScript : MonoBehaviour
                                     this.friend = null;
                                 }
                             }
-                            bool flag629 = this.friend.GetComponent<SoldierScript>() != null;
+                            bool flag629 = this.friend != null && this.friend.GetComponent<SoldierScript>() != null;
                             if (flag629)
                             {
                                 bool flag630 = this.friend.GetComponent<SoldierScript>().hp < this.friend.GetComponent<SoldierScript>().maxhp;
