@@ -12,7 +12,7 @@ public class SuitScript : MonoBehaviour {
 		// The parent is read again every frame.
 		parent = transform.parent.gameObject;
 		// A z of 0.5 or -0.5 puts the suit behind or in front, depending on the parent's rotation.
-		if(parent.transform.rotation.y == 180) {
+		if(Mathf.Approximately(parent.transform.eulerAngles.y, 180f)) {
 			transform.position = new Vector3(transform.position.x, transform.position.y, 0.5f);
 		}
 		else

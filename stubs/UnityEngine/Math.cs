@@ -171,6 +171,8 @@ namespace UnityEngine
         public const float Rad2Deg = 57.29578f;
         internal const float Deg2Rad = 0.01745329f;
         public static float Abs(float f) { return Math.Abs(f); }
+        // Equal within a millionth of the larger magnitude, as float rounding allows.
+        public static bool Approximately(float a, float b) { return Math.Abs(a - b) <= 1E-06f * Math.Max(1f, Math.Max(Math.Abs(a), Math.Abs(b))); }
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
         public static float Ceil(float f) { return (float)Math.Ceiling(f); }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
