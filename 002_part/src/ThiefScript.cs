@@ -14,6 +14,7 @@ public class ThiefScript : MonoBehaviour {
 	public int sword;
 	public int armor;
 	public int gun;
+	private int beer;
 	//--------
 	public GUISkin main;
 	public GUISkin boxes;
@@ -62,6 +63,7 @@ public class ThiefScript : MonoBehaviour {
 			flax=DNS.stoneget;
 			sword=DNS.leatherget;
 			armor=DNS.beerget;
+			gun=DNS.seedsget;
 			iron=DNS.ironget;
 			DNS.beerget=0;
 			DNS.woodget=0;
@@ -84,6 +86,9 @@ public class ThiefScript : MonoBehaviour {
 			meatget=DNS.meatget;
 			flax=DNS.stoneget;
 			sword=DNS.vegsget;
+			armor=DNS.leatherget;
+			gun=DNS.seedsget;
+			beer=DNS.beerget;
 			iron=DNS.ironget;
 			DNS.beerget=0;
 			DNS.woodget=0;
@@ -348,8 +353,7 @@ public class ThiefScript : MonoBehaviour {
 			}
 			if(Vector2.Distance(transform.position,new Vector2(home.transform.position.x,transform.position.y))<2)
 			{
-				// Nothing in this branch destroys the object. The reward is added on every frame
-				// it stays within 2 units.
+				// The reward is added once, and the object is then destroyed.
 				DNS.thiefsuccess = true;
 				if(DNS.thiefint==1){
 					DNS.wood+=Random.Range(5, 10);
@@ -365,6 +369,7 @@ public class ThiefScript : MonoBehaviour {
 				}
 				if(DNS.thiefint==5){
 					DNS.iron+=Random.Range(2, 5);}
+				Destroy(this.gameObject);
 
 			}
 		
@@ -404,6 +409,7 @@ public class ThiefScript : MonoBehaviour {
 				DNS.stone+=flax;
 				DNS.leather+=sword;
 				DNS.seeds+=armor;
+				DNS.meat+=meatget;
 				DNS.iron+=iron;
 				Destroy(this.gameObject);}
 
@@ -426,6 +432,7 @@ public class ThiefScript : MonoBehaviour {
 					DNS.stone+=flax;
 					DNS.leather+=sword;
 					DNS.beer+=armor;
+					DNS.seeds+=gun;
 					DNS.iron+=iron;
 				DNS.meat+=meatget;
 				Destroy(this.gameObject);}
@@ -466,7 +473,9 @@ public class ThiefScript : MonoBehaviour {
 				DNS.vegs+=sword;
 				DNS.bread+=sword+meatget;
 				DNS.iron+=iron;
-				DNS.meat+=meatget;
+				DNS.leather+=armor;
+				DNS.seeds+=gun;
+				DNS.beer+=beer;
 				Destroy(this.gameObject);
 				}
 		}
