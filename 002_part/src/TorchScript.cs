@@ -27,7 +27,7 @@ public class TorchScript : MonoBehaviour
                 GetComponent<SpriteRenderer>().color = second;
                 timer = Random.Range(60, 70);
             }
-            if (gameObject.GetComponent<SpriteRenderer>().color == second)
+            else if (gameObject.GetComponent<SpriteRenderer>().color == second)
             {
                 GetComponent<SpriteRenderer>().color = first;
                 timer = Random.Range(60, 70);
