@@ -347,9 +347,9 @@ public class TravelerScript : MonoBehaviour {
 							enemy.GetComponent<Aborigen>().plantsbool = false;
 							enemy.GetComponent<Aborigen>().hunting = false;
 							if(enemy.GetComponent<Aborigen>().defence > 0){
-								// Integer division: defence / 100 is 0 for defence under 100, so
-								// full damage applies; e.g. defence 40 still takes all of it.
-								enemy.GetComponent<Aborigen>().hp -= damage * (1 - enemy.GetComponent<Aborigen>().defence / 100);
+								// Defence is a percentage; dividing by 100f keeps the fraction, so
+								// defence 40 takes 60% of the damage.
+								enemy.GetComponent<Aborigen>().hp -= damage * (1 - enemy.GetComponent<Aborigen>().defence / 100f);
 							}
 							if(enemy.GetComponent<Aborigen>().defence == 0){
 								enemy.GetComponent<Aborigen>().hp -= damage;
@@ -366,7 +366,7 @@ public class TravelerScript : MonoBehaviour {
 							enemy.GetComponent<SoldierScript>().near = this.gameObject;
 							enemy.GetComponent<SoldierScript>().fight = true;
 							if(enemy.GetComponent<SoldierScript>().defence > 0){
-								enemy.GetComponent<SoldierScript>().hp -= damage * (1 - enemy.GetComponent<SoldierScript>().defence / 100);
+								enemy.GetComponent<SoldierScript>().hp -= damage * (1 - enemy.GetComponent<SoldierScript>().defence / 100f);
 							}
 							if(enemy.GetComponent<SoldierScript>().defence == 0){
 								enemy.GetComponent<SoldierScript>().hp -= damage;
