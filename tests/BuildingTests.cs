@@ -81,6 +81,12 @@ namespace LiH.Tests
                 g.In(() => { DNS().showaut = false; DNS().rlevel = 0; return 0; });
                 g.Do("frames 1", "gui click open3s 2", "click over #chapel", "gui click open3s 2", "click over #ratusha");
                 Assert.Equal("True False", g.In(() => B("chapel").destroyed + " " + B("ratusha").destroyed));
+                // A building lost while a message shows waits for it; its count then falls once.
+                g.In(() => { var d = DNS(); d.showaut = true; d.showtimeraut = 700; d.housescount = 3; B("house").hp = 0; return 0; });
+                g.Do("frames 3");
+                g.In(() => DNS().showaut = false);
+                g.Do("frames 2");
+                Assert.Equal("2 0", g.In(() => DNS().housescount + " " + GameObject.FindGameObjectsWithTag("house").Length));
                 // A well brought down (hp 0) leaves and dries what stood within 30 of it.
                 g.In(() => { B("well").hp = 0; return 0; });
                 g.Do("frames 2");
@@ -103,7 +109,13 @@ namespace LiH.Tests
                 Assert.InRange(give, 3, 20);
                 Assert.Contains("Success chance: High", g.Do("gui"));
                 g.Do("gui click Deal");
-                Assert.Equal((20 - give) + " False True", g.In(() => DNS().wood + " " + DNS().trade + " " + DNS().caravangood));
+                Assert.Equal((20 - give) + " False True 0", g.In(() => DNS().wood + " " + DNS().trade + " " + DNS().caravangood + " " + DNS().woodgive));
+                // The Deal settled the counts; the right button counts none below zero.
+                g.Do("click over OrcScript(Clone)", "gui click Trade");
+                var at = g.In(() => { var r = System.Linq.Enumerable.First(Player.Drawn, c => c.Texture == "woodsicon").Rect; return (r.x + r.width / 2) + " " + (r.y + r.height / 2); });
+                g.Do("click right " + at + " hold", "frames 70", "click right release");
+                Assert.Equal("0 0", g.In(() => DNS().woodgive + " " + DNS().value));
+                g.Do("gui click x");
                 g.Do("click over OrcScript(Clone)", "gui click \"Rob the trader\"", "frames 2");
                 Assert.Equal("-50 True 0", g.In(() => DNS().trust + " " + DNS().looted + " " + GameObject.FindGameObjectsWithTag("trader").Length));
                 var wood = g.In(() => DNS().wood);
@@ -113,6 +125,11 @@ namespace LiH.Tests
                     "place ThiefScript caravan 2 -1.7 specialization=4 wood=7", "frames 420", "click over DstrangerScript(Clone)");
                 Assert.Equal((wood + 7) + " True True 0 1", g.In(() => DNS().wood + " " + DNS().travelchosen + " " + DNS().dtravelchosen + " "
                     + GameObject.FindGameObjectsWithTag("refugee").Length + " " + GameObject.FindGameObjectsWithTag("man").Length));
+                // A thief back at the town hall hands in its loot once and is gone.
+                g.In(() => DNS().thiefint = 1);
+                g.Do("place ThiefScript thief 1 -1.7 specialization=2", "frames 60");
+                Assert.InRange(g.In(() => DNS().wood), wood + 12, wood + 16);
+                Assert.Equal(0, g.In(() => System.Linq.Enumerable.Count(Player.AllObjects(), o => o.GetComponent<ThiefScript>() != null)));
                 // The dwarves' shop underground (watered there) opens on a click.
                 g.Do("place BuildingScript dwarfshop 2 -12 building=71 hp=100", "frames 2", "click over #dwarfshop");
                 Assert.True(g.In(() => DNS().dtrade));

@@ -96,7 +96,7 @@ namespace LiH.Tests
                 g.Do("place Aborigen man 3 -1.7 gender=1 child=0 hp=100", "place Aborigen man -30 -1.7 gender=1 child=0 hp=100 dungeon=true",
                     "place OrcScript nordaxe 4 -1.8 specialization=2 type=0 damage=10", "place BanditScript bandit 10 -1.8 specialization=1 hp=100",
                     "place DesertScript desert -10 -1.8 specialization=1 type=3 hp=60", "place AborigenScript aborigen 20 -1.8 specialization=3 speed=0.75",
-                    "place NordScript nord -20 -1.8", "place NecrScript necromancer 30 -1.8 hp=100",
+                    "place NordScript nord -20 -1.8", "place NecrScript necromancer 30 -1.8 hp=100", "place AborigenScript elemental 60 -1.8 specialization=4",
                     "place DwarfScript dwarfwar -60 -1.8 type=1 specialization=1", "place CoboldScript cobold -56 -1.8 mining=true");
                 // A mine's spawner lets its cobold go; the cobold goes for the settler in the dungeon.
                 g.In(() => { LiHHost.Program.Place("CoboldScript", "cobold", -28, -1.8f).transform.SetParent(LiHHost.Program.Place("MineSpawnerScript", "spawner", -28, -1.8f).transform); return 0; });
@@ -121,7 +121,7 @@ namespace LiH.Tests
                     return 0;
                 });
                 g.Do("frames 330");
-                Assert.Equal(0, g.In(() => new[] { "nordaxe", "bandit", "desert", "aborigen", "nord", "cobold", "necromancer", "dwarfwar" }.Sum(t => Count(t))));
+                Assert.Equal(0, g.In(() => new[] { "nordaxe", "bandit", "desert", "aborigen", "nord", "cobold", "necromancer", "dwarfwar", "elemental" }.Sum(t => Count(t))));
                 // The raider's last target was a settler: a kill. The necromancer's death ends its season.
                 Assert.Equal("1 1 True 1", g.In(() => DNS().nordskilled + " " + DNS().killed + " " + DNS().necrdead + " " + DNS().days));
                 g.In(() => SteamManager.Initialized = true);

@@ -206,6 +206,10 @@ namespace LiH.Tests
                 Lists(g);
                 g.Do("click right over #aborigen", "frames 200");
                 Assert.Equal(40, g.In(() => Tagged("aborigen").GetComponent<AborigenScript>().hp));
+                // A box dragged up the screen over it selects it too.
+                g.In(() => Tagged("mercenary").GetComponent<MercenaryScript>().chosen = false);
+                g.Do("click 100 700 hold", "mouse 1200 20", "frames 2", "click release");
+                Assert.True(g.In(() => Tagged("mercenary").GetComponent<MercenaryScript>().chosen));
             }
         }
 
