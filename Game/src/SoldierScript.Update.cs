@@ -16,18 +16,15 @@ public partial class SoldierScript : MonoBehaviour
         {
             this.controller = GameObject.FindGameObjectWithTag("Control");
         }
-        bool flag2 = this.announcesound == null;
-        if (flag2)
+        if (this.announcesound == null)
         {
             this.announcesound = GameObject.FindGameObjectWithTag("AS");
         }
-        bool flag3 = this.trportalback == null;
-        if (flag3)
+        if (this.trportalback == null)
         {
             this.trportalback = GameObject.FindGameObjectWithTag("trportalback");
         }
-        bool flag5 = this.trportal == null;
-        if (flag5)
+        if (this.trportal == null)
         {
             this.trportal = GameObject.FindGameObjectWithTag("trportal");
         }
@@ -37,13 +34,11 @@ public partial class SoldierScript : MonoBehaviour
         {
             this.damagetimer -= Time.deltaTime * 20f;
             // Catapults keep their material during the flash because they have no head renderer.
-            bool flag7 = !this.catapult;
-            if (flag7)
+            if (!this.catapult)
             {
                 // The damaged material shows while the timer is above 5, which is the first 0.25
                 // s. The default material shows for the rest.
-                bool flag8 = this.damagetimer > 5f;
-                if (flag8)
+                if (this.damagetimer > 5f)
                 {
                     this.SR.material = this.damagedmat;
                     this.headobj.GetComponent<SpriteRenderer>().material = this.damagedmat;
@@ -54,16 +49,14 @@ public partial class SoldierScript : MonoBehaviour
                     this.headobj.GetComponent<SpriteRenderer>().material = this.defaultone;
                 }
             }
-            bool flag9 = this.damagetimer <= 0f;
-            if (flag9)
+            if (this.damagetimer <= 0f)
             {
                 // Reset to 10 so the next hit gets a full 0.5 s flash.
                 this.damagetimer = 10f;
                 this.damaged = false;
                 // When the flash ends, the material returns to the selection highlight if the unit
                 // is still chosen.
-                bool flag10 = !this.chosen;
-                if (flag10)
+                if (!this.chosen)
                 {
                     this.SR.material = this.defaultone;
                 }
@@ -73,35 +66,30 @@ public partial class SoldierScript : MonoBehaviour
                 }
             }
         }
-        bool flag11 = this.controller != null;
-        if (flag11)
+        if (this.controller != null)
         {
             // PercentScale is copied each frame from the control object so UI sizing follows the
             // global setting.
             PercentScale = this.controller.GetComponent<ControlScript>().percent;
             // The volume is stored as sound * 0.7, so it differs from sound and is reassigned
             // every frame unless sound is 0.
-            bool flag12 = this.thissource.volume != this.controller.GetComponent<ControlScript>().sound && !DNS.down && !DNS.dungeon;
-            if (flag12)
+            if (this.thissource.volume != this.controller.GetComponent<ControlScript>().sound && !DNS.down && !DNS.dungeon)
             {
                 this.thissource.volume = this.controller.GetComponent<ControlScript>().sound * 0.7f;
             }
             // This check comes after the volume update, so underground or in a dungeon the unit is
             // always muted, whatever the volume setting.
-            bool flag13 = DNS.down || DNS.dungeon;
-            if (flag13)
+            if (DNS.down || DNS.dungeon)
             {
                 this.thissource.volume = 0f;
             }
         }
-        bool flag14 = this.one_click;
-        if (flag14)
+        if (this.one_click)
         {
             // Click debounce. delay is 6 and drops by 15 per second, so one_click blocks the
             // deselect click for 0.4 s.
             this.delay -= Time.deltaTime * 15f;
-            bool flag15 = this.delay <= 0f;
-            if (flag15)
+            if (this.delay <= 0f)
             {
                 this.one_click = false;
                 this.delay = 6f;
@@ -109,8 +97,7 @@ public partial class SoldierScript : MonoBehaviour
         }
         // hp is clamped before the health bar is computed, so healing or vampirism above maxhp
         // never draws a bar longer than full.
-        bool flag16 = this.hp > this.maxhp;
-        if (flag16)
+        if (this.hp > this.maxhp)
         {
             this.hp = this.maxhp;
         }
@@ -120,34 +107,28 @@ public partial class SoldierScript : MonoBehaviour
         this.HealthBarLength = this.hp / this.maxhp * 100f * (2f - Camera.main.GetComponent<Camera>().orthographicSize / 5.6f);
         this.MaxHealthBarLength = 100f * (2f - Camera.main.GetComponent<Camera>().orthographicSize / 5.6f);
         // Catapult state: workbool means a soldier is crewing it.
-        bool flag17 = this.catapult;
-        if (flag17)
+        if (this.catapult)
         {
-            bool flag18 = this.workbool;
-            if (flag18)
+            if (this.workbool)
             {
                 // A crewed catapult must not keep a soldier as its target. Uncrewed catapults put
                 // soldiers into near (see the soldier scan below), so that target is cleared once
                 // crewing starts.
-                bool flag19 = this.near != null && this.near.tag == "soldier";
-                if (flag19)
+                if (this.near != null && this.near.tag == "soldier")
                 {
                     this.near = null;
                 }
                 // While crewed and idle, the catapult shows the catapultrip sprite instead of an
                 // animation frame.
-                bool flag20 = !this.fight && this.hp > 0f && !this.walk;
-                if (flag20)
+                if (!this.fight && this.hp > 0f && !this.walk)
                 {
                     this.SR.sprite = this.catapultrip;
                 }
-                bool flag21 = !this.anim.enabled;
-                if (flag21)
+                if (!this.anim.enabled)
                 {
                     this.anim.enabled = true;
                 }
-                bool flag22 = this.structure != null;
-                if (flag22)
+                if (this.structure != null)
                 {
                     // The crewing soldier, held in structure, is dragged along x with the catapult
                     // and keeps its own y.
@@ -169,51 +150,43 @@ public partial class SoldierScript : MonoBehaviour
         {
             // Dead soldiers are retagged "dead". This drops them out of every search for "soldier"
             // tags, including heal and crew lookups.
-            bool flag25 = this.death && base.tag != "dead";
-            if (flag25)
+            if (this.death && base.tag != "dead")
             {
                 base.tag = "dead";
             }
         }
-        bool flag26 = this.hp > 0f;
-        if (flag26)
+        if (this.hp > 0f)
         {
             // The inventory view index is cleared whenever the unit is not selected.
-            bool flag27 = !this.chosen && this.invent != 0;
-            if (flag27)
+            if (!this.chosen && this.invent != 0)
             {
                 this.invent = 0;
             }
-            bool flag28 = this.headobj == null && !this.catapult;
-            if (flag28)
+            if (this.headobj == null && !this.catapult)
             {
                 // The head child name has a trailing space; renaming the child in the prefab
                 // breaks this lookup.
                 this.headobj = this.transform.FindChild("head ").gameObject;
             }
-            bool flag29 = !this.death;
-            if (flag29)
+            if (!this.death)
             {
                 // Living soldiers reveal fog around their position every frame.
                 Haze.AddVisited(this.transform.position);
                 Haze.AddConrolled(this.transform.position);
                 // fightwalk only makes sense during a fight, so it is cleared as soon as fight is
                 // off.
-                bool flag30 = !this.fight;
-                if (flag30)
+                if (!this.fight)
                 {
                     this.fightwalk = false;
                 }
                 // Selection by holding the left button while choosed is set. It is blocked while
                 // building, killing, demobilising or dead.
-                bool flag31 = Input.GetMouseButton(0) && this.choosed && !this.dembel && !DNS.building && !DNS.killing && !this.death;
-                if (flag31)
+                if (Input.GetMouseButton(0) && this.choosed && !this.dembel && !DNS.building && !DNS.killing && !this.death)
                 {
                     // Tutorial gate. Selection is allowed freely once stargui is past 26. Before
                     // that, only at step 17 for the first person in DNS.people, or at tutorial 3,
                     // step 8, for gender 1.
-                    bool flag32 = DNS.stargui > 26 || (DNS.stargui == 17 && DNS.people[0] == base.gameObject) || (DNS.tutor == 3 && DNS.stargui == 8 && this.gender == 1);
-                    if (flag32)
+                    if (DNS.stargui > 26 || (DNS.stargui == 17 && DNS.people[0] == base.gameObject) || (DNS.tutor == 3 && DNS.stargui == 8 && this.gender == 1))
                     {
                         GameObject[] array = GameObject.FindGameObjectsWithTag("man");
                         GameObject[] array2 = GameObject.FindGameObjectsWithTag("woman");
@@ -221,21 +194,18 @@ public partial class SoldierScript : MonoBehaviour
                         // selected at a time. Children keep their flag.
                         foreach (GameObject gameObject in array2)
                         {
-                            bool flag33 = gameObject.GetComponent<Aborigen>().child == 0;
-                            if (flag33)
+                            if (gameObject.GetComponent<Aborigen>().child == 0)
                             {
                                 gameObject.GetComponent<Aborigen>().chosen = false;
                             }
                         }
                         // FindGameObjectsWithTag returns an empty array, not null, so this test
                         // never skips the loop.
-                        bool flag34 = array != null;
-                        if (flag34)
+                        if (array != null)
                         {
                             foreach (GameObject gameObject2 in array)
                             {
-                                bool flag35 = gameObject2 != null && gameObject2.GetComponent<Aborigen>().child == 0;
-                                if (flag35)
+                                if (gameObject2 != null && gameObject2.GetComponent<Aborigen>().child == 0)
                                 {
                                     gameObject2.GetComponent<Aborigen>().chosen = false;
                                 }
@@ -263,8 +233,7 @@ public partial class SoldierScript : MonoBehaviour
                             Aborigen component = gameObject3.GetComponent<Aborigen>();
                             component.defchoose = false;
                         }
-                        bool flag36 = this.gender == 0;
-                        if (flag36)
+                        if (this.gender == 0)
                         {
                             // The integer Random.Range excludes the upper bound, so num is 1 to 4
                             // and one of the four clips always plays.
@@ -274,102 +243,83 @@ public partial class SoldierScript : MonoBehaviour
                             this.thissource.Stop();
                             // Russian and Ukrainian share the localised voice set; every other
                             // language uses the default clips.
-                            bool flag37 = Locale.Language == "Russian" || Locale.Language == "Ukrainian";
-                            if (flag37)
+                            if (Locale.Language == "Russian" || Locale.Language == "Ukrainian")
                             {
-                                bool flag38 = num == 1;
-                                if (flag38)
+                                if (num == 1)
                                 {
                                     this.thissource.PlayOneShot(this.rws1);
                                 }
-                                bool flag39 = num == 2;
-                                if (flag39)
+                                if (num == 2)
                                 {
                                     this.thissource.PlayOneShot(this.rws2);
                                 }
-                                bool flag40 = num == 3;
-                                if (flag40)
+                                if (num == 3)
                                 {
                                     this.thissource.PlayOneShot(this.rws3);
                                 }
-                                bool flag41 = num == 4;
-                                if (flag41)
+                                if (num == 4)
                                 {
                                     this.thissource.PlayOneShot(this.rws4);
                                 }
                             }
                             else
                             {
-                                bool flag42 = num == 1;
-                                if (flag42)
+                                if (num == 1)
                                 {
                                     this.thissource.PlayOneShot(this.ws1);
                                 }
-                                bool flag43 = num == 2;
-                                if (flag43)
+                                if (num == 2)
                                 {
                                     this.thissource.PlayOneShot(this.ws2);
                                 }
-                                bool flag44 = num == 3;
-                                if (flag44)
+                                if (num == 3)
                                 {
                                     this.thissource.PlayOneShot(this.ws3);
                                 }
-                                bool flag45 = num == 4;
-                                if (flag45)
+                                if (num == 4)
                                 {
                                     this.thissource.PlayOneShot(this.ws4);
                                 }
                             }
                         }
-                        bool flag46 = this.gender == 1;
-                        if (flag46)
+                        if (this.gender == 1)
                         {
                             int num2 = Random.Range(1, 5);
                             this.thissource.Stop();
-                            bool flag47 = Locale.Language == "Russian" || Locale.Language == "Ukrainian";
-                            if (flag47)
+                            if (Locale.Language == "Russian" || Locale.Language == "Ukrainian")
                             {
-                                bool flag48 = num2 == 1;
-                                if (flag48)
+                                if (num2 == 1)
                                 {
                                     this.thissource.PlayOneShot(this.rms1);
                                 }
-                                bool flag49 = num2 == 2;
-                                if (flag49)
+                                if (num2 == 2)
                                 {
                                     this.thissource.PlayOneShot(this.rms2);
                                 }
-                                bool flag50 = num2 == 3;
-                                if (flag50)
+                                if (num2 == 3)
                                 {
                                     this.thissource.PlayOneShot(this.rms3);
                                 }
-                                bool flag51 = num2 == 4;
-                                if (flag51)
+                                if (num2 == 4)
                                 {
                                     this.thissource.PlayOneShot(this.rms4);
                                 }
                             }
                             else
                             {
-                                bool flag52 = num2 == 1;
-                                if (flag52)
+                                if (num2 == 1)
                                 {
                                     this.thissource.PlayOneShot(this.ms1);
                                 }
-                                bool flag53 = num2 == 2;
-                                if (flag53)
+                                if (num2 == 2)
                                 {
                                     this.thissource.PlayOneShot(this.ms2);
                                 }
-                                bool flag54 = num2 == 3;
-                                if (flag54)
+                                if (num2 == 3)
                                 {
                                     this.thissource.PlayOneShot(this.ms3);
                                 }
-                                bool flag55 = num2 == 4;
-                                if (flag55)
+                                if (num2 == 4)
                                 {
                                     this.thissource.PlayOneShot(this.ms4);
                                 }
@@ -379,32 +329,27 @@ public partial class SoldierScript : MonoBehaviour
                 }
                 // Demobilisation: walk to structure on x only, then turn back into a villager. A
                 // fight suspends this until it ends.
-                bool flag56 = this.dembel && !this.fight;
-                if (flag56)
+                if (this.dembel && !this.fight)
                 {
                     // A move order is cancelled so the walk block below cannot pull the soldier
                     // away from structure.
-                    bool flag57 = this.walk;
-                    if (flag57)
+                    if (this.walk)
                     {
                         this.walk = false;
                     }
                     // Arrival tolerance is 0.1 units. Only x is compared because the target keeps
                     // the soldier's own y.
-                    bool flag58 = Vector2.Distance(this.transform.position, new Vector2(this.structure.transform.position.x, this.transform.position.y)) > 0.1f;
-                    if (flag58)
+                    if (Vector2.Distance(this.transform.position, new Vector2(this.structure.transform.position.x, this.transform.position.y)) > 0.1f)
                     {
                         this.animate = true;
                         this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.structure.transform.position.x, this.transform.position.y, this.transform.position.z), this.speed * Time.deltaTime);
                         // Facing: 0 degrees on y looks right, 180 looks left. An exact x match
                         // keeps the current facing.
-                        bool flag59 = this.transform.position.x - this.structure.transform.position.x < 0f;
-                        if (flag59)
+                        if (this.transform.position.x - this.structure.transform.position.x < 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 0f, 0f);
                         }
-                        bool flag60 = this.transform.position.x - this.structure.transform.position.x > 0f;
-                        if (flag60)
+                        if (this.transform.position.x - this.structure.transform.position.x > 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 180f, 0f);
                         }
@@ -429,18 +374,15 @@ public partial class SoldierScript : MonoBehaviour
                         // Wand bonuses are removed from damage before it is copied at the damagest
                         // branch below. The wand itself is never handed to the villager: 1 gives
                         // -10, 2 gives -5, 4 gives -15, and 3 has no bonus.
-                        bool flag61 = this.wand == 1;
-                        if (flag61)
+                        if (this.wand == 1)
                         {
                             this.damage -= 10;
                         }
-                        bool flag62 = this.wand == 2;
-                        if (flag62)
+                        if (this.wand == 2)
                         {
                             this.damage -= 5;
                         }
-                        bool flag63 = this.wand == 4;
-                        if (flag63)
+                        if (this.wand == 4)
                         {
                             this.damage -= 15;
                         }
@@ -448,27 +390,23 @@ public partial class SoldierScript : MonoBehaviour
                         // Clothing 2, 3 and 4 goes back to the shared stock and its defence is
                         // removed: 2 gives -20, 3 gives -15, 4 gives -25. Any other value passes
                         // to the villager unchanged.
-                        bool flag64 = this.clothint != 2 && this.clothint != 3 && this.clothint != 4;
-                        if (flag64)
+                        if (this.clothint != 2 && this.clothint != 3 && this.clothint != 4)
                         {
                             gameObject4.GetComponent<Aborigen>().clothint = this.clothint;
                         }
                         else
                         {
-                            bool flag65 = this.clothint == 2;
-                            if (flag65)
+                            if (this.clothint == 2)
                             {
                                 DNS.armorcloth++;
                                 this.defence -= 20;
                             }
-                            bool flag66 = this.clothint == 3;
-                            if (flag66)
+                            if (this.clothint == 3)
                             {
                                 DNS.coppercloth++;
                                 this.defence -= 15;
                             }
-                            bool flag67 = this.clothint == 4;
-                            if (flag67)
+                            if (this.clothint == 4)
                             {
                                 DNS.dwarfsuit++;
                                 this.defence -= 25;
@@ -476,42 +414,36 @@ public partial class SoldierScript : MonoBehaviour
                         }
                         // Helmet 3 stays on the villager. Every other helmet goes back to stock
                         // with its bonuses undone.
-                        bool flag68 = this.helmint == 3;
-                        if (flag68)
+                        if (this.helmint == 3)
                         {
                             gameObject4.GetComponent<Aborigen>().helmint = this.helmint;
                         }
                         else
                         {
-                            bool flag69 = this.helmint == 1;
-                            if (flag69)
+                            if (this.helmint == 1)
                             {
                                 DNS.winterhat++;
                             }
-                            bool flag70 = this.helmint == 4;
-                            if (flag70)
+                            if (this.helmint == 4)
                             {
                                 DNS.helmet++;
                                 this.defence -= 10;
                             }
-                            bool flag71 = this.helmint == 2;
-                            if (flag71)
+                            if (this.helmint == 2)
                             {
                                 DNS.copperhelmet++;
                                 this.defence -= 7;
                             }
                             // Helmet 6 also takes away mask, which otherwise shortens the attack
                             // cooldown.
-                            bool flag72 = this.helmint == 6;
-                            if (flag72)
+                            if (this.helmint == 6)
                             {
                                 DNS.tropichelmet++;
                                 this.mask = false;
                                 this.defence -= 5;
                             }
                             // Helmet 8 also takes away vampirism.
-                            bool flag73 = this.helmint == 8;
-                            if (flag73)
+                            if (this.helmint == 8)
                             {
                                 DNS.skeletonhelmet++;
                                 this.vampirizm = false;
@@ -519,21 +451,18 @@ public partial class SoldierScript : MonoBehaviour
                             }
                             // Helmet 7 carries both a defence bonus and a damage bonus, and both
                             // are removed.
-                            bool flag74 = this.helmint == 7;
-                            if (flag74)
+                            if (this.helmint == 7)
                             {
                                 DNS.nordhelmet++;
                                 this.defence -= 10;
                                 this.damage -= 5;
                             }
-                            bool flag75 = this.helmint == 5;
-                            if (flag75)
+                            if (this.helmint == 5)
                             {
                                 DNS.dwarfhelmet++;
                                 this.defence -= 15;
                             }
-                            bool flag76 = this.helmint == 3;
-                            if (flag76)
+                            if (this.helmint == 3)
                             {
                                 DNS.leatherhelmet++;
                                 this.defence -= 5;
@@ -541,8 +470,7 @@ public partial class SoldierScript : MonoBehaviour
                         }
                         // With damagest 5 the villager gets damage - 5, otherwise damage - 2.
                         // Example: damage 20 gives 15 or 18.
-                        bool flag77 = DNS.damagest == 5;
-                        if (flag77)
+                        if (DNS.damagest == 5)
                         {
                             gameObject4.GetComponent<Aborigen>().damage = this.damage - 5;
                         }
@@ -552,8 +480,7 @@ public partial class SoldierScript : MonoBehaviour
                         }
                         // With damagest 5, useddefence is subtracted as well. This must run after
                         // the gear removals above, because it reads the reduced defence.
-                        bool flag78 = DNS.damagest == 5;
-                        if (flag78)
+                        if (DNS.damagest == 5)
                         {
                             gameObject4.GetComponent<Aborigen>().defence = this.defence - this.useddefence;
                         }
@@ -569,20 +496,17 @@ public partial class SoldierScript : MonoBehaviour
                         gameObject4.GetComponent<Aborigen>().chosen = false;
                         // The tag follows gender: 0 gives "woman", 1 gives "man". Other gender
                         // values leave the prefab tag.
-                        bool flag79 = gameObject4.GetComponent<Aborigen>().gender == 0;
-                        if (flag79)
+                        if (gameObject4.GetComponent<Aborigen>().gender == 0)
                         {
                             gameObject4.gameObject.tag = "woman";
                         }
-                        bool flag80 = gameObject4.GetComponent<Aborigen>().gender == 1;
-                        if (flag80)
+                        if (gameObject4.GetComponent<Aborigen>().gender == 1)
                         {
                             gameObject4.gameObject.tag = "man";
                         }
                         // One demobilised soldier counts down the nord quest counter while that
                         // quest stage is active, down to a floor of 0.
-                        bool flag81 = DNS.nordquest && DNS.nordquestint == 1 && DNS.counter > 0;
-                        if (flag81)
+                        if (DNS.nordquest && DNS.nordquestint == 1 && DNS.counter > 0)
                         {
                             DNS.counter--;
                         }
@@ -608,38 +532,32 @@ public partial class SoldierScript : MonoBehaviour
                 if (swim)
                 {
                     // Mode 1 enters the tropic region with tropiccount 0.
-                    bool flag82 = this.swimint == 1;
-                    if (flag82)
+                    if (this.swimint == 1)
                     {
                         this.anim.enabled = true;
                         this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.trportal.transform.position.x, this.transform.position.y, this.transform.position.z), this.speed * Time.deltaTime);
-                        bool flag83 = this.transform.position.x - this.trportal.transform.position.x < 0f;
-                        if (flag83)
+                        if (this.transform.position.x - this.trportal.transform.position.x < 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 0f, 0f);
                         }
-                        bool flag84 = this.transform.position.x - this.trportal.transform.position.x > 0f;
-                        if (flag84)
+                        if (this.transform.position.x - this.trportal.transform.position.x > 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 180f, 0f);
                         }
                         // Arrival needs 0.5 units of x distance, looser than the 0.1 used for
                         // walking orders.
-                        bool flag85 = Vector2.Distance(this.transform.position, new Vector2(this.trportal.transform.position.x, this.transform.position.y)) < 0.5f;
-                        if (flag85)
+                        if (Vector2.Distance(this.transform.position, new Vector2(this.trportal.transform.position.x, this.transform.position.y)) < 0.5f)
                         {
                             // After the x jump, y is snapped to the tropic ground at -1.59. The
                             // two gender branches set the same value.
                             this.transform.position = new Vector2(this.trportalback.transform.position.x, this.transform.position.y);
                             DNS.open4 = true;
                             this.chosen = false;
-                            bool flag86 = this.gender == 1;
-                            if (flag86)
+                            if (this.gender == 1)
                             {
                                 this.transform.position = new Vector2(this.transform.position.x, -1.59f);
                             }
-                            bool flag87 = this.gender == 0;
-                            if (flag87)
+                            if (this.gender == 0)
                             {
                                 this.transform.position = new Vector2(this.transform.position.x, -1.59f);
                             }
@@ -654,23 +572,19 @@ public partial class SoldierScript : MonoBehaviour
                         }
                     }
                     // Mode 2 returns from tropiccount 0 to the home region at ground y -1.7.
-                    bool flag88 = this.swimint == 2;
-                    if (flag88)
+                    if (this.swimint == 2)
                     {
                         this.anim.enabled = true;
                         this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.trportalback.transform.position.x, this.transform.position.y, this.transform.position.z), this.speed * Time.deltaTime);
-                        bool flag89 = this.transform.position.x - this.trportalback.transform.position.x < 0f;
-                        if (flag89)
+                        if (this.transform.position.x - this.trportalback.transform.position.x < 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 0f, 0f);
                         }
-                        bool flag90 = this.transform.position.x - this.trportalback.transform.position.x > 0f;
-                        if (flag90)
+                        if (this.transform.position.x - this.trportalback.transform.position.x > 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 180f, 0f);
                         }
-                        bool flag91 = Vector2.Distance(this.transform.position, new Vector2(this.trportalback.transform.position.x, this.transform.position.y)) < 0.5f;
-                        if (flag91)
+                        if (Vector2.Distance(this.transform.position, new Vector2(this.trportalback.transform.position.x, this.transform.position.y)) < 0.5f)
                         {
                             this.transform.position = new Vector2(this.trportal.transform.position.x, this.transform.position.y);
                             DNS.open4 = true;
@@ -678,13 +592,11 @@ public partial class SoldierScript : MonoBehaviour
                             // The material is reset on return because selection was dropped while
                             // it was still highlighted.
                             this.SR.material = this.defaultone;
-                            bool flag92 = this.gender == 1;
-                            if (flag92)
+                            if (this.gender == 1)
                             {
                                 this.transform.position = new Vector2(this.transform.position.x, -1.7f);
                             }
-                            bool flag93 = this.gender == 0;
-                            if (flag93)
+                            if (this.gender == 0)
                             {
                                 this.transform.position = new Vector2(this.transform.position.x, -1.7f);
                             }
@@ -696,34 +608,28 @@ public partial class SoldierScript : MonoBehaviour
                     }
                     // Mode 3 is the same as mode 1 but enters area 1 (tropiccount 1). Beasts are
                     // only hostile there, see the hound scan below.
-                    bool flag94 = this.swimint == 3;
-                    if (flag94)
+                    if (this.swimint == 3)
                     {
                         this.anim.enabled = true;
                         this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.trportal.transform.position.x, this.transform.position.y, this.transform.position.z), this.speed * Time.deltaTime);
-                        bool flag95 = this.transform.position.x - this.trportal.transform.position.x < 0f;
-                        if (flag95)
+                        if (this.transform.position.x - this.trportal.transform.position.x < 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 0f, 0f);
                         }
-                        bool flag96 = this.transform.position.x - this.trportal.transform.position.x > 0f;
-                        if (flag96)
+                        if (this.transform.position.x - this.trportal.transform.position.x > 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 180f, 0f);
                         }
-                        bool flag97 = Vector2.Distance(this.transform.position, new Vector2(this.trportal.transform.position.x, this.transform.position.y)) < 0.5f;
-                        if (flag97)
+                        if (Vector2.Distance(this.transform.position, new Vector2(this.trportal.transform.position.x, this.transform.position.y)) < 0.5f)
                         {
                             this.transform.position = new Vector2(this.trportalback.transform.position.x, this.transform.position.y);
                             DNS.open4 = true;
                             this.chosen = false;
-                            bool flag98 = this.gender == 1;
-                            if (flag98)
+                            if (this.gender == 1)
                             {
                                 this.transform.position = new Vector2(this.transform.position.x, -1.59f);
                             }
-                            bool flag99 = this.gender == 0;
-                            if (flag99)
+                            if (this.gender == 0)
                             {
                                 this.transform.position = new Vector2(this.transform.position.x, -1.59f);
                             }
@@ -736,35 +642,29 @@ public partial class SoldierScript : MonoBehaviour
                         }
                     }
                     // Mode 4 returns from area 1. tropiccount stays 1 but tropic becomes false.
-                    bool flag100 = this.swimint == 4;
-                    if (flag100)
+                    if (this.swimint == 4)
                     {
                         this.anim.enabled = true;
                         this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.trportalback.transform.position.x, this.transform.position.y, this.transform.position.z), this.speed * Time.deltaTime);
-                        bool flag101 = this.transform.position.x - this.trportalback.transform.position.x < 0f;
-                        if (flag101)
+                        if (this.transform.position.x - this.trportalback.transform.position.x < 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 0f, 0f);
                         }
-                        bool flag102 = this.transform.position.x - this.trportalback.transform.position.x > 0f;
-                        if (flag102)
+                        if (this.transform.position.x - this.trportalback.transform.position.x > 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 180f, 0f);
                         }
-                        bool flag103 = Vector2.Distance(this.transform.position, new Vector2(this.trportalback.transform.position.x, this.transform.position.y)) < 0.5f;
-                        if (flag103)
+                        if (Vector2.Distance(this.transform.position, new Vector2(this.trportalback.transform.position.x, this.transform.position.y)) < 0.5f)
                         {
                             this.transform.position = new Vector2(this.trportal.transform.position.x, this.transform.position.y);
                             DNS.open4 = true;
                             this.chosen = false;
                             this.SR.material = this.defaultone;
-                            bool flag104 = this.gender == 1;
-                            if (flag104)
+                            if (this.gender == 1)
                             {
                                 this.transform.position = new Vector2(this.transform.position.x, -1.7f);
                             }
-                            bool flag105 = this.gender == 0;
-                            if (flag105)
+                            if (this.gender == 0)
                             {
                                 this.transform.position = new Vector2(this.transform.position.x, -1.7f);
                             }
@@ -777,26 +677,21 @@ public partial class SoldierScript : MonoBehaviour
                 }
                 // Crewing: walk to catapulta on x, then hand control to it. This does not apply to
                 // catapults themselves.
-                bool flag106 = this.workbool && !this.catapult;
-                if (flag106)
+                if (this.workbool && !this.catapult)
                 {
-                    bool flag107 = this.walk;
-                    if (flag107)
+                    if (this.walk)
                     {
                         this.walk = false;
                     }
-                    bool flag108 = Vector2.Distance(this.transform.position, new Vector2(this.catapulta.transform.position.x, this.transform.position.y)) > 0.1f;
-                    if (flag108)
+                    if (Vector2.Distance(this.transform.position, new Vector2(this.catapulta.transform.position.x, this.transform.position.y)) > 0.1f)
                     {
                         this.animate = true;
                         this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.catapulta.transform.position.x, this.transform.position.y, this.transform.position.z), this.speed * Time.deltaTime);
-                        bool flag109 = this.transform.position.x - this.catapulta.transform.position.x < 0f;
-                        if (flag109)
+                        if (this.transform.position.x - this.catapulta.transform.position.x < 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 0f, 0f);
                         }
-                        bool flag110 = this.transform.position.x - this.catapulta.transform.position.x > 0f;
-                        if (flag110)
+                        if (this.transform.position.x - this.catapulta.transform.position.x > 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 180f, 0f);
                         }
@@ -827,72 +722,62 @@ public partial class SoldierScript : MonoBehaviour
                 this.closenemies.Clear();
                 this.people.Clear();
                 // Uncrewed catapults skip enemy and heal scans. Only crewed ones fight.
-                bool flag111 = !this.catapult || (this.catapult && this.workbool);
-                if (flag111)
+                if (!this.catapult || (this.catapult && this.workbool))
                 {
                     // Home-region enemies. All of these need hp above 0 and must be visible
                     // through the fog.
-                    bool flag112 = !this.tropic;
-                    if (flag112)
+                    if (!this.tropic)
                     {
                         foreach (GameObject gameObject7 in GameObject.FindGameObjectsWithTag("skeleton"))
                         {
-                            bool flag115 = gameObject7.GetComponent<OrcScript>() != null && gameObject7.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject7.transform.position);
-                            if (flag115)
+                            if (gameObject7.GetComponent<OrcScript>() != null && gameObject7.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject7.transform.position))
                             {
                                 this.enemies.Add(gameObject7);
                             }
                         }
                         foreach (GameObject gameObject8 in GameObject.FindGameObjectsWithTag("skeletonarcher"))
                         {
-                            bool flag116 = gameObject8.GetComponent<OrcScript>() != null && gameObject8.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject8.transform.position);
-                            if (flag116)
+                            if (gameObject8.GetComponent<OrcScript>() != null && gameObject8.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject8.transform.position))
                             {
                                 this.enemies.Add(gameObject8);
                             }
                         }
                         foreach (GameObject gameObject9 in GameObject.FindGameObjectsWithTag("skeletonknight"))
                         {
-                            bool flag117 = gameObject9.GetComponent<OrcScript>() != null && gameObject9.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject9.transform.position);
-                            if (flag117)
+                            if (gameObject9.GetComponent<OrcScript>() != null && gameObject9.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject9.transform.position))
                             {
                                 this.enemies.Add(gameObject9);
                             }
                         }
                         foreach (GameObject gameObject10 in GameObject.FindGameObjectsWithTag("reaper"))
                         {
-                            bool flag118 = gameObject10.GetComponent<OrcScript>() != null && gameObject10.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject10.transform.position);
-                            if (flag118)
+                            if (gameObject10.GetComponent<OrcScript>() != null && gameObject10.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject10.transform.position))
                             {
                                 this.enemies.Add(gameObject10);
                             }
                         }
                         // Nord units are hostile only while nordtrust is below 2.
-                        bool flag119 = DNS.nordtrust < 2;
-                        if (flag119)
+                        if (DNS.nordtrust < 2)
                         {
                             foreach (GameObject gameObject11 in GameObject.FindGameObjectsWithTag("enemy"))
                             {
                                 // Objects tagged enemy that carry a BuildingScript are left out,
                                 // so only units are taken from this tag.
-                                bool flag120 = gameObject11.GetComponent<BuildingScript>() == null && gameObject11.GetComponent<OrcScript>() != null && gameObject11.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject11.transform.position);
-                                if (flag120)
+                                if (gameObject11.GetComponent<BuildingScript>() == null && gameObject11.GetComponent<OrcScript>() != null && gameObject11.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject11.transform.position))
                                 {
                                     this.enemies.Add(gameObject11);
                                 }
                             }
                             foreach (GameObject gameObject12 in GameObject.FindGameObjectsWithTag("nordaxe"))
                             {
-                                bool flag121 = gameObject12 != null && gameObject12.GetComponent<BuildingScript>() == null && gameObject12.GetComponent<OrcScript>() != null && gameObject12.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject12.transform.position);
-                                if (flag121)
+                                if (gameObject12 != null && gameObject12.GetComponent<BuildingScript>() == null && gameObject12.GetComponent<OrcScript>() != null && gameObject12.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject12.transform.position))
                                 {
                                     this.enemies.Add(gameObject12);
                                 }
                             }
                             foreach (GameObject gameObject13 in GameObject.FindGameObjectsWithTag("nordbow"))
                             {
-                                bool flag122 = gameObject13 != null && gameObject13.GetComponent<BuildingScript>() == null && gameObject13.GetComponent<OrcScript>() != null && gameObject13.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject13.transform.position);
-                                if (flag122)
+                                if (gameObject13 != null && gameObject13.GetComponent<BuildingScript>() == null && gameObject13.GetComponent<OrcScript>() != null && gameObject13.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject13.transform.position))
                                 {
                                     this.enemies.Add(gameObject13);
                                 }
@@ -901,53 +786,46 @@ public partial class SoldierScript : MonoBehaviour
                         foreach (GameObject gameObject17 in GameObject.FindGameObjectsWithTag("refugee1"))
                         {
                             // Travellers count only while their own fight flag is set.
-                            bool flag126 = gameObject17.GetComponent<TravelerScript>() != null && gameObject17.GetComponent<TravelerScript>().hp > 0 && gameObject17.GetComponent<TravelerScript>().fight && Haze.isVisible(gameObject17.transform.position);
-                            if (flag126)
+                            if (gameObject17.GetComponent<TravelerScript>() != null && gameObject17.GetComponent<TravelerScript>().hp > 0 && gameObject17.GetComponent<TravelerScript>().fight && Haze.isVisible(gameObject17.transform.position))
                             {
                                 this.enemies.Add(gameObject17);
                             }
                         }
                         foreach (GameObject gameObject18 in GameObject.FindGameObjectsWithTag("refugee2"))
                         {
-                            bool flag127 = gameObject18.GetComponent<TravelerScript>() != null && gameObject18.GetComponent<TravelerScript>().hp > 0 && gameObject18.GetComponent<TravelerScript>().fight && Haze.isVisible(gameObject18.transform.position);
-                            if (flag127)
+                            if (gameObject18.GetComponent<TravelerScript>() != null && gameObject18.GetComponent<TravelerScript>().hp > 0 && gameObject18.GetComponent<TravelerScript>().fight && Haze.isVisible(gameObject18.transform.position))
                             {
                                 this.enemies.Add(gameObject18);
                             }
                         }
                         foreach (GameObject gameObject19 in GameObject.FindGameObjectsWithTag("refugee3"))
                         {
-                            bool flag128 = gameObject19.GetComponent<TravelerScript>() != null && gameObject19.GetComponent<TravelerScript>().hp > 0 && gameObject19.GetComponent<TravelerScript>().fight && Haze.isVisible(gameObject19.transform.position);
-                            if (flag128)
+                            if (gameObject19.GetComponent<TravelerScript>() != null && gameObject19.GetComponent<TravelerScript>().hp > 0 && gameObject19.GetComponent<TravelerScript>().fight && Haze.isVisible(gameObject19.transform.position))
                             {
                                 this.enemies.Add(gameObject19);
                             }
                         }
                         foreach (GameObject gameObject20 in GameObject.FindGameObjectsWithTag("nord"))
                         {
-                            bool flag129 = gameObject20 != null && gameObject20.GetComponent<NordScript>() != null && gameObject20.GetComponent<NordScript>().hp > 0 && Haze.isVisible(gameObject20.transform.position);
-                            if (flag129)
+                            if (gameObject20 != null && gameObject20.GetComponent<NordScript>() != null && gameObject20.GetComponent<NordScript>().hp > 0 && Haze.isVisible(gameObject20.transform.position))
                             {
                                 this.enemies.Add(gameObject20);
                             }
                         }
                         foreach (GameObject gameObject21 in GameObject.FindGameObjectsWithTag("necromancer"))
                         {
-                            bool flag130 = gameObject21 != null && gameObject21.GetComponent<NecrScript>() != null && gameObject21.GetComponent<NecrScript>().hp > 0 && Haze.isVisible(gameObject21.transform.position);
-                            if (flag130)
+                            if (gameObject21 != null && gameObject21.GetComponent<NecrScript>() != null && gameObject21.GetComponent<NecrScript>().hp > 0 && Haze.isVisible(gameObject21.transform.position))
                             {
                                 this.enemies.Add(gameObject21);
                             }
                         }
                         // Desert units become hostile when trust is negative or a desert travel
                         // fight is on. Every object tagged desertangry must carry a DesertScript.
-                        bool flag131 = DNS.trust < 0 || DNS.dtravelfighting;
-                        if (flag131)
+                        if (DNS.trust < 0 || DNS.dtravelfighting)
                         {
                             foreach (GameObject gameObject22 in GameObject.FindGameObjectsWithTag("desertangry"))
                             {
-                                bool flag132 = gameObject22.GetComponent<DesertScript>().hp > 0 && Haze.isVisible(gameObject22.transform.position);
-                                if (flag132)
+                                if (gameObject22.GetComponent<DesertScript>().hp > 0 && Haze.isVisible(gameObject22.transform.position))
                                 {
                                     this.enemies.Add(gameObject22);
                                 }
@@ -956,18 +834,15 @@ public partial class SoldierScript : MonoBehaviour
                     }
                     // Tropic area 0 enemies, only while at war or when trust is at -2 or lower. A
                     // mining soldier ignores them.
-                    bool flag133 = this.tropic && !this.mining && this.tropiccount == 0;
-                    if (flag133)
+                    if (this.tropic && !this.mining && this.tropiccount == 0)
                     {
-                        bool flag134 = DNS.tropicwar || DNS.tribestrust <= -2;
-                        if (flag134)
+                        if (DNS.tropicwar || DNS.tribestrust <= -2)
                         {
                             foreach (GameObject gameObject23 in GameObject.FindGameObjectsWithTag("aborigen"))
                             {
                                 // Only aborigines of specialization 1 are targets, and everything
                                 // with this tag must carry an AborigenScript.
-                                bool flag135 = gameObject23.GetComponent<AborigenScript>().specialization == 1 && gameObject23.GetComponent<AborigenScript>().hp > 0f && Haze.isVisible(gameObject23.transform.position);
-                                if (flag135)
+                                if (gameObject23.GetComponent<AborigenScript>().specialization == 1 && gameObject23.GetComponent<AborigenScript>().hp > 0f && Haze.isVisible(gameObject23.transform.position))
                                 {
                                     this.enemies.Add(gameObject23);
                                 }
@@ -975,16 +850,14 @@ public partial class SoldierScript : MonoBehaviour
                             foreach (GameObject gameObject24 in GameObject.FindGameObjectsWithTag("building"))
                             {
                                 // Building types 70 and 73 are the only hostile structures here.
-                                bool flag136 = gameObject24.GetComponent<BuildingScript>() != null && gameObject24.GetComponent<BuildingScript>().building == 70 && Haze.isVisible(gameObject24.transform.position);
-                                if (flag136)
+                                if (gameObject24.GetComponent<BuildingScript>() != null && gameObject24.GetComponent<BuildingScript>().building == 70 && Haze.isVisible(gameObject24.transform.position))
                                 {
                                     this.enemies.Add(gameObject24);
                                 }
                             }
                             foreach (GameObject gameObject25 in GameObject.FindGameObjectsWithTag("bungalow"))
                             {
-                                bool flag137 = gameObject25.GetComponent<BuildingScript>().building == 73 && Haze.isVisible(gameObject25.transform.position);
-                                if (flag137)
+                                if (gameObject25.GetComponent<BuildingScript>().building == 73 && Haze.isVisible(gameObject25.transform.position))
                                 {
                                     this.enemies.Add(gameObject25);
                                 }
@@ -995,11 +868,9 @@ public partial class SoldierScript : MonoBehaviour
                     // -400. They have no fog check, and those marked exit are skipped.
                     foreach (GameObject gameObject26 in GameObject.FindGameObjectsWithTag("hound"))
                     {
-                        bool flag138 = gameObject26 != null && gameObject26.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && gameObject26.transform.position.x > -400f));
-                        if (flag138)
+                        if (gameObject26 != null && gameObject26.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && gameObject26.transform.position.x > -400f)))
                         {
-                            bool flag139 = !gameObject26.GetComponent<AborigenScript>().exit;
-                            if (flag139)
+                            if (!gameObject26.GetComponent<AborigenScript>().exit)
                             {
                                 this.enemies.Add(gameObject26);
                             }
@@ -1007,11 +878,9 @@ public partial class SoldierScript : MonoBehaviour
                     }
                     foreach (GameObject gameObject27 in GameObject.FindGameObjectsWithTag("crab"))
                     {
-                        bool flag140 = gameObject27 != null && gameObject27.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && gameObject27.transform.position.x > -400f));
-                        if (flag140)
+                        if (gameObject27 != null && gameObject27.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && gameObject27.transform.position.x > -400f)))
                         {
-                            bool flag141 = !gameObject27.GetComponent<AborigenScript>().exit;
-                            if (flag141)
+                            if (!gameObject27.GetComponent<AborigenScript>().exit)
                             {
                                 this.enemies.Add(gameObject27);
                             }
@@ -1019,11 +888,9 @@ public partial class SoldierScript : MonoBehaviour
                     }
                     foreach (GameObject gameObject28 in GameObject.FindGameObjectsWithTag("naga1"))
                     {
-                        bool flag142 = gameObject28 != null && gameObject28.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && gameObject28.transform.position.x > -400f));
-                        if (flag142)
+                        if (gameObject28 != null && gameObject28.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && gameObject28.transform.position.x > -400f)))
                         {
-                            bool flag143 = !gameObject28.GetComponent<AborigenScript>().exit;
-                            if (flag143)
+                            if (!gameObject28.GetComponent<AborigenScript>().exit)
                             {
                                 this.enemies.Add(gameObject28);
                             }
@@ -1031,11 +898,9 @@ public partial class SoldierScript : MonoBehaviour
                     }
                     foreach (GameObject gameObject29 in GameObject.FindGameObjectsWithTag("naga2"))
                     {
-                        bool flag144 = gameObject29 != null && gameObject29.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && gameObject29.transform.position.x > -400f));
-                        if (flag144)
+                        if (gameObject29 != null && gameObject29.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && gameObject29.transform.position.x > -400f)))
                         {
-                            bool flag145 = !gameObject29.GetComponent<AborigenScript>().exit;
-                            if (flag145)
+                            if (!gameObject29.GetComponent<AborigenScript>().exit)
                             {
                                 this.enemies.Add(gameObject29);
                             }
@@ -1043,29 +908,25 @@ public partial class SoldierScript : MonoBehaviour
                     }
                     // Nord buildings are targeted with no fog check and no region check while
                     // nordtrust is below 2.
-                    bool flag146 = DNS.nordtrust < 2;
-                    if (flag146)
+                    if (DNS.nordtrust < 2)
                     {
                         foreach (GameObject gameObject30 in GameObject.FindGameObjectsWithTag("nordratusha"))
                         {
-                            bool flag147 = gameObject30 != null && gameObject30.GetComponent<BuildingScript>().hp > 0f;
-                            if (flag147)
+                            if (gameObject30 != null && gameObject30.GetComponent<BuildingScript>().hp > 0f)
                             {
                                 this.enemies.Add(gameObject30);
                             }
                         }
                         foreach (GameObject gameObject31 in GameObject.FindGameObjectsWithTag("nordtower"))
                         {
-                            bool flag148 = gameObject31 != null && gameObject31.GetComponent<BuildingScript>().hp > 0f;
-                            if (flag148)
+                            if (gameObject31 != null && gameObject31.GetComponent<BuildingScript>().hp > 0f)
                             {
                                 this.enemies.Add(gameObject31);
                             }
                         }
                         foreach (GameObject gameObject32 in GameObject.FindGameObjectsWithTag("nordhouse"))
                         {
-                            bool flag149 = gameObject32 != null && gameObject32.GetComponent<BuildingScript>().hp > 0f;
-                            if (flag149)
+                            if (gameObject32 != null && gameObject32.GetComponent<BuildingScript>().hp > 0f)
                             {
                                 this.enemies.Add(gameObject32);
                             }
@@ -1077,16 +938,14 @@ public partial class SoldierScript : MonoBehaviour
                     {
                         foreach (GameObject gameObject33 in GameObject.FindGameObjectsWithTag("bandit"))
                         {
-                            bool flag150 = gameObject33 != null && gameObject33.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(gameObject33.transform.position);
-                            if (flag150)
+                            if (gameObject33 != null && gameObject33.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(gameObject33.transform.position))
                             {
                                 this.enemies.Add(gameObject33);
                             }
                         }
                         foreach (GameObject gameObject34 in GameObject.FindGameObjectsWithTag("banditboss"))
                         {
-                            bool flag151 = gameObject34 != null && gameObject34.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(gameObject34.transform.position);
-                            if (flag151)
+                            if (gameObject34 != null && gameObject34.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(gameObject34.transform.position))
                             {
                                 this.enemies.Add(gameObject34);
                             }
@@ -1097,16 +956,14 @@ public partial class SoldierScript : MonoBehaviour
                     // below.
                     foreach (GameObject gameObject35 in GameObject.FindGameObjectsWithTag("bandit"))
                     {
-                        bool flag152 = gameObject35 != null && gameObject35.GetComponent<BanditScript>().specialization == 3 && gameObject35.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(gameObject35.transform.position);
-                        if (flag152)
+                        if (gameObject35 != null && gameObject35.GetComponent<BanditScript>().specialization == 3 && gameObject35.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(gameObject35.transform.position))
                         {
                             this.enemies.Add(gameObject35);
                         }
                     }
                     foreach (GameObject gameObject36 in GameObject.FindGameObjectsWithTag("banditboss"))
                     {
-                        bool flag153 = gameObject36 != null && gameObject36.GetComponent<BanditScript>().specialization == 3 && gameObject36.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(gameObject36.transform.position);
-                        if (flag153)
+                        if (gameObject36 != null && gameObject36.GetComponent<BanditScript>().specialization == 3 && gameObject36.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(gameObject36.transform.position))
                         {
                             this.enemies.Add(gameObject36);
                         }
@@ -1114,58 +971,50 @@ public partial class SoldierScript : MonoBehaviour
                     // Heal candidates: living adults below maxhp within 12 units.
                     foreach (GameObject gameObject37 in GameObject.FindGameObjectsWithTag("man"))
                     {
-                        bool flag154 = gameObject37 != null && gameObject37.GetComponent<Aborigen>().child == 0 && gameObject37.GetComponent<Aborigen>().hp > 0f && gameObject37.GetComponent<Aborigen>().hp < gameObject37.GetComponent<Aborigen>().maxhp && Vector2.Distance(this.transform.position, gameObject37.transform.position) < 12f;
-                        if (flag154)
+                        if (gameObject37 != null && gameObject37.GetComponent<Aborigen>().child == 0 && gameObject37.GetComponent<Aborigen>().hp > 0f && gameObject37.GetComponent<Aborigen>().hp < gameObject37.GetComponent<Aborigen>().maxhp && Vector2.Distance(this.transform.position, gameObject37.transform.position) < 12f)
                         {
                             this.people.Add(gameObject37);
                         }
                     }
                     foreach (GameObject gameObject38 in GameObject.FindGameObjectsWithTag("woman"))
                     {
-                        bool flag155 = gameObject38.GetComponent<Aborigen>().child == 0 && gameObject38.GetComponent<Aborigen>().hp > 0f && gameObject38.GetComponent<Aborigen>().hp < gameObject38.GetComponent<Aborigen>().maxhp && Vector2.Distance(this.transform.position, gameObject38.transform.position) < 12f;
-                        if (flag155)
+                        if (gameObject38.GetComponent<Aborigen>().child == 0 && gameObject38.GetComponent<Aborigen>().hp > 0f && gameObject38.GetComponent<Aborigen>().hp < gameObject38.GetComponent<Aborigen>().maxhp && Vector2.Distance(this.transform.position, gameObject38.transform.position) < 12f)
                         {
                             this.people.Add(gameObject38);
                         }
                     }
                     foreach (GameObject gameObject39 in GameObject.FindGameObjectsWithTag("soldier"))
                     {
-                        bool flag156 = gameObject39.GetComponent<SoldierScript>().hp > 0f && gameObject39.GetComponent<SoldierScript>().hp < gameObject39.GetComponent<SoldierScript>().maxhp && Vector2.Distance(this.transform.position, gameObject39.transform.position) < 12f;
-                        if (flag156)
+                        if (gameObject39.GetComponent<SoldierScript>().hp > 0f && gameObject39.GetComponent<SoldierScript>().hp < gameObject39.GetComponent<SoldierScript>().maxhp && Vector2.Distance(this.transform.position, gameObject39.transform.position) < 12f)
                         {
                             this.people.Add(gameObject39);
                         }
                     }
                     // The hero is a heal candidate at any distance, and even at hp 0.
-                    bool flag157 = DNS.hero != null && DNS.hero.GetComponent<HeroScript>().hp < DNS.hero.GetComponent<HeroScript>().maxhp;
-                    if (flag157)
+                    if (DNS.hero != null && DNS.hero.GetComponent<HeroScript>().hp < DNS.hero.GetComponent<HeroScript>().maxhp)
                     {
                         this.people.Add(DNS.hero);
                     }
                     foreach (GameObject gameObject40 in GameObject.FindGameObjectsWithTag("mercenary"))
                     {
                         // Mercenaries count only while they are paid.
-                        bool flag158 = gameObject40.GetComponent<MercenaryScript>().hp > 0f && gameObject40.GetComponent<MercenaryScript>().hp < gameObject40.GetComponent<MercenaryScript>().maxhp && DNS.payed && Vector2.Distance(this.transform.position, gameObject40.transform.position) < 12f;
-                        if (flag158)
+                        if (gameObject40.GetComponent<MercenaryScript>().hp > 0f && gameObject40.GetComponent<MercenaryScript>().hp < gameObject40.GetComponent<MercenaryScript>().maxhp && DNS.payed && Vector2.Distance(this.transform.position, gameObject40.transform.position) < 12f)
                         {
                             this.people.Add(gameObject40);
                         }
                     }
                     // closenemies holds enemies within 15 units. An empty closenemies sends the
                     // soldier home after a kill.
-                    bool flag159 = this.enemies.Count > 0 && this.enemies != null;
-                    if (flag159)
+                    if (this.enemies.Count > 0 && this.enemies != null)
                     {
                         foreach (GameObject gameObject41 in this.enemies)
                         {
-                            bool flag160 = Vector2.Distance(this.transform.position, gameObject41.transform.position) < 15f;
-                            if (flag160)
+                            if (Vector2.Distance(this.transform.position, gameObject41.transform.position) < 15f)
                             {
                                 this.closenemies.Add(gameObject41);
                             }
                         }
-                        bool flag161 = this.near == null;
-                        if (flag161)
+                        if (this.near == null)
                         {
                             // The upper bound of the integer Random.Range is exclusive, so with
                             // one enemy both bounds are 0 and index 0 is chosen.
@@ -1175,8 +1024,7 @@ public partial class SoldierScript : MonoBehaviour
                         // less-than keeps the current target on ties.
                         foreach (GameObject gameObject42 in this.enemies)
                         {
-                            bool flag162 = this.near != null && Vector2.Distance(this.transform.position, gameObject42.transform.position) < Vector2.Distance(this.transform.position, this.near.transform.position);
-                            if (flag162)
+                            if (this.near != null && Vector2.Distance(this.transform.position, gameObject42.transform.position) < Vector2.Distance(this.transform.position, this.near.transform.position))
                             {
                                 this.near = gameObject42;
                             }
@@ -1184,75 +1032,62 @@ public partial class SoldierScript : MonoBehaviour
                     }
                     // Repeats the seeding for a fighting soldier whose target was cleared this
                     // frame.
-                    bool flag163 = this.near == null && this.fight && this.enemies.Count > 0 && this.enemies != null;
-                    if (flag163)
+                    if (this.near == null && this.fight && this.enemies.Count > 0 && this.enemies != null)
                     {
                         this.near = this.enemies[Random.Range(0, this.enemies.Count - 1)];
                     }
                     // friend is the nearest wounded ally, used only by the healing wand (3).
-                    bool flag164 = this.people.Count > 0 && this.people != null;
-                    if (flag164)
+                    if (this.people.Count > 0 && this.people != null)
                     {
-                        bool flag165 = this.friend == null;
-                        if (flag165)
+                        if (this.friend == null)
                         {
                             this.friend = this.people[Random.Range(0, this.people.Count - 1)];
                         }
                         foreach (GameObject gameObject43 in this.people)
                         {
-                            bool flag166 = this.friend != null && Vector2.Distance(this.transform.position, gameObject43.transform.position) < Vector2.Distance(this.transform.position, this.friend.transform.position);
-                            if (flag166)
+                            if (this.friend != null && Vector2.Distance(this.transform.position, gameObject43.transform.position) < Vector2.Distance(this.transform.position, this.friend.transform.position))
                             {
                                 this.friend = gameObject43;
                             }
                         }
                     }
-                    bool flag167 = this.friend != null;
-                    if (flag167)
+                    if (this.friend != null)
                     {
                         // A dead villager or soldier is dropped as friend.
-                        bool flag168 = this.friend.GetComponent<Aborigen>() != null && this.friend.GetComponent<Aborigen>().death;
-                        if (flag168)
+                        if (this.friend.GetComponent<Aborigen>() != null && this.friend.GetComponent<Aborigen>().death)
                         {
                             this.friend = null;
                         }
-                        bool flag169 = this.friend != null && this.friend.GetComponent<SoldierScript>() != null && this.friend.GetComponent<SoldierScript>().death;
-                        if (flag169)
+                        if (this.friend != null && this.friend.GetComponent<SoldierScript>() != null && this.friend.GetComponent<SoldierScript>().death)
                         {
                             this.friend = null;
                         }
                     }
-                    bool flag170 = this.friend == null && this.fight && this.people.Count > 0 && this.people != null;
-                    if (flag170)
+                    if (this.friend == null && this.fight && this.people.Count > 0 && this.people != null)
                     {
                         this.friend = this.people[Random.Range(0, this.people.Count - 1)];
                     }
                 }
                 // Uncrewed catapult: near becomes the nearest idle, living soldier within 12
                 // units. The crewed check at line 105 clears it again later.
-                bool flag171 = this.catapult && !this.workbool;
-                if (flag171)
+                if (this.catapult && !this.workbool)
                 {
                     foreach (GameObject gameObject44 in GameObject.FindGameObjectsWithTag("soldier"))
                     {
-                        bool flag172 = gameObject44.GetComponent<SoldierScript>().hp > 0f && !gameObject44.GetComponent<SoldierScript>().fight && Vector2.Distance(this.transform.position, gameObject44.transform.position) < 12f;
-                        if (flag172)
+                        if (gameObject44.GetComponent<SoldierScript>().hp > 0f && !gameObject44.GetComponent<SoldierScript>().fight && Vector2.Distance(this.transform.position, gameObject44.transform.position) < 12f)
                         {
                             this.people.Add(gameObject44);
                         }
                     }
-                    bool flag173 = this.people.Count > 0 && this.people != null;
-                    if (flag173)
+                    if (this.people.Count > 0 && this.people != null)
                     {
-                        bool flag174 = this.near == null;
-                        if (flag174)
+                        if (this.near == null)
                         {
                             this.near = this.people[Random.Range(0, this.people.Count - 1)];
                         }
                         foreach (GameObject gameObject45 in this.people)
                         {
-                            bool flag175 = this.near != null && Vector2.Distance(this.transform.position, gameObject45.transform.position) < Vector2.Distance(this.transform.position, this.near.transform.position);
-                            if (flag175)
+                            if (this.near != null && Vector2.Distance(this.transform.position, gameObject45.transform.position) < Vector2.Distance(this.transform.position, this.near.transform.position))
                             {
                                 this.near = gameObject45;
                             }
@@ -1261,23 +1096,19 @@ public partial class SoldierScript : MonoBehaviour
                 }
                 // Regeneration: hptimer 300 falling by 15 per second gives +1 hp every 20 s while
                 // below maxhp.
-                bool flag176 = this.hp < this.maxhp;
-                if (flag176)
+                if (this.hp < this.maxhp)
                 {
                     this.hptimer -= Time.deltaTime * 15f;
-                    bool flag177 = this.hptimer <= 0f;
-                    if (flag177)
+                    if (this.hptimer <= 0f)
                     {
                         this.hp += 1f;
                         this.hptimer = 300f;
                     }
                 }
-                bool flag178 = this.chosen;
-                if (flag178)
+                if (this.chosen)
                 {
                     // The selection material yields to the hit flash while damaged.
-                    bool flag179 = !this.damaged;
-                    if (flag179)
+                    if (!this.damaged)
                     {
                         this.SR.sharedMaterial = this.chosenone;
                     }
@@ -1285,25 +1116,21 @@ public partial class SoldierScript : MonoBehaviour
                     bool buttonDown = Input.GetMouseButtonDown(1);
                     if (buttonDown)
                     {
-                        bool flag181 = !this.catapult || (this.catapult && this.workbool);
-                        if (flag181)
+                        if (!this.catapult || (this.catapult && this.workbool))
                         {
                             // While fightwalk is set the destination is kept, but walk is still
                             // switched on.
-                            bool flag182 = !this.fightwalk;
-                            if (flag182)
+                            if (!this.fightwalk)
                             {
                                 // Single selection: the click point becomes the walk point
                                 // directly.
-                                bool flag183 = DNS.soldierschosen.Count < 2;
-                                if (flag183)
+                                if (DNS.soldierschosen.Count < 2)
                                 {
                                     Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 2f));
                                     // Orders are accepted only in walkable x bands: home is x >
                                     // -326, tropic area 0 is -1018 to -912, area 1 is -633 to
                                     // -410.
-                                    bool flag184 = vector.x > -326f && !this.tropic || (this.tropic && this.tropiccount == 0 && vector.x < -912f && vector.x > -1018f) || (this.tropic && this.tropiccount == 1 && vector.x < -410f && vector.x > -633f);
-                                    if (flag184)
+                                    if (vector.x > -326f && !this.tropic || (this.tropic && this.tropiccount == 0 && vector.x < -912f && vector.x > -1018f) || (this.tropic && this.tropiccount == 1 && vector.x < -410f && vector.x > -633f))
                                     {
                                         this.walkpoint = vector;
                                     }
@@ -1314,11 +1141,9 @@ public partial class SoldierScript : MonoBehaviour
                                     // in soldierschosen, toward the camera centre. Example: index
                                     // 2 lands 1.0 unit from the click.
                                     Vector3 vector2 = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f));
-                                    bool flag185 = vector2.x > -326f && !this.tropic || (this.tropic && this.tropiccount == 0 && vector2.x < -912f && vector2.x > -1018f) || (this.tropic && this.tropiccount == 1 && vector2.x < -410f && vector2.x > -633f);
-                                    if (flag185)
+                                    if (vector2.x > -326f && !this.tropic || (this.tropic && this.tropiccount == 0 && vector2.x < -912f && vector2.x > -1018f) || (this.tropic && this.tropiccount == 1 && vector2.x < -410f && vector2.x > -633f))
                                     {
-                                        bool flag186 = vector2.x < Camera.main.transform.position.x;
-                                        if (flag186)
+                                        if (vector2.x < Camera.main.transform.position.x)
                                         {
                                             // A soldier missing from the list gets IndexOf -1 and
                                             // is offset 0.5 the other way.
@@ -1336,123 +1161,100 @@ public partial class SoldierScript : MonoBehaviour
                             // A new order cancels demobilisation. Crewing is cancelled only for
                             // soldiers, since a catapult's workbool marks its crew.
                             this.dembel = false;
-                            bool flag187 = !this.catapult;
-                            if (flag187)
+                            if (!this.catapult)
                             {
                                 this.workbool = false;
                             }
-                            bool flag188 = !this.fightwalk;
-                            if (flag188)
+                            if (!this.fightwalk)
                             {
                                 this.fight = false;
                                 this.animate = false;
                             }
                             // Only the first selected unit speaks, and never the hero.
                             // soldierschosen must not be empty here.
-                            bool flag189 = DNS.soldierschosen[0].gameObject != DNS.hero && DNS.soldierschosen[0].gameObject == base.gameObject;
-                            if (flag189)
+                            if (DNS.soldierschosen[0].gameObject != DNS.hero && DNS.soldierschosen[0].gameObject == base.gameObject)
                             {
-                                bool flag190 = this.gender == 0;
-                                if (flag190)
+                                if (this.gender == 0)
                                 {
                                     int num3 = Random.Range(1, 5);
                                     this.thissource.Stop();
-                                    bool flag191 = Locale.Language == "Russian" || Locale.Language == "Ukrainian";
-                                    if (flag191)
+                                    if (Locale.Language == "Russian" || Locale.Language == "Ukrainian")
                                     {
-                                        bool flag192 = num3 == 1;
-                                        if (flag192)
+                                        if (num3 == 1)
                                         {
                                             this.thissource.PlayOneShot(this.rwclick1);
                                         }
-                                        bool flag193 = num3 == 2;
-                                        if (flag193)
+                                        if (num3 == 2)
                                         {
                                             this.thissource.PlayOneShot(this.rwclick2);
                                         }
-                                        bool flag194 = num3 == 3;
-                                        if (flag194)
+                                        if (num3 == 3)
                                         {
                                             this.thissource.PlayOneShot(this.rwclick3);
                                         }
-                                        bool flag195 = num3 == 4;
-                                        if (flag195)
+                                        if (num3 == 4)
                                         {
                                             this.thissource.PlayOneShot(this.rwclick4);
                                         }
                                     }
                                     else
                                     {
-                                        bool flag196 = num3 == 1;
-                                        if (flag196)
+                                        if (num3 == 1)
                                         {
                                             this.thissource.PlayOneShot(this.wclick1);
                                         }
-                                        bool flag197 = num3 == 2;
-                                        if (flag197)
+                                        if (num3 == 2)
                                         {
                                             this.thissource.PlayOneShot(this.wclick2);
                                         }
-                                        bool flag198 = num3 == 3;
-                                        if (flag198)
+                                        if (num3 == 3)
                                         {
                                             this.thissource.PlayOneShot(this.wclick3);
                                         }
-                                        bool flag199 = num3 == 4;
-                                        if (flag199)
+                                        if (num3 == 4)
                                         {
                                             this.thissource.PlayOneShot(this.wclick4);
                                         }
                                     }
                                 }
-                                bool flag200 = this.gender == 1;
-                                if (flag200)
+                                if (this.gender == 1)
                                 {
                                     int num4 = Random.Range(1, 5);
                                     this.thissource.Stop();
-                                    bool flag201 = Locale.Language == "Russian" || Locale.Language == "Ukrainian";
-                                    if (flag201)
+                                    if (Locale.Language == "Russian" || Locale.Language == "Ukrainian")
                                     {
-                                        bool flag202 = num4 == 1;
-                                        if (flag202)
+                                        if (num4 == 1)
                                         {
                                             this.thissource.PlayOneShot(this.rmclick1);
                                         }
-                                        bool flag203 = num4 == 2;
-                                        if (flag203)
+                                        if (num4 == 2)
                                         {
                                             this.thissource.PlayOneShot(this.rmclick2);
                                         }
-                                        bool flag204 = num4 == 3;
-                                        if (flag204)
+                                        if (num4 == 3)
                                         {
                                             this.thissource.PlayOneShot(this.rmclick3);
                                         }
-                                        bool flag205 = num4 == 4;
-                                        if (flag205)
+                                        if (num4 == 4)
                                         {
                                             this.thissource.PlayOneShot(this.rmclick4);
                                         }
                                     }
                                     else
                                     {
-                                        bool flag206 = num4 == 1;
-                                        if (flag206)
+                                        if (num4 == 1)
                                         {
                                             this.thissource.PlayOneShot(this.mclick1);
                                         }
-                                        bool flag207 = num4 == 2;
-                                        if (flag207)
+                                        if (num4 == 2)
                                         {
                                             this.thissource.PlayOneShot(this.mclick2);
                                         }
-                                        bool flag208 = num4 == 3;
-                                        if (flag208)
+                                        if (num4 == 3)
                                         {
                                             this.thissource.PlayOneShot(this.mclick3);
                                         }
-                                        bool flag209 = num4 == 4;
-                                        if (flag209)
+                                        if (num4 == 4)
                                         {
                                             this.thissource.PlayOneShot(this.mclick4);
                                         }
@@ -1466,21 +1268,17 @@ public partial class SoldierScript : MonoBehaviour
                     // A left click outside the panel area deselects. Screen edges are measured
                     // with Perc, so the band follows PercentScale. In a group, clicks in the left
                     // or right strips and under 350 px do not deselect.
-                    bool flag210 = Input.GetMouseButtonDown(0) && !this.shown && !this.one_click;
-                    if (flag210)
+                    if (Input.GetMouseButtonDown(0) && !this.shown && !this.one_click)
                     {
                         // With the inventory open (invent != 0) only the horizontal test applies,
                         // so clicks over the lower panel stay.
-                        bool flag211 = this.invent == 0;
-                        if (flag211)
+                        if (this.invent == 0)
                         {
-                            bool flag212 = (Input.mousePosition.x < (float)(Screen.width / 2) - Perc(39.9f) || Input.mousePosition.x > (float)(Screen.width / 2) + Perc(39.9f) || Input.mousePosition.y > (float)Screen.height - Perc(83.4f)) && (((Input.mousePosition.x >= Perc(31f) || Input.mousePosition.y >= (float)Screen.height - Perc(31f)) && Input.mousePosition.x <= (float)Screen.width - Perc(30f) && Input.mousePosition.x >= 350f) || DNS.soldierschosen.Count < 2);
-                            if (flag212)
+                            if ((Input.mousePosition.x < (float)(Screen.width / 2) - Perc(39.9f) || Input.mousePosition.x > (float)(Screen.width / 2) + Perc(39.9f) || Input.mousePosition.y > (float)Screen.height - Perc(83.4f)) && (((Input.mousePosition.x >= Perc(31f) || Input.mousePosition.y >= (float)Screen.height - Perc(31f)) && Input.mousePosition.x <= (float)Screen.width - Perc(30f) && Input.mousePosition.x >= 350f) || DNS.soldierschosen.Count < 2))
                             {
                                 this.chosen = false;
                                 // The last selected unit also closes the soldier panel.
-                                bool flag213 = DNS.soldierschosen.Count < 2;
-                                if (flag213)
+                                if (DNS.soldierschosen.Count < 2)
                                 {
                                     DNS.soldchoose = false;
                                     DNS.open4 = true;
@@ -1489,15 +1287,12 @@ public partial class SoldierScript : MonoBehaviour
                         }
                         else
                         {
-                            bool flag214 = Input.mousePosition.x < (float)(Screen.width / 2) - Perc(39.9f) || Input.mousePosition.x > (float)(Screen.width / 2) + Perc(39.9f);
-                            if (flag214)
+                            if (Input.mousePosition.x < (float)(Screen.width / 2) - Perc(39.9f) || Input.mousePosition.x > (float)(Screen.width / 2) + Perc(39.9f))
                             {
-                                bool flag215 = ((Input.mousePosition.x >= Perc(31f) || Input.mousePosition.y >= (float)Screen.height - Perc(31f)) && Input.mousePosition.x <= (float)Screen.width - Perc(30f) && Input.mousePosition.x >= 350f) || DNS.soldierschosen.Count < 2;
-                                if (flag215)
+                                if (((Input.mousePosition.x >= Perc(31f) || Input.mousePosition.y >= (float)Screen.height - Perc(31f)) && Input.mousePosition.x <= (float)Screen.width - Perc(30f) && Input.mousePosition.x >= 350f) || DNS.soldierschosen.Count < 2)
                                 {
                                     this.chosen = false;
-                                    bool flag216 = DNS.soldierschosen.Count < 2;
-                                    if (flag216)
+                                    if (DNS.soldierschosen.Count < 2)
                                     {
                                         DNS.soldchoose = false;
                                         DNS.open4 = true;
@@ -1507,19 +1302,16 @@ public partial class SoldierScript : MonoBehaviour
                         }
                     }
                     // A global deselect elsewhere clears this unit too.
-                    bool flag217 = !DNS.soldchoose;
-                    if (flag217)
+                    if (!DNS.soldchoose)
                     {
                         this.chosen = false;
                     }
                 }
                 else
                 {
-                    bool flag218 = !this.damaged;
-                    if (flag218)
+                    if (!this.damaged)
                     {
-                        bool flag219 = !this.shown;
-                        if (flag219)
+                        if (!this.shown)
                         {
                             this.SR.sharedMaterial = this.defaultone;
                         }
@@ -1530,17 +1322,14 @@ public partial class SoldierScript : MonoBehaviour
                     }
                 }
                 // Executes a move order on x only. y is fixed per region.
-                bool flag220 = this.walk && !this.dembel;
-                if (flag220)
+                if (this.walk && !this.dembel)
                 {
                     this.animate = true;
                     // While more than 0.25 units away the flag stands at the destination on the
                     // region's ground height. On arrival it is parked out of view at y = 60.
-                    bool flag221 = Vector2.Distance(this.transform.position, new Vector2(this.walkpoint.x, this.transform.position.y)) > 0.25f;
-                    if (flag221)
+                    if (Vector2.Distance(this.transform.position, new Vector2(this.walkpoint.x, this.transform.position.y)) > 0.25f)
                     {
-                        bool flag222 = !this.tropic;
-                        if (flag222)
+                        if (!this.tropic)
                         {
                             this.flagg.transform.position = new Vector3(this.walkpoint.x, -1.38f, 4f);
                         }
@@ -1556,39 +1345,31 @@ public partial class SoldierScript : MonoBehaviour
                         this.animate = false;
                     }
                     this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.walkpoint.x, this.transform.position.y, this.transform.position.z), this.speed * Time.deltaTime);
-                    bool flag223 = this.transform.position.x - this.walkpoint.x < 0f;
-                    if (flag223)
+                    if (this.transform.position.x - this.walkpoint.x < 0f)
                     {
                         this.transform.eulerAngles = new Vector3(0f, 0f, 0f);
                     }
-                    bool flag224 = this.transform.position.x - this.walkpoint.x > 0f;
-                    if (flag224)
+                    if (this.transform.position.x - this.walkpoint.x > 0f)
                     {
                         this.transform.eulerAngles = new Vector3(0f, 180f, 0f);
                     }
                 }
                 // Auto-engage: an idle, unselected unit in mode 3 never starts a fight on its own.
                 // An uncrewed catapult is excluded again below.
-                bool flag225 = this.near != null && this.mode != 3 && !this.walk && !this.chosen;
-                if (flag225)
+                if (this.near != null && this.mode != 3 && !this.walk && !this.chosen)
                 {
-                    bool flag226 = !this.catapult || (this.catapult && this.workbool);
-                    if (flag226)
+                    if (!this.catapult || (this.catapult && this.workbool))
                     {
                         // Engagement radius is 15 units, the same as closenemies.
-                        bool flag227 = Vector2.Distance(this.transform.position, this.near.transform.position) < 15f;
-                        if (flag227)
+                        if (Vector2.Distance(this.transform.position, this.near.transform.position) < 15f)
                         {
                             // Nord and skeleton tags may hold a building without OrcScript. It is
                             // then judged by BuildingScript hp.
-                            bool flag228 = this.near.tag == "nordaxe" || this.near.tag == "nordbow" || this.near.tag == "skeleton" || this.near.tag == "skeletonarcher" || this.near.tag == "skeletonknight" || this.near.tag == "reaper";
-                            if (flag228)
+                            if (this.near.tag == "nordaxe" || this.near.tag == "nordbow" || this.near.tag == "skeleton" || this.near.tag == "skeletonarcher" || this.near.tag == "skeletonknight" || this.near.tag == "reaper")
                             {
-                                bool flag229 = this.near.GetComponent<OrcScript>() != null;
-                                if (flag229)
+                                if (this.near.GetComponent<OrcScript>() != null)
                                 {
-                                    bool flag230 = this.near.GetComponent<OrcScript>().hp > 0f;
-                                    if (flag230)
+                                    if (this.near.GetComponent<OrcScript>().hp > 0f)
                                     {
                                         this.walk = false;
                                         this.fight = true;
@@ -1596,63 +1377,52 @@ public partial class SoldierScript : MonoBehaviour
                                 }
                                 else
                                 {
-                                    bool flag231 = this.near.GetComponent<BuildingScript>().hp > 0f;
-                                    if (flag231)
+                                    if (this.near.GetComponent<BuildingScript>().hp > 0f)
                                     {
                                         this.walk = false;
                                         this.fight = true;
                                     }
                                 }
                             }
-                            bool flag232 = this.near.tag == "nordratusha" || this.near.tag == "nordtower" || this.near.tag == "nordhouse" || this.near.tag == "altar" || this.near.tag == "swamphouse";
-                            if (flag232)
+                            if (this.near.tag == "nordratusha" || this.near.tag == "nordtower" || this.near.tag == "nordhouse" || this.near.tag == "altar" || this.near.tag == "swamphouse")
                             {
-                                bool flag233 = this.near.GetComponent<BuildingScript>().hp > 0f;
-                                if (flag233)
+                                if (this.near.GetComponent<BuildingScript>().hp > 0f)
                                 {
                                     this.walk = false;
                                     this.fight = true;
                                 }
                             }
-                            bool flag234 = this.near.GetComponent<NordScript>() != null && this.near.GetComponent<NordScript>().hp > 0;
-                            if (flag234)
+                            if (this.near.GetComponent<NordScript>() != null && this.near.GetComponent<NordScript>().hp > 0)
                             {
                                 this.walk = false;
                                 this.fight = true;
                             }
-                            bool flag235 = this.near.GetComponent<NecrScript>() != null && this.near.GetComponent<NecrScript>().hp > 0;
-                            if (flag235)
+                            if (this.near.GetComponent<NecrScript>() != null && this.near.GetComponent<NecrScript>().hp > 0)
                             {
                                 this.walk = false;
                                 this.fight = true;
                             }
-                            bool flag236 = this.near.GetComponent<AborigenScript>() != null && this.near.GetComponent<AborigenScript>().hp > 0f;
-                            if (flag236)
+                            if (this.near.GetComponent<AborigenScript>() != null && this.near.GetComponent<AborigenScript>().hp > 0f)
                             {
                                 this.walk = false;
                                 this.fight = true;
                             }
-                            bool flag237 = this.near.GetComponent<DesertScript>() != null && this.near.GetComponent<DesertScript>().hp > 0;
-                            if (flag237)
+                            if (this.near.GetComponent<DesertScript>() != null && this.near.GetComponent<DesertScript>().hp > 0)
                             {
                                 this.walk = false;
                                 this.fight = true;
                             }
-                            bool flag238 = this.near.GetComponent<BanditScript>() != null && this.near.GetComponent<BanditScript>().hp > 0;
-                            if (flag238)
+                            if (this.near.GetComponent<BanditScript>() != null && this.near.GetComponent<BanditScript>().hp > 0)
                             {
                                 this.walk = false;
                                 this.fight = true;
                             }
                             // A cobold-tagged portal is a building and is judged by building hp.
-                            bool flag239 = this.near.tag == "cobold" || this.near.tag == "minecobold";
-                            if (flag239)
+                            if (this.near.tag == "cobold" || this.near.tag == "minecobold")
                             {
-                                bool flag240 = this.near.name != "portal(Clone)" && this.near.name != "portal";
-                                if (flag240)
+                                if (this.near.name != "portal(Clone)" && this.near.name != "portal")
                                 {
-                                    bool flag241 = this.near.GetComponent<CoboldScript>().hp > 0f;
-                                    if (flag241)
+                                    if (this.near.GetComponent<CoboldScript>().hp > 0f)
                                     {
                                         this.walk = false;
                                         this.fight = true;
@@ -1660,8 +1430,7 @@ public partial class SoldierScript : MonoBehaviour
                                 }
                                 else
                                 {
-                                    bool flag242 = this.near.GetComponent<BuildingScript>().hp > 0f;
-                                    if (flag242)
+                                    if (this.near.GetComponent<BuildingScript>().hp > 0f)
                                     {
                                         this.walk = false;
                                         this.fight = true;
@@ -1670,11 +1439,9 @@ public partial class SoldierScript : MonoBehaviour
                             }
                             // The first soldier in DNS.soldiers plays the attack announcement
                             // once. announcecheck is never cleared here.
-                            bool flag243 = DNS.soldiers.Count != 0 && !this.announcecheck && DNS.soldiers[0].gameObject == base.gameObject;
-                            if (flag243)
+                            if (DNS.soldiers.Count != 0 && !this.announcecheck && DNS.soldiers[0].gameObject == base.gameObject)
                             {
-                                bool flag244 = Locale.Language != "Russian" && Locale.Language != "Ukrainian";
-                                if (flag244)
+                                if (Locale.Language != "Russian" && Locale.Language != "Ukrainian")
                                 {
                                     this.announcesound.GetComponent<AudioSource>().PlayOneShot(this.attacka);
                                 }
@@ -1692,33 +1459,27 @@ public partial class SoldierScript : MonoBehaviour
                 bool fight = this.fight && !this.death;
                 if (fight)
                 {
-                    bool flag245 = this.near != null;
-                    if (flag245)
+                    if (this.near != null)
                     {
-                        bool flag246 = !this.anim.enabled;
-                        if (flag246)
+                        if (!this.anim.enabled)
                         {
                             this.anim.enabled = true;
                         }
-                        bool flag247 = this.walk;
-                        if (flag247)
+                        if (this.walk)
                         {
                             this.walk = false;
                         }
                         // The flag follows the target at the home ground height, even inside the
                         // tropic region.
                         this.flagg.transform.position = new Vector3(this.near.transform.position.x, -1.38f, 4f);
-                        bool flag248 = Vector2.Distance(this.transform.position, new Vector2(this.near.transform.position.x, this.transform.position.y)) > this.attackrange;
-                        if (flag248)
+                        if (Vector2.Distance(this.transform.position, new Vector2(this.near.transform.position.x, this.transform.position.y)) > this.attackrange)
                         {
                             this.animate = true;
-                            bool flag249 = this.transform.position.x - this.near.transform.position.x < 0f;
-                            if (flag249)
+                            if (this.transform.position.x - this.near.transform.position.x < 0f)
                             {
                                 this.transform.eulerAngles = new Vector3(0f, 0f, 0f);
                             }
-                            bool flag250 = this.transform.position.x - this.near.transform.position.x > 0f;
-                            if (flag250)
+                            if (this.transform.position.x - this.near.transform.position.x > 0f)
                             {
                                 this.transform.eulerAngles = new Vector3(0f, 180f, 0f);
                             }
@@ -1726,21 +1487,17 @@ public partial class SoldierScript : MonoBehaviour
                         }
                         // Checked again after moving, so arriving and striking can happen in the
                         // same frame.
-                        bool flag251 = Vector2.Distance(this.transform.position, new Vector2(this.near.transform.position.x, this.transform.position.y)) <= this.attackrange;
-                        if (flag251)
+                        if (Vector2.Distance(this.transform.position, new Vector2(this.near.transform.position.x, this.transform.position.y)) <= this.attackrange)
                         {
-                            bool flag252 = this.fightwalk;
-                            if (flag252)
+                            if (this.fightwalk)
                             {
                                 this.fightwalk = false;
                             }
-                            bool flag253 = this.transform.position.x - this.near.transform.position.x < 0f;
-                            if (flag253)
+                            if (this.transform.position.x - this.near.transform.position.x < 0f)
                             {
                                 this.transform.eulerAngles = new Vector3(0f, 0f, 0f);
                             }
-                            bool flag254 = this.transform.position.x - this.near.transform.position.x > 0f;
-                            if (flag254)
+                            if (this.transform.position.x - this.near.transform.position.x > 0f)
                             {
                                 this.transform.eulerAngles = new Vector3(0f, 180f, 0f);
                             }
@@ -1748,857 +1505,688 @@ public partial class SoldierScript : MonoBehaviour
                             // The attack clip is chosen from weapon, gender and clothing. A
                             // clothint outside 0 to 5 plays no clip and the animator keeps its
                             // last one.
-                            bool flag255 = this.wand == 0 || this.wand == 3;
-                            if (flag255)
+                            if (this.wand == 0 || this.wand == 3)
                             {
-                                bool flag256 = this.weapon == 0;
-                                if (flag256)
+                                if (this.weapon == 0)
                                 {
-                                    bool flag257 = this.gender == 1;
-                                    if (flag257)
+                                    if (this.gender == 1)
                                     {
-                                        bool flag258 = this.clothint == 0;
-                                        if (flag258)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("SoldierFisting");
                                         }
-                                        bool flag259 = this.clothint == 1;
-                                        if (flag259)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("FistingWarm");
                                         }
-                                        bool flag260 = this.clothint == 2;
-                                        if (flag260)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("FistingIron");
                                         }
-                                        bool flag261 = this.clothint == 3;
-                                        if (flag261)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("FistingBronze");
                                         }
-                                        bool flag262 = this.clothint == 4;
-                                        if (flag262)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("FistingDwarf");
                                         }
-                                        bool flag263 = this.clothint == 5;
-                                        if (flag263)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("FistingLeather");
                                         }
                                     }
                                     else
                                     {
-                                        bool flag264 = this.clothint == 0;
-                                        if (flag264)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("SoldierFistingWoman");
                                         }
-                                        bool flag265 = this.clothint == 1;
-                                        if (flag265)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("FistingWarmWoman");
                                         }
-                                        bool flag266 = this.clothint == 2;
-                                        if (flag266)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("FistingIronWoman");
                                         }
-                                        bool flag267 = this.clothint == 3;
-                                        if (flag267)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("FistingBronzeWoman");
                                         }
-                                        bool flag268 = this.clothint == 4;
-                                        if (flag268)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("FistingDwarfWoman");
                                         }
-                                        bool flag269 = this.clothint == 5;
-                                        if (flag269)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("FistingLeatherWoman");
                                         }
                                     }
                                 }
-                                bool flag270 = this.weapon == 1;
-                                if (flag270)
+                                if (this.weapon == 1)
                                 {
-                                    bool flag271 = this.gender == 1;
-                                    if (flag271)
+                                    if (this.gender == 1)
                                     {
-                                        bool flag272 = this.clothint == 0;
-                                        if (flag272)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("SoldierClubing");
                                         }
-                                        bool flag273 = this.clothint == 1;
-                                        if (flag273)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("ClubingWarm");
                                         }
-                                        bool flag274 = this.clothint == 2;
-                                        if (flag274)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("ClubingIron");
                                         }
-                                        bool flag275 = this.clothint == 3;
-                                        if (flag275)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("ClubingBronze");
                                         }
-                                        bool flag276 = this.clothint == 4;
-                                        if (flag276)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("ClubingDwarf");
                                         }
-                                        bool flag277 = this.clothint == 5;
-                                        if (flag277)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("ClubingLeather");
                                         }
                                     }
                                     else
                                     {
-                                        bool flag278 = this.clothint == 0;
-                                        if (flag278)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("SoldierClubingWoman");
                                         }
-                                        bool flag279 = this.clothint == 1;
-                                        if (flag279)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("ClubingWarmWoman");
                                         }
-                                        bool flag280 = this.clothint == 2;
-                                        if (flag280)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("ClubingIronWoman");
                                         }
-                                        bool flag281 = this.clothint == 3;
-                                        if (flag281)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("ClubingBronzeWoman");
                                         }
-                                        bool flag282 = this.clothint == 4;
-                                        if (flag282)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("ClubingDwarfWoman");
                                         }
-                                        bool flag283 = this.clothint == 5;
-                                        if (flag283)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("ClubingLeatherWoman");
                                         }
                                     }
                                 }
-                                bool flag284 = this.weapon == 2;
-                                if (flag284)
+                                if (this.weapon == 2)
                                 {
-                                    bool flag285 = this.gender == 1;
-                                    if (flag285)
+                                    if (this.gender == 1)
                                     {
-                                        bool flag286 = this.clothint == 0;
-                                        if (flag286)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("SoldierSwording");
                                         }
-                                        bool flag287 = this.clothint == 1;
-                                        if (flag287)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("SwordingWarm");
                                         }
-                                        bool flag288 = this.clothint == 2;
-                                        if (flag288)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("SwordingIron");
                                         }
-                                        bool flag289 = this.clothint == 3;
-                                        if (flag289)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("SwordingBronze");
                                         }
-                                        bool flag290 = this.clothint == 4;
-                                        if (flag290)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("SwordingDwarf");
                                         }
-                                        bool flag291 = this.clothint == 5;
-                                        if (flag291)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("SwordingLeather");
                                         }
                                     }
                                     else
                                     {
-                                        bool flag292 = this.clothint == 0;
-                                        if (flag292)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("SoldierSwordingWoman");
                                         }
-                                        bool flag293 = this.clothint == 1;
-                                        if (flag293)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("SwordingWarmWoman");
                                         }
-                                        bool flag294 = this.clothint == 2;
-                                        if (flag294)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("SwordingIronWoman");
                                         }
-                                        bool flag295 = this.clothint == 3;
-                                        if (flag295)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("SwordingBronzeWoman");
                                         }
-                                        bool flag296 = this.clothint == 4;
-                                        if (flag296)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("SwordingDwarfWoman");
                                         }
-                                        bool flag297 = this.clothint == 5;
-                                        if (flag297)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("WomanLeatherSwordingSoldier");
                                         }
                                     }
                                 }
-                                bool flag298 = this.weapon == 3;
-                                if (flag298)
+                                if (this.weapon == 3)
                                 {
-                                    bool flag299 = this.gender == 1;
-                                    if (flag299)
+                                    if (this.gender == 1)
                                     {
-                                        bool flag300 = this.clothint == 0;
-                                        if (flag300)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("SoldierBowing");
                                         }
-                                        bool flag301 = this.clothint == 1;
-                                        if (flag301)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("BowingWarm");
                                         }
-                                        bool flag302 = this.clothint == 2;
-                                        if (flag302)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("BowingIron");
                                         }
-                                        bool flag303 = this.clothint == 3;
-                                        if (flag303)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("BowingBronze");
                                         }
-                                        bool flag304 = this.clothint == 4;
-                                        if (flag304)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("BowingDwarf");
                                         }
-                                        bool flag305 = this.clothint == 5;
-                                        if (flag305)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("BowingLeather");
                                         }
                                     }
                                     else
                                     {
-                                        bool flag306 = this.clothint == 0;
-                                        if (flag306)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("SoldierBowingWoman");
                                         }
-                                        bool flag307 = this.clothint == 1;
-                                        if (flag307)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("BowingWarmWoman");
                                         }
-                                        bool flag308 = this.clothint == 2;
-                                        if (flag308)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("BowingIronWoman");
                                         }
-                                        bool flag309 = this.clothint == 3;
-                                        if (flag309)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("BowingBronzeWoman");
                                         }
-                                        bool flag310 = this.clothint == 4;
-                                        if (flag310)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("BowingDwarfWoman");
                                         }
-                                        bool flag311 = this.clothint == 5;
-                                        if (flag311)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("BowingLeatherWoman");
                                         }
                                     }
                                 }
-                                bool flag312 = this.weapon == 4;
-                                if (flag312)
+                                if (this.weapon == 4)
                                 {
-                                    bool flag313 = this.gender == 1;
-                                    if (flag313)
+                                    if (this.gender == 1)
                                     {
-                                        bool flag314 = this.clothint == 0;
-                                        if (flag314)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("shotgunfire");
                                         }
-                                        bool flag315 = this.clothint == 1;
-                                        if (flag315)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("ShotgunWarm");
                                         }
-                                        bool flag316 = this.clothint == 2;
-                                        if (flag316)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("ShotgunIron");
                                         }
-                                        bool flag317 = this.clothint == 3;
-                                        if (flag317)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("ShotgunBronze");
                                         }
-                                        bool flag318 = this.clothint == 4;
-                                        if (flag318)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("ShotgunDwarf");
                                         }
-                                        bool flag319 = this.clothint == 5;
-                                        if (flag319)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("ShotgunLeather");
                                         }
                                     }
                                     else
                                     {
-                                        bool flag320 = this.clothint == 0;
-                                        if (flag320)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("SoldierShootingWoman");
                                         }
-                                        bool flag321 = this.clothint == 1;
-                                        if (flag321)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("ShotgunWarmWoman");
                                         }
-                                        bool flag322 = this.clothint == 2;
-                                        if (flag322)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("ShotgunIronWoman");
                                         }
-                                        bool flag323 = this.clothint == 3;
-                                        if (flag323)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("ShotgunBronzeWoman");
                                         }
-                                        bool flag324 = this.clothint == 4;
-                                        if (flag324)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("ShotgunDwarfWoman");
                                         }
-                                        bool flag325 = this.clothint == 5;
-                                        if (flag325)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("ShotgunLeatherWoman");
                                         }
                                     }
                                 }
-                                bool flag326 = this.weapon == 5;
-                                if (flag326)
+                                if (this.weapon == 5)
                                 {
-                                    bool flag327 = this.gender == 1;
-                                    if (flag327)
+                                    if (this.gender == 1)
                                     {
-                                        bool flag328 = this.clothint == 0;
-                                        if (flag328)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("Tomahawk");
                                         }
-                                        bool flag329 = this.clothint == 1;
-                                        if (flag329)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("TomahawkWarm");
                                         }
-                                        bool flag330 = this.clothint == 2;
-                                        if (flag330)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("TomahawkIron");
                                         }
-                                        bool flag331 = this.clothint == 3;
-                                        if (flag331)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("TomahawkBronze");
                                         }
-                                        bool flag332 = this.clothint == 4;
-                                        if (flag332)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("TomahawkDwarf");
                                         }
-                                        bool flag333 = this.clothint == 5;
-                                        if (flag333)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("TomahawkLeather");
                                         }
                                     }
                                     else
                                     {
-                                        bool flag334 = this.clothint == 0;
-                                        if (flag334)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("TomahawkWoman");
                                         }
-                                        bool flag335 = this.clothint == 1;
-                                        if (flag335)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("TomahawkWarmWoman");
                                         }
-                                        bool flag336 = this.clothint == 2;
-                                        if (flag336)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("TomahawkIronWoman");
                                         }
-                                        bool flag337 = this.clothint == 3;
-                                        if (flag337)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("TomahawkBronzeWoman");
                                         }
-                                        bool flag338 = this.clothint == 4;
-                                        if (flag338)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("TomahawkDwarfWoman");
                                         }
-                                        bool flag339 = this.clothint == 5;
-                                        if (flag339)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("TomahawkLeatherWoman");
                                         }
                                     }
                                 }
-                                bool flag340 = this.weapon == 6;
-                                if (flag340)
+                                if (this.weapon == 6)
                                 {
-                                    bool flag341 = this.gender == 1;
-                                    if (flag341)
+                                    if (this.gender == 1)
                                     {
-                                        bool flag342 = this.clothint == 0;
-                                        if (flag342)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("DiskShot");
                                         }
-                                        bool flag343 = this.clothint == 1;
-                                        if (flag343)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("DiskShotWarm");
                                         }
-                                        bool flag344 = this.clothint == 2;
-                                        if (flag344)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("DiskShotIron");
                                         }
-                                        bool flag345 = this.clothint == 3;
-                                        if (flag345)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("DiskShotBronze");
                                         }
-                                        bool flag346 = this.clothint == 4;
-                                        if (flag346)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("DiskShotDwarf");
                                         }
-                                        bool flag347 = this.clothint == 5;
-                                        if (flag347)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("DiskShotLeather");
                                         }
                                     }
                                     else
                                     {
-                                        bool flag348 = this.clothint == 0;
-                                        if (flag348)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("DiskShotWoman");
                                         }
-                                        bool flag349 = this.clothint == 1;
-                                        if (flag349)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("DiskShotWarmWoman");
                                         }
-                                        bool flag350 = this.clothint == 2;
-                                        if (flag350)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("DiskShotIronWoman");
                                         }
-                                        bool flag351 = this.clothint == 3;
-                                        if (flag351)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("DiskShotBronzeWoman");
                                         }
-                                        bool flag352 = this.clothint == 4;
-                                        if (flag352)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("DiskShotDwarfWoman");
                                         }
-                                        bool flag353 = this.clothint == 5;
-                                        if (flag353)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("DiskShotLeatherWoman");
                                         }
                                     }
                                 }
-                                bool flag354 = this.weapon == 7;
-                                if (flag354)
+                                if (this.weapon == 7)
                                 {
-                                    bool flag355 = this.gender == 1;
-                                    if (flag355)
+                                    if (this.gender == 1)
                                     {
-                                        bool flag356 = this.clothint == 0;
-                                        if (flag356)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("Kluchman");
                                         }
-                                        bool flag357 = this.clothint == 1;
-                                        if (flag357)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("KluchmanWarm");
                                         }
-                                        bool flag358 = this.clothint == 2;
-                                        if (flag358)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("KluchmanIron");
                                         }
-                                        bool flag359 = this.clothint == 3;
-                                        if (flag359)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("KluchmanBronze");
                                         }
-                                        bool flag360 = this.clothint == 4;
-                                        if (flag360)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("KluchmanDwarf");
                                         }
-                                        bool flag361 = this.clothint == 5;
-                                        if (flag361)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("KluchmanLeather");
                                         }
                                     }
                                     else
                                     {
-                                        bool flag362 = this.clothint == 0;
-                                        if (flag362)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("Kluchwoman");
                                         }
-                                        bool flag363 = this.clothint == 1;
-                                        if (flag363)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("KluchmanWarmWoman");
                                         }
-                                        bool flag364 = this.clothint == 2;
-                                        if (flag364)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("KluchmanIronWoman");
                                         }
-                                        bool flag365 = this.clothint == 3;
-                                        if (flag365)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("KluchmanBronzeWoman");
                                         }
-                                        bool flag366 = this.clothint == 4;
-                                        if (flag366)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("KluchmanDwarfWoman");
                                         }
-                                        bool flag367 = this.clothint == 5;
-                                        if (flag367)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("KluchmanLeatherWoman");
                                         }
                                     }
                                 }
-                                bool flag368 = this.weapon == 8;
-                                if (flag368)
+                                if (this.weapon == 8)
                                 {
-                                    bool flag369 = this.gender == 1;
-                                    if (flag369)
+                                    if (this.gender == 1)
                                     {
-                                        bool flag370 = this.clothint == 0;
-                                        if (flag370)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("Nordaxeman");
                                         }
-                                        bool flag371 = this.clothint == 1;
-                                        if (flag371)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("NordaxeWarm");
                                         }
-                                        bool flag372 = this.clothint == 2;
-                                        if (flag372)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("NordaxeIron");
                                         }
-                                        bool flag373 = this.clothint == 3;
-                                        if (flag373)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("NordaxeBronze");
                                         }
-                                        bool flag374 = this.clothint == 4;
-                                        if (flag374)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("NordaxeDwarf");
                                         }
-                                        bool flag375 = this.clothint == 5;
-                                        if (flag375)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("NordaxeLeather");
                                         }
                                     }
                                     else
                                     {
-                                        bool flag376 = this.clothint == 0;
-                                        if (flag376)
+                                        if (this.clothint == 0)
                                         {
                                             this.anim.Play("Nordaxewoman");
                                         }
-                                        bool flag377 = this.clothint == 1;
-                                        if (flag377)
+                                        if (this.clothint == 1)
                                         {
                                             this.anim.Play("NordaxeWarmWoman");
                                         }
-                                        bool flag378 = this.clothint == 2;
-                                        if (flag378)
+                                        if (this.clothint == 2)
                                         {
                                             this.anim.Play("NordaxeIronWoman");
                                         }
-                                        bool flag379 = this.clothint == 3;
-                                        if (flag379)
+                                        if (this.clothint == 3)
                                         {
                                             this.anim.Play("NordaxeBronzeWoman");
                                         }
-                                        bool flag380 = this.clothint == 4;
-                                        if (flag380)
+                                        if (this.clothint == 4)
                                         {
                                             this.anim.Play("NordaxeDwarfWoman");
                                         }
-                                        bool flag381 = this.clothint == 5;
-                                        if (flag381)
+                                        if (this.clothint == 5)
                                         {
                                             this.anim.Play("NordaxeLeatherWoman");
                                         }
                                     }
                                 }
                             }
-                            bool flag382 = this.wand == 1;
-                            if (flag382)
+                            if (this.wand == 1)
                             {
-                                bool flag383 = this.gender == 1;
-                                if (flag383)
+                                if (this.gender == 1)
                                 {
-                                    bool flag384 = this.clothint == 0;
-                                    if (flag384)
+                                    if (this.clothint == 0)
                                     {
                                         this.anim.Play("WandRubySoldier");
                                     }
-                                    bool flag385 = this.clothint == 1;
-                                    if (flag385)
+                                    if (this.clothint == 1)
                                     {
                                         this.anim.Play("WandRubywarm");
                                     }
-                                    bool flag386 = this.clothint == 2;
-                                    if (flag386)
+                                    if (this.clothint == 2)
                                     {
                                         this.anim.Play("WandRubyiron");
                                     }
-                                    bool flag387 = this.clothint == 3;
-                                    if (flag387)
+                                    if (this.clothint == 3)
                                     {
                                         this.anim.Play("WandRubybronze");
                                     }
-                                    bool flag388 = this.clothint == 4;
-                                    if (flag388)
+                                    if (this.clothint == 4)
                                     {
                                         this.anim.Play("WandRubydwarf");
                                     }
-                                    bool flag389 = this.clothint == 5;
-                                    if (flag389)
+                                    if (this.clothint == 5)
                                     {
                                         this.anim.Play("WandRubyleather");
                                     }
                                 }
                                 else
                                 {
-                                    bool flag390 = this.clothint == 0;
-                                    if (flag390)
+                                    if (this.clothint == 0)
                                     {
                                         this.anim.Play("WandRubySoldierWoman");
                                     }
-                                    bool flag391 = this.clothint == 1;
-                                    if (flag391)
+                                    if (this.clothint == 1)
                                     {
                                         this.anim.Play("WandRubywarmwoman");
                                     }
-                                    bool flag392 = this.clothint == 2;
-                                    if (flag392)
+                                    if (this.clothint == 2)
                                     {
                                         this.anim.Play("WandRubyironwoman");
                                     }
-                                    bool flag393 = this.clothint == 3;
-                                    if (flag393)
+                                    if (this.clothint == 3)
                                     {
                                         this.anim.Play("WandRubybronzewoman");
                                     }
-                                    bool flag394 = this.clothint == 4;
-                                    if (flag394)
+                                    if (this.clothint == 4)
                                     {
                                         this.anim.Play("WandRubydwarfwoman");
                                     }
-                                    bool flag395 = this.clothint == 5;
-                                    if (flag395)
+                                    if (this.clothint == 5)
                                     {
                                         this.anim.Play("WandRubyleatherwoman");
                                     }
                                 }
                             }
-                            bool flag396 = this.wand == 2;
-                            if (flag396)
+                            if (this.wand == 2)
                             {
-                                bool flag397 = this.gender == 1;
-                                if (flag397)
+                                if (this.gender == 1)
                                 {
-                                    bool flag398 = this.clothint == 0;
-                                    if (flag398)
+                                    if (this.clothint == 0)
                                     {
                                         this.anim.Play("WandIceSoldier");
                                     }
-                                    bool flag399 = this.clothint == 1;
-                                    if (flag399)
+                                    if (this.clothint == 1)
                                     {
                                         this.anim.Play("Wandicewarm");
                                     }
-                                    bool flag400 = this.clothint == 2;
-                                    if (flag400)
+                                    if (this.clothint == 2)
                                     {
                                         this.anim.Play("Wandiceiron");
                                     }
-                                    bool flag401 = this.clothint == 3;
-                                    if (flag401)
+                                    if (this.clothint == 3)
                                     {
                                         this.anim.Play("WandiceBronze");
                                     }
-                                    bool flag402 = this.clothint == 4;
-                                    if (flag402)
+                                    if (this.clothint == 4)
                                     {
                                         this.anim.Play("Wandicedwarf");
                                     }
-                                    bool flag403 = this.clothint == 5;
-                                    if (flag403)
+                                    if (this.clothint == 5)
                                     {
                                         this.anim.Play("Wandicelather");
                                     }
                                 }
                                 else
                                 {
-                                    bool flag404 = this.clothint == 0;
-                                    if (flag404)
+                                    if (this.clothint == 0)
                                     {
                                         this.anim.Play("WandIceSoldierWoman");
                                     }
-                                    bool flag405 = this.clothint == 1;
-                                    if (flag405)
+                                    if (this.clothint == 1)
                                     {
                                         this.anim.Play("Wandicewarmwoman");
                                     }
-                                    bool flag406 = this.clothint == 2;
-                                    if (flag406)
+                                    if (this.clothint == 2)
                                     {
                                         this.anim.Play("Wandiceironwoman");
                                     }
-                                    bool flag407 = this.clothint == 3;
-                                    if (flag407)
+                                    if (this.clothint == 3)
                                     {
                                         this.anim.Play("Wandicebronzewoman");
                                     }
-                                    bool flag408 = this.clothint == 4;
-                                    if (flag408)
+                                    if (this.clothint == 4)
                                     {
                                         this.anim.Play("Wandicedwarfwoman");
                                     }
-                                    bool flag409 = this.clothint == 5;
-                                    if (flag409)
+                                    if (this.clothint == 5)
                                     {
                                         this.anim.Play("Wandiceileatherwoman");
                                     }
                                 }
                             }
-                            bool flag410 = this.wand == 4;
-                            if (flag410)
+                            if (this.wand == 4)
                             {
-                                bool flag411 = this.gender == 1;
-                                if (flag411)
+                                if (this.gender == 1)
                                 {
-                                    bool flag412 = this.clothint == 0;
-                                    if (flag412)
+                                    if (this.clothint == 0)
                                     {
                                         this.anim.Play("WandTopazSoldier");
                                     }
-                                    bool flag413 = this.clothint == 1;
-                                    if (flag413)
+                                    if (this.clothint == 1)
                                     {
                                         this.anim.Play("WandTopazwarm");
                                     }
-                                    bool flag414 = this.clothint == 2;
-                                    if (flag414)
+                                    if (this.clothint == 2)
                                     {
                                         this.anim.Play("WandTopaziron");
                                     }
-                                    bool flag415 = this.clothint == 3;
-                                    if (flag415)
+                                    if (this.clothint == 3)
                                     {
                                         this.anim.Play("WandTopazbronze");
                                     }
-                                    bool flag416 = this.clothint == 4;
-                                    if (flag416)
+                                    if (this.clothint == 4)
                                     {
                                         this.anim.Play("WandTopazdwarf");
                                     }
-                                    bool flag417 = this.clothint == 5;
-                                    if (flag417)
+                                    if (this.clothint == 5)
                                     {
                                         this.anim.Play("WandTopazleather");
                                     }
                                 }
                                 else
                                 {
-                                    bool flag418 = this.clothint == 0;
-                                    if (flag418)
+                                    if (this.clothint == 0)
                                     {
                                         this.anim.Play("WandTopazSoldierWoman");
                                     }
-                                    bool flag419 = this.clothint == 1;
-                                    if (flag419)
+                                    if (this.clothint == 1)
                                     {
                                         this.anim.Play("WandTopazwarmwoman");
                                     }
-                                    bool flag420 = this.clothint == 2;
-                                    if (flag420)
+                                    if (this.clothint == 2)
                                     {
                                         this.anim.Play("WandTopazironwoman");
                                     }
-                                    bool flag421 = this.clothint == 3;
-                                    if (flag421)
+                                    if (this.clothint == 3)
                                     {
                                         this.anim.Play("WandTopazbronzewoman");
                                     }
-                                    bool flag422 = this.clothint == 4;
-                                    if (flag422)
+                                    if (this.clothint == 4)
                                     {
                                         this.anim.Play("WandTopazdwarfwoman");
                                     }
-                                    bool flag423 = this.clothint == 5;
-                                    if (flag423)
+                                    if (this.clothint == 5)
                                     {
                                         this.anim.Play("WandTopazleatherwoman");
                                     }
@@ -2606,22 +2194,18 @@ public partial class SoldierScript : MonoBehaviour
                             }
                             // Strike. Nothing in this method decreases attackspeed, so the
                             // countdown is expected elsewhere.
-                            bool flag424 = this.attackspeed <= 0f;
-                            if (flag424)
+                            if (this.attackspeed <= 0f)
                             {
-                                bool flag425 = !this.catapult;
-                                if (flag425)
+                                if (!this.catapult)
                                 {
                                     // Melee weapons show a damage number and blood at once. Bow
                                     // (3), gun (4), disk (6) and wands rely on their projectile.
-                                    bool flag426 = this.weapon != 3 && this.weapon != 4 && this.weapon != 6 && this.wand == 0;
-                                    if (flag426)
+                                    if (this.weapon != 3 && this.weapon != 4 && this.weapon != 6 && this.wand == 0)
                                     {
                                         UnityEngine.Object.Instantiate<GameObject>(this.blood, new Vector2(this.near.transform.position.x, -2.052f), base.transform.rotation);
                                         ComboText.FontSize = Mathf.FloorToInt(Perc(3.7f));
                                         ComboText.FontColor = DNS.hitcolor;
-                                        bool flag427 = this.near.GetComponent<BuildingScript>() != null;
-                                        if (flag427)
+                                        if (this.near.GetComponent<BuildingScript>() != null)
                                         {
                                             // Buildings show half damage, matching the building hp
                                             // loss below.
@@ -2634,43 +2218,35 @@ public partial class SoldierScript : MonoBehaviour
                                     }
                                     // Fist hits apply to whichever enemy scripts the target
                                     // carries. Several can apply to one object.
-                                    bool flag428 = this.weapon == 0 && this.wand == 0;
-                                    if (flag428)
+                                    if (this.weapon == 0 && this.wand == 0)
                                     {
                                         this.thissource.PlayOneShot(this.fistsound);
-                                        bool flag429 = this.near.GetComponent<OrcScript>() != null;
-                                        if (flag429)
+                                        if (this.near.GetComponent<OrcScript>() != null)
                                         {
                                             // Perk rule: perk 12 or food type 4 deals damage - 5,
                                             // and perk 11 deals damage + 5. With food type 4 and
                                             // no perk both the normal and the reduced call run, so
                                             // two hits land.
-                                            bool flag430 = this.perk != 11 && this.perk != 12;
-                                            if (flag430)
+                                            if (this.perk != 11 && this.perk != 12)
                                             {
                                                 this.near.GetComponent<OrcScript>().Damage(this.damage);
                                             }
-                                            bool flag431 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag431)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<OrcScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag432 = this.perk == 11;
-                                            if (flag432)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<OrcScript>().Damage(this.damage + 5);
                                             }
-                                            bool flag433 = this.weapon == 2 || this.weapon == 5 || this.weapon == 8;
-                                            if (flag433)
+                                            if (this.weapon == 2 || this.weapon == 5 || this.weapon == 8)
                                             {
-                                                bool flag434 = Random.Range(1, 10) == 1 && this.near.GetComponent<OrcScript>().type != 1;
-                                                if (flag434)
+                                                if (Random.Range(1, 10) == 1 && this.near.GetComponent<OrcScript>().type != 1)
                                                 {
                                                     this.near.GetComponent<OrcScript>().bloodb = true;
                                                 }
                                             }
-                                            bool flag435 = this.vampirizm && this.hp < this.maxhp;
-                                            if (flag435)
+                                            if (this.vampirizm && this.hp < this.maxhp)
                                             {
                                                 // Vampirism heals 10% of damage. Example: damage 20
                                                 // gives +2 hp, which may pass maxhp until the clamp
@@ -2678,176 +2254,140 @@ public partial class SoldierScript : MonoBehaviour
                                                 this.hp += (float)this.damage * 0.1f;
                                             }
                                         }
-                                        bool flag436 = this.near.GetComponent<BuildingScript>() != null;
-                                        if (flag436)
+                                        if (this.near.GetComponent<BuildingScript>() != null)
                                         {
                                             // A building loses a random 1 to (damage / 2 - 1).
                                             // Example: damage 20 gives 1 to 9. At damage below 4,
                                             // both bounds equal 1, so the loss is always 1.
                                             this.near.GetComponent<BuildingScript>().hp -= (float)Random.Range(1, this.damage / 2);
                                         }
-                                        bool flag437 = this.near.GetComponent<NordScript>() != null;
-                                        if (flag437)
+                                        if (this.near.GetComponent<NordScript>() != null)
                                         {
-                                            bool flag438 = this.perk != 11 && this.perk != 12;
-                                            if (flag438)
+                                            if (this.perk != 11 && this.perk != 12)
                                             {
                                                 this.near.GetComponent<NordScript>().Damage(this.damage);
                                             }
-                                            bool flag439 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag439)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<NordScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag440 = this.perk == 11;
-                                            if (flag440)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<NordScript>().Damage(this.damage + 5);
                                             }
                                         }
-                                        bool flag441 = this.near.GetComponent<TravelerScript>() != null;
-                                        if (flag441)
+                                        if (this.near.GetComponent<TravelerScript>() != null)
                                         {
-                                            bool flag442 = this.perk != 11 && this.perk != 12;
-                                            if (flag442)
+                                            if (this.perk != 11 && this.perk != 12)
                                             {
                                                 this.near.GetComponent<TravelerScript>().Damage(this.damage);
                                             }
-                                            bool flag443 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag443)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<TravelerScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag444 = this.perk == 11;
-                                            if (flag444)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<TravelerScript>().Damage(this.damage + 5);
                                             }
                                         }
-                                        bool flag445 = this.near.GetComponent<NecrScript>() != null;
-                                        if (flag445)
+                                        if (this.near.GetComponent<NecrScript>() != null)
                                         {
-                                            bool flag446 = this.perk != 11 && this.perk != 12;
-                                            if (flag446)
+                                            if (this.perk != 11 && this.perk != 12)
                                             {
                                                 this.near.GetComponent<NecrScript>().Damage(this.damage);
                                             }
-                                            bool flag447 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag447)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<NecrScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag448 = this.perk == 11;
-                                            if (flag448)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<NecrScript>().Damage(this.damage + 5);
                                             }
                                         }
-                                        bool flag449 = this.near.GetComponent<BanditScript>() != null;
-                                        if (flag449)
+                                        if (this.near.GetComponent<BanditScript>() != null)
                                         {
-                                            bool flag450 = this.perk != 11 && this.perk != 12;
-                                            if (flag450)
+                                            if (this.perk != 11 && this.perk != 12)
                                             {
                                                 this.near.GetComponent<BanditScript>().Damage(this.damage);
                                             }
-                                            bool flag451 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag451)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<BanditScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag452 = this.perk == 11;
-                                            if (flag452)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<BanditScript>().Damage(this.damage + 5);
                                             }
-                                            bool flag453 = this.weapon == 2 || this.weapon == 5 || this.weapon == 8;
-                                            if (flag453)
+                                            if (this.weapon == 2 || this.weapon == 5 || this.weapon == 8)
                                             {
-                                                bool flag454 = Random.Range(1, 10) == 1;
-                                                if (flag454)
+                                                if (Random.Range(1, 10) == 1)
                                                 {
                                                     this.near.GetComponent<BanditScript>().bloodb = true;
                                                 }
                                             }
                                         }
-                                        bool flag455 = this.near.GetComponent<DesertScript>() != null;
-                                        if (flag455)
+                                        if (this.near.GetComponent<DesertScript>() != null)
                                         {
-                                            bool flag456 = this.perk != 11 && this.perk != 12;
-                                            if (flag456)
+                                            if (this.perk != 11 && this.perk != 12)
                                             {
                                                 this.near.GetComponent<DesertScript>().Damage(this.damage);
                                             }
-                                            bool flag457 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag457)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<DesertScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag458 = this.perk == 11;
-                                            if (flag458)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<DesertScript>().Damage(this.damage + 5);
                                             }
-                                            bool flag459 = this.weapon == 2 || this.weapon == 5 || this.weapon == 8;
-                                            if (flag459)
+                                            if (this.weapon == 2 || this.weapon == 5 || this.weapon == 8)
                                             {
-                                                bool flag460 = Random.Range(1, 10) == 1;
-                                                if (flag460)
+                                                if (Random.Range(1, 10) == 1)
                                                 {
                                                     this.near.GetComponent<DesertScript>().bloodb = true;
                                                 }
                                             }
                                         }
-                                        bool flag461 = this.near.GetComponent<AborigenScript>() != null;
-                                        if (flag461)
+                                        if (this.near.GetComponent<AborigenScript>() != null)
                                         {
-                                            bool flag462 = this.perk != 11 && this.perk != 12;
-                                            if (flag462)
+                                            if (this.perk != 11 && this.perk != 12)
                                             {
                                                 this.near.GetComponent<AborigenScript>().Damage(this.damage);
                                             }
-                                            bool flag463 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag463)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<AborigenScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag464 = this.perk == 11;
-                                            if (flag464)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<AborigenScript>().Damage(this.damage + 5);
                                             }
-                                            bool flag465 = this.weapon == 2 || this.weapon == 5 || this.weapon == 8;
-                                            if (flag465)
+                                            if (this.weapon == 2 || this.weapon == 5 || this.weapon == 8)
                                             {
-                                                bool flag466 = Random.Range(1, 10) == 1 && this.near.GetComponent<AborigenScript>().specialization != 4;
-                                                if (flag466)
+                                                if (Random.Range(1, 10) == 1 && this.near.GetComponent<AborigenScript>().specialization != 4)
                                                 {
                                                     this.near.GetComponent<AborigenScript>().bloodb = true;
                                                 }
                                             }
                                         }
-                                        bool flag467 = this.near.GetComponent<AnimalScript>() != null;
-                                        if (flag467)
+                                        if (this.near.GetComponent<AnimalScript>() != null)
                                         {
-                                            bool flag468 = this.perk != 11 && this.perk != 12;
-                                            if (flag468)
+                                            if (this.perk != 11 && this.perk != 12)
                                             {
                                                 this.near.GetComponent<AnimalScript>().Damage(this.damage);
                                             }
-                                            bool flag469 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag469)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<AnimalScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag470 = this.perk == 11;
-                                            if (flag470)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<AnimalScript>().Damage(this.damage + 5);
                                             }
                                             // An animal that is hit turns to fight this soldier.
-                                            bool flag471 = !this.near.GetComponent<AnimalScript>().fight;
-                                            if (flag471)
+                                            if (!this.near.GetComponent<AnimalScript>().fight)
                                             {
                                                 this.near.GetComponent<AnimalScript>().fight = true;
                                             }
@@ -2855,190 +2395,151 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         // Cobolds named portal are buildings, so they skip
                                         // CoboldScript damage and take building hp loss instead.
-                                        bool flag472 = this.near.GetComponent<CoboldScript>() != null && this.near.name != "portal";
-                                        if (flag472)
+                                        if (this.near.GetComponent<CoboldScript>() != null && this.near.name != "portal")
                                         {
-                                            bool flag473 = this.near.name != "portal(Clone)";
-                                            if (flag473)
+                                            if (this.near.name != "portal(Clone)")
                                             {
                                                 this.near.GetComponent<CoboldScript>().Damage(this.damage);
                                             }
                                         }
-                                        bool flag474 = ((this.near.tag == "cobold" || this.near.tag == "minecobold") && this.near.name == "portal") || (this.near.tag == "cobold" && this.near.name == "portal(Clone)");
-                                        if (flag474)
+                                        if (((this.near.tag == "cobold" || this.near.tag == "minecobold") && this.near.name == "portal") || (this.near.tag == "cobold" && this.near.name == "portal(Clone)"))
                                         {
                                             this.near.GetComponent<BuildingScript>().hp -= (float)Random.Range(1, this.damage / 2);
                                         }
                                     }
                                     // Club, sword, tomahawk and key weapons hit like fists but
                                     // with the blade sound and without the bleed roll.
-                                    bool flag475 = this.weapon == 1 || this.weapon == 2 || this.weapon == 5 || this.weapon == 7;
-                                    if (flag475)
+                                    if (this.weapon == 1 || this.weapon == 2 || this.weapon == 5 || this.weapon == 7)
                                     {
                                         this.thissource.PlayOneShot(this.swordsound);
-                                        bool flag476 = this.near.GetComponent<OrcScript>() != null;
-                                        if (flag476)
+                                        if (this.near.GetComponent<OrcScript>() != null)
                                         {
-                                            bool flag477 = this.perk != 12 && this.perk != 11;
-                                            if (flag477)
+                                            if (this.perk != 12 && this.perk != 11)
                                             {
                                                 this.near.GetComponent<OrcScript>().Damage(this.damage);
                                             }
-                                            bool flag478 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag478)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<OrcScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag479 = this.perk == 11;
-                                            if (flag479)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<OrcScript>().Damage(this.damage + 5);
                                             }
-                                            bool flag480 = this.vampirizm && this.hp < this.maxhp;
-                                            if (flag480)
+                                            if (this.vampirizm && this.hp < this.maxhp)
                                             {
                                                 this.hp += (float)this.damage * 0.1f;
                                             }
                                         }
-                                        bool flag481 = this.near.GetComponent<BuildingScript>() != null;
-                                        if (flag481)
+                                        if (this.near.GetComponent<BuildingScript>() != null)
                                         {
                                             this.near.GetComponent<BuildingScript>().hp -= (float)Random.Range(1, this.damage / 2);
                                         }
-                                        bool flag482 = this.near.GetComponent<NordScript>() != null;
-                                        if (flag482)
+                                        if (this.near.GetComponent<NordScript>() != null)
                                         {
-                                            bool flag483 = this.perk != 12 && this.perk != 11;
-                                            if (flag483)
+                                            if (this.perk != 12 && this.perk != 11)
                                             {
                                                 this.near.GetComponent<NordScript>().Damage(this.damage);
                                             }
-                                            bool flag484 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag484)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<NordScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag485 = this.perk == 11;
-                                            if (flag485)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<NordScript>().Damage(this.damage + 5);
                                             }
                                         }
-                                        bool flag486 = this.near.GetComponent<NecrScript>() != null;
-                                        if (flag486)
+                                        if (this.near.GetComponent<NecrScript>() != null)
                                         {
-                                            bool flag487 = this.perk != 11 && this.perk != 12;
-                                            if (flag487)
+                                            if (this.perk != 11 && this.perk != 12)
                                             {
                                                 this.near.GetComponent<NecrScript>().Damage(this.damage);
                                             }
-                                            bool flag488 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag488)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<NecrScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag489 = this.perk == 11;
-                                            if (flag489)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<NecrScript>().Damage(this.damage + 5);
                                             }
                                         }
-                                        bool flag490 = this.near.GetComponent<BanditScript>() != null;
-                                        if (flag490)
+                                        if (this.near.GetComponent<BanditScript>() != null)
                                         {
-                                            bool flag491 = this.perk != 11 && this.perk != 12;
-                                            if (flag491)
+                                            if (this.perk != 11 && this.perk != 12)
                                             {
                                                 this.near.GetComponent<BanditScript>().Damage(this.damage);
                                             }
-                                            bool flag492 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag492)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<BanditScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag493 = this.perk == 11;
-                                            if (flag493)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<BanditScript>().Damage(this.damage + 5);
                                             }
                                         }
-                                        bool flag494 = this.near.GetComponent<DesertScript>() != null;
-                                        if (flag494)
+                                        if (this.near.GetComponent<DesertScript>() != null)
                                         {
-                                            bool flag495 = this.perk != 12 && this.perk != 11;
-                                            if (flag495)
+                                            if (this.perk != 12 && this.perk != 11)
                                             {
                                                 this.near.GetComponent<DesertScript>().Damage(this.damage);
                                             }
-                                            bool flag496 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag496)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<DesertScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag497 = this.perk == 11;
-                                            if (flag497)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<DesertScript>().Damage(this.damage + 5);
                                             }
                                         }
-                                        bool flag498 = this.near.GetComponent<AborigenScript>() != null;
-                                        if (flag498)
+                                        if (this.near.GetComponent<AborigenScript>() != null)
                                         {
-                                            bool flag499 = this.perk != 12 && this.perk != 11;
-                                            if (flag499)
+                                            if (this.perk != 12 && this.perk != 11)
                                             {
                                                 this.near.GetComponent<AborigenScript>().Damage(this.damage);
                                             }
-                                            bool flag500 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag500)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<AborigenScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag501 = this.perk == 11;
-                                            if (flag501)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<AborigenScript>().Damage(this.damage + 5);
                                             }
                                         }
-                                        bool flag502 = this.near.GetComponent<CoboldScript>() != null;
-                                        if (flag502)
+                                        if (this.near.GetComponent<CoboldScript>() != null)
                                         {
-                                            bool flag503 = this.perk != 12 && this.perk != 11;
-                                            if (flag503)
+                                            if (this.perk != 12 && this.perk != 11)
                                             {
                                                 this.near.GetComponent<CoboldScript>().Damage(this.damage);
                                             }
-                                            bool flag504 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag504)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<CoboldScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag505 = this.perk == 11;
-                                            if (flag505)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<CoboldScript>().Damage(this.damage + 5);
                                             }
                                         }
-                                        bool flag506 = this.near.GetComponent<AnimalScript>() != null;
-                                        if (flag506)
+                                        if (this.near.GetComponent<AnimalScript>() != null)
                                         {
-                                            bool flag507 = this.perk != 11 && this.perk != 12;
-                                            if (flag507)
+                                            if (this.perk != 11 && this.perk != 12)
                                             {
                                                 this.near.GetComponent<AnimalScript>().Damage(this.damage);
                                             }
-                                            bool flag508 = this.perk == 12 || DNS.foodtype == 4;
-                                            if (flag508)
+                                            if (this.perk == 12 || DNS.foodtype == 4)
                                             {
                                                 this.near.GetComponent<AnimalScript>().Damage(this.damage - 5);
                                             }
-                                            bool flag509 = this.perk == 11;
-                                            if (flag509)
+                                            if (this.perk == 11)
                                             {
                                                 this.near.GetComponent<AnimalScript>().Damage(this.damage + 5);
                                             }
-                                            bool flag510 = !this.near.GetComponent<AnimalScript>().fight;
-                                            if (flag510)
+                                            if (!this.near.GetComponent<AnimalScript>().fight)
                                             {
                                                 this.near.GetComponent<AnimalScript>().fight = true;
                                             }
@@ -3047,18 +2548,15 @@ public partial class SoldierScript : MonoBehaviour
                                             // wins: normal is max, mask is 0.75 × max, rage is max
                                             // / 2, and rage overrides mask. Example: max 40 gives
                                             // 40, 30 or 20.
-                                            bool flag511 = !this.rage;
-                                            if (flag511)
+                                            if (!this.rage)
                                             {
                                                 this.attackspeed = this.maxattackspeed;
                                             }
-                                            bool flag512 = this.mask;
-                                            if (flag512)
+                                            if (this.mask)
                                             {
                                                 this.attackspeed = this.maxattackspeed * 0.75f;
                                             }
-                                            bool flag513 = this.rage;
-                                            if (flag513)
+                                            if (this.rage)
                                             {
                                                 this.attackspeed = this.maxattackspeed / 2f;
                                             }
@@ -3066,197 +2564,161 @@ public partial class SoldierScript : MonoBehaviour
                                     }
                                     // The bow spawns an arrow. ArrowScript receives the shooter
                                     // and target and applies the hit.
-                                    bool flag514 = this.weapon == 3;
-                                    if (flag514)
+                                    if (this.weapon == 3)
                                     {
                                         GameObject gameObject46 = UnityEngine.Object.Instantiate<GameObject>(this.arrow, base.transform.position, base.transform.rotation);
                                         this.thissource.PlayOneShot(this.arrowsound);
                                         gameObject46.GetComponent<ArrowScript>().parent = base.gameObject;
                                         gameObject46.GetComponent<ArrowScript>().aim = this.near;
-                                        bool flag515 = !this.rage;
-                                        if (flag515)
+                                        if (!this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed;
                                         }
-                                        bool flag516 = this.mask;
-                                        if (flag516)
+                                        if (this.mask)
                                         {
                                             this.attackspeed = this.maxattackspeed * 0.75f;
                                         }
-                                        bool flag517 = this.rage;
-                                        if (flag517)
+                                        if (this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed / 2f;
                                         }
                                     }
-                                    bool flag518 = this.weapon == 4;
-                                    if (flag518)
+                                    if (this.weapon == 4)
                                     {
                                         this.thissource.PlayOneShot(this.shootsound);
                                         GameObject gameObject47 = UnityEngine.Object.Instantiate<GameObject>(this.bullet, base.transform.position, base.transform.rotation);
                                         gameObject47.GetComponent<ArrowScript>().parent = base.gameObject;
                                         gameObject47.GetComponent<ArrowScript>().aim = this.near;
                                     }
-                                    bool flag519 = this.weapon == 5;
-                                    if (flag519)
+                                    if (this.weapon == 5)
                                     {
-                                        bool flag520 = !this.rage;
-                                        if (flag520)
+                                        if (!this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed;
                                         }
-                                        bool flag521 = this.mask;
-                                        if (flag521)
+                                        if (this.mask)
                                         {
                                             this.attackspeed = this.maxattackspeed * 0.75f;
                                         }
-                                        bool flag522 = this.rage;
-                                        if (flag522)
+                                        if (this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed / 2f;
                                         }
                                     }
-                                    bool flag523 = this.weapon == 6;
-                                    if (flag523)
+                                    if (this.weapon == 6)
                                     {
                                         // The disk spawns 0.2 units below centre.
                                         GameObject gameObject48 = UnityEngine.Object.Instantiate<GameObject>(this.disk, new Vector2(base.transform.position.x, base.transform.position.y - 0.2f), base.transform.rotation);
                                         gameObject48.GetComponent<ArrowScript>().parent = base.gameObject;
                                         gameObject48.GetComponent<ArrowScript>().aim = this.near;
-                                        bool flag524 = !this.rage;
-                                        if (flag524)
+                                        if (!this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed + 15f;
                                         }
-                                        bool flag525 = this.mask;
-                                        if (flag525)
+                                        if (this.mask)
                                         {
                                             this.attackspeed = this.maxattackspeed * 0.775f;
                                         }
-                                        bool flag526 = this.rage;
-                                        if (flag526)
+                                        if (this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed / 2f + 15f;
                                         }
                                     }
-                                    bool flag527 = this.weapon == 7;
-                                    if (flag527)
+                                    if (this.weapon == 7)
                                     {
-                                        bool flag528 = !this.rage;
-                                        if (flag528)
+                                        if (!this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed + 10f;
                                         }
-                                        bool flag529 = this.mask;
-                                        if (flag529)
+                                        if (this.mask)
                                         {
                                             this.attackspeed = this.maxattackspeed * 0.76f;
                                         }
-                                        bool flag530 = this.rage;
-                                        if (flag530)
+                                        if (this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed / 2f;
                                         }
                                     }
-                                    bool flag531 = this.weapon == 8;
-                                    if (flag531)
+                                    if (this.weapon == 8)
                                     {
-                                        bool flag532 = !this.rage;
-                                        if (flag532)
+                                        if (!this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed + 10f;
                                         }
-                                        bool flag533 = this.mask;
-                                        if (flag533)
+                                        if (this.mask)
                                         {
                                             this.attackspeed = this.maxattackspeed * 0.76f;
                                         }
-                                        bool flag534 = this.rage;
-                                        if (flag534)
+                                        if (this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed / 2f;
                                         }
                                     }
-                                    bool flag535 = this.wand == 1;
-                                    if (flag535)
+                                    if (this.wand == 1)
                                     {
                                         GameObject gameObject49 = UnityEngine.Object.Instantiate<GameObject>(this.fireball, base.transform.position, base.transform.rotation);
                                         gameObject49.GetComponent<ArrowScript>().parent = base.gameObject;
                                         gameObject49.GetComponent<ArrowScript>().aim = this.near;
-                                        bool flag536 = !this.rage;
-                                        if (flag536)
+                                        if (!this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed;
                                         }
-                                        bool flag537 = this.mask;
-                                        if (flag537)
+                                        if (this.mask)
                                         {
                                             this.attackspeed = this.maxattackspeed * 0.75f;
                                         }
-                                        bool flag538 = this.rage;
-                                        if (flag538)
+                                        if (this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed / 2f;
                                         }
                                     }
-                                    bool flag539 = this.wand == 2;
-                                    if (flag539)
+                                    if (this.wand == 2)
                                     {
                                         GameObject gameObject50 = UnityEngine.Object.Instantiate<GameObject>(this.iceball, base.transform.position, base.transform.rotation);
                                         gameObject50.GetComponent<ArrowScript>().parent = base.gameObject;
                                         gameObject50.GetComponent<ArrowScript>().aim = this.near;
-                                        bool flag540 = !this.rage;
-                                        if (flag540)
+                                        if (!this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed;
                                         }
-                                        bool flag541 = this.mask;
-                                        if (flag541)
+                                        if (this.mask)
                                         {
                                             this.attackspeed = this.maxattackspeed * 0.75f;
                                         }
-                                        bool flag542 = this.rage;
-                                        if (flag542)
+                                        if (this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed / 2f;
                                         }
                                     }
-                                    bool flag543 = this.wand == 4;
-                                    if (flag543)
+                                    if (this.wand == 4)
                                     {
                                         GameObject gameObject51 = UnityEngine.Object.Instantiate<GameObject>(this.darkball, base.transform.position, base.transform.rotation);
                                         gameObject51.GetComponent<ArrowScript>().parent = base.gameObject;
                                         gameObject51.GetComponent<ArrowScript>().aim = this.near;
-                                        bool flag544 = !this.rage;
-                                        if (flag544)
+                                        if (!this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed;
                                         }
-                                        bool flag545 = this.mask;
-                                        if (flag545)
+                                        if (this.mask)
                                         {
                                             this.attackspeed = this.maxattackspeed * 0.75f;
                                         }
-                                        bool flag546 = this.rage;
-                                        if (flag546)
+                                        if (this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed / 2f;
                                         }
                                     }
                                     // This general reset follows every weapon branch, so each
                                     // weapon ends with the same cooldown rule.
-                                    bool flag547 = !this.rage;
-                                    if (flag547)
+                                    if (!this.rage)
                                     {
                                         this.attackspeed = this.maxattackspeed;
                                     }
-                                    bool flag548 = this.mask;
-                                    if (flag548)
+                                    if (this.mask)
                                     {
                                         this.attackspeed = this.maxattackspeed * 0.75f;
                                     }
-                                    bool flag549 = this.rage;
-                                    if (flag549)
+                                    if (this.rage)
                                     {
                                         this.attackspeed = this.maxattackspeed / 2f;
                                     }
@@ -3272,18 +2734,15 @@ public partial class SoldierScript : MonoBehaviour
                                     gameObject52.GetComponent<ShellScript>().speed = Mathf.Abs(base.transform.position.x - this.near.transform.position.x);
                                     this.attackspeed = this.maxattackspeed;
                                 }
-                                bool flag550 = !this.rage;
-                                if (flag550)
+                                if (!this.rage)
                                 {
                                     this.attackspeed = this.maxattackspeed;
                                 }
-                                bool flag551 = this.mask;
-                                if (flag551)
+                                if (this.mask)
                                 {
                                     this.attackspeed = this.maxattackspeed * 0.75f;
                                 }
-                                bool flag552 = this.rage;
-                                if (flag552)
+                                if (this.rage)
                                 {
                                     this.attackspeed = this.maxattackspeed / 2f;
                                 }
@@ -3292,21 +2751,17 @@ public partial class SoldierScript : MonoBehaviour
                     }
                     // Any leftover non-positive cooldown is refilled, so a unit is never left
                     // ready with no delay.
-                    bool flag553 = this.attackspeed <= 0f;
-                    if (flag553)
+                    if (this.attackspeed <= 0f)
                     {
-                        bool flag554 = !this.rage;
-                        if (flag554)
+                        if (!this.rage)
                         {
                             this.attackspeed = this.maxattackspeed;
                         }
-                        bool flag555 = this.mask;
-                        if (flag555)
+                        if (this.mask)
                         {
                             this.attackspeed = this.maxattackspeed * 0.75f;
                         }
-                        bool flag556 = this.rage;
-                        if (flag556)
+                        if (this.rage)
                         {
                             this.attackspeed = this.maxattackspeed / 2f;
                         }
@@ -3314,19 +2769,16 @@ public partial class SoldierScript : MonoBehaviour
                 }
                 // Kill handling, one block per enemy kind. Mode 1 keeps a dead target. A mining
                 // soldier is handled in the cobold block.
-                bool flag557 = this.near != null && this.near.GetComponent<OrcScript>() != null && this.near.GetComponent<OrcScript>().hp <= 0f && !this.mining && this.mode != 1;
-                if (flag557)
+                if (this.near != null && this.near.GetComponent<OrcScript>() != null && this.near.GetComponent<OrcScript>().hp <= 0f && !this.mining && this.mode != 1)
                 {
                     // Faith is granted only on the frame the death value equals 25 exactly, so
                     // other death timings give none.
-                    bool flag558 = DNS.dark && this.near.GetComponent<OrcScript>().death == 25f && Random.Range(1, 2) == 1;
-                    if (flag558)
+                    if (DNS.dark && this.near.GetComponent<OrcScript>().death == 25f && Random.Range(1, 2) == 1)
                     {
                         DNS.faith++;
                     }
                     this.near = null;
-                    bool flag559 = this.closenemies.Count == 0;
-                    if (flag559)
+                    if (this.closenemies.Count == 0)
                     {
                         this.fight = false;
                         this.animate = false;
@@ -3335,30 +2787,24 @@ public partial class SoldierScript : MonoBehaviour
                         this.walk = true;
                     }
                 }
-                bool flag560 = this.near != null && this.near.GetComponent<OrcScript>() != null && this.near.GetComponent<OrcScript>().hp <= 0f && !this.mining;
-                if (flag560)
+                if (this.near != null && this.near.GetComponent<OrcScript>() != null && this.near.GetComponent<OrcScript>().hp <= 0f && !this.mining)
                 {
                     this.fightwalk = false;
                 }
-                bool flag561 = this.near != null;
-                if (flag561)
+                if (this.near != null)
                 {
                     // Peace with the north (nordtrust 2) drops nord building targets. Every object
                     // with these tags must carry a BuildingScript.
-                    bool flag562 = this.near.tag == "nordratusha" || this.near.tag == "nordtower" || this.near.tag == "nordhouse";
-                    if (flag562)
+                    if (this.near.tag == "nordratusha" || this.near.tag == "nordtower" || this.near.tag == "nordhouse")
                     {
-                        bool flag563 = DNS.nordtrust == 2;
-                        if (flag563)
+                        if (DNS.nordtrust == 2)
                         {
                             this.near = null;
                         }
-                        bool flag564 = this.near != null && this.near.GetComponent<BuildingScript>().hp <= 0f && !this.mining && this.mode != 1;
-                        if (flag564)
+                        if (this.near != null && this.near.GetComponent<BuildingScript>().hp <= 0f && !this.mining && this.mode != 1)
                         {
                             this.near = null;
-                            bool flag565 = this.closenemies.Count == 0;
-                            if (flag565)
+                            if (this.closenemies.Count == 0)
                             {
                                 this.fight = false;
                                 this.animate = false;
@@ -3366,8 +2812,7 @@ public partial class SoldierScript : MonoBehaviour
                                 this.walk = true;
                             }
                         }
-                        bool flag566 = this.near != null && this.near.GetComponent<BuildingScript>() != null && this.near.GetComponent<BuildingScript>().hp <= 0f && !this.mining;
-                        if (flag566)
+                        if (this.near != null && this.near.GetComponent<BuildingScript>() != null && this.near.GetComponent<BuildingScript>().hp <= 0f && !this.mining)
                         {
                             this.fightwalk = false;
                             // Zero cooldown lets the next target be struck immediately.
@@ -3375,11 +2820,9 @@ public partial class SoldierScript : MonoBehaviour
                         }
                     }
                 }
-                bool flag567 = this.near != null && this.near.tag == "nord" && !this.mining;
-                if (flag567)
+                if (this.near != null && this.near.tag == "nord" && !this.mining)
                 {
-                    bool flag568 = this.near.GetComponent<NordScript>().hp <= 0 && this.mode != 1;
-                    if (flag568)
+                    if (this.near.GetComponent<NordScript>().hp <= 0 && this.mode != 1)
                     {
                         bool dark = DNS.dark;
                         if (dark)
@@ -3387,8 +2830,7 @@ public partial class SoldierScript : MonoBehaviour
                             DNS.faith++;
                         }
                         this.near = null;
-                        bool flag569 = this.closenemies.Count == 0;
-                        if (flag569)
+                        if (this.closenemies.Count == 0)
                         {
                             this.fight = false;
                             this.animate = false;
@@ -3396,17 +2838,14 @@ public partial class SoldierScript : MonoBehaviour
                             this.walk = true;
                         }
                     }
-                    bool flag570 = this.near != null && this.near.GetComponent<NordScript>() != null && this.near.GetComponent<NordScript>().hp <= 0 && !this.mining;
-                    if (flag570)
+                    if (this.near != null && this.near.GetComponent<NordScript>() != null && this.near.GetComponent<NordScript>().hp <= 0 && !this.mining)
                     {
                         this.fightwalk = false;
                     }
                 }
-                bool flag571 = this.near != null && this.near.tag == "necromancer" && !this.mining;
-                if (flag571)
+                if (this.near != null && this.near.tag == "necromancer" && !this.mining)
                 {
-                    bool flag572 = this.near.GetComponent<NecrScript>().hp <= 0 && this.mode != 1;
-                    if (flag572)
+                    if (this.near.GetComponent<NecrScript>().hp <= 0 && this.mode != 1)
                     {
                         bool dark2 = DNS.dark;
                         if (dark2)
@@ -3414,8 +2853,7 @@ public partial class SoldierScript : MonoBehaviour
                             DNS.faith++;
                         }
                         this.near = null;
-                        bool flag573 = this.closenemies.Count == 0;
-                        if (flag573)
+                        if (this.closenemies.Count == 0)
                         {
                             this.fight = false;
                             this.animate = false;
@@ -3423,29 +2861,23 @@ public partial class SoldierScript : MonoBehaviour
                             this.walk = true;
                         }
                     }
-                    bool flag574 = this.near != null && this.near.GetComponent<NecrScript>() != null && this.near.GetComponent<NecrScript>().hp <= 0 && !this.mining;
-                    if (flag574)
+                    if (this.near != null && this.near.GetComponent<NecrScript>() != null && this.near.GetComponent<NecrScript>().hp <= 0 && !this.mining)
                     {
                         this.fightwalk = false;
                     }
                 }
-                bool flag575 = this.near != null;
-                if (flag575)
+                if (this.near != null)
                 {
-                    bool flag576 = this.near.tag == "bandit" || this.near.tag == "banditboss";
-                    if (flag576)
+                    if (this.near.tag == "bandit" || this.near.tag == "banditboss")
                     {
-                        bool flag577 = !this.mining && this.mode != 1 && this.near.GetComponent<BanditScript>().hp <= 0;
-                        if (flag577)
+                        if (!this.mining && this.mode != 1 && this.near.GetComponent<BanditScript>().hp <= 0)
                         {
-                            bool flag578 = DNS.dark && this.near.GetComponent<BanditScript>().dtimer == 38f;
-                            if (flag578)
+                            if (DNS.dark && this.near.GetComponent<BanditScript>().dtimer == 38f)
                             {
                                 DNS.faith++;
                             }
                             this.near = null;
-                            bool flag579 = this.closenemies.Count == 0;
-                            if (flag579)
+                            if (this.closenemies.Count == 0)
                             {
                                 this.fight = false;
                                 this.animate = false;
@@ -3454,26 +2886,21 @@ public partial class SoldierScript : MonoBehaviour
                             }
                         }
                     }
-                    bool flag580 = this.near != null && this.near.GetComponent<BanditScript>() != null && this.near.GetComponent<BanditScript>().hp <= 0 && !this.mining;
-                    if (flag580)
+                    if (this.near != null && this.near.GetComponent<BanditScript>() != null && this.near.GetComponent<BanditScript>().hp <= 0 && !this.mining)
                     {
                         this.fightwalk = false;
                     }
                 }
-                bool flag581 = this.near != null;
-                if (flag581)
+                if (this.near != null)
                 {
-                    bool flag582 = this.near.tag == "desertangry" && !this.mining && this.mode != 1 && this.near.GetComponent<DesertScript>().hp <= 0;
-                    if (flag582)
+                    if (this.near.tag == "desertangry" && !this.mining && this.mode != 1 && this.near.GetComponent<DesertScript>().hp <= 0)
                     {
-                        bool flag583 = DNS.dark && this.near.GetComponent<DesertScript>().death == 60f;
-                        if (flag583)
+                        if (DNS.dark && this.near.GetComponent<DesertScript>().death == 60f)
                         {
                             DNS.faith++;
                         }
                         this.near = null;
-                        bool flag584 = this.closenemies.Count == 0;
-                        if (flag584)
+                        if (this.closenemies.Count == 0)
                         {
                             this.fight = false;
                             this.animate = false;
@@ -3481,36 +2908,28 @@ public partial class SoldierScript : MonoBehaviour
                             this.walk = true;
                         }
                     }
-                    bool flag585 = this.near != null && this.near.GetComponent<DesertScript>() != null && this.near.GetComponent<DesertScript>().hp <= 0 && !this.mining;
-                    if (flag585)
+                    if (this.near != null && this.near.GetComponent<DesertScript>() != null && this.near.GetComponent<DesertScript>().hp <= 0 && !this.mining)
                     {
                         this.fightwalk = false;
                     }
                 }
-                bool flag586 = this.near != null;
-                if (flag586)
+                if (this.near != null)
                 {
-                    bool flag587 = this.near.tag == "cobold" || this.near.tag == "minecobold";
-                    if (flag587)
+                    if (this.near.tag == "cobold" || this.near.tag == "minecobold")
                     {
                         // In the mine, a dead cobold is replaced by a random enemy. With none
                         // left, the soldier is moved to mine depth y -13.2 and stops.
-                        bool flag588 = this.mining && this.mode != 1;
-                        if (flag588)
+                        if (this.mining && this.mode != 1)
                         {
-                            bool flag589 = this.near.name != "portal" && this.near.name != "portal(Clone)";
-                            if (flag589)
+                            if (this.near.name != "portal" && this.near.name != "portal(Clone)")
                             {
-                                bool flag590 = this.near.GetComponent<CoboldScript>().hp <= 0f;
-                                if (flag590)
+                                if (this.near.GetComponent<CoboldScript>().hp <= 0f)
                                 {
-                                    bool flag591 = DNS.dark && this.near.GetComponent<CoboldScript>().death == 38f;
-                                    if (flag591)
+                                    if (DNS.dark && this.near.GetComponent<CoboldScript>().death == 38f)
                                     {
                                         DNS.faith++;
                                     }
-                                    bool flag592 = this.enemies.Count != 0 && this.enemies != null;
-                                    if (flag592)
+                                    if (this.enemies.Count != 0 && this.enemies != null)
                                     {
                                         this.near = this.enemies[Random.Range(0, this.enemies.Count - 1)];
                                     }
@@ -3518,16 +2937,13 @@ public partial class SoldierScript : MonoBehaviour
                                     {
                                         this.near = null;
                                     }
-                                    bool flag593 = this.near == null;
-                                    if (flag593)
+                                    if (this.near == null)
                                     {
-                                        bool flag594 = this.gender == 1;
-                                        if (flag594)
+                                        if (this.gender == 1)
                                         {
                                             this.transform.position = new Vector2(this.transform.position.x, -13.2f);
                                         }
-                                        bool flag595 = this.gender == 0;
-                                        if (flag595)
+                                        if (this.gender == 0)
                                         {
                                             this.transform.position = new Vector2(this.transform.position.x, -13.2f);
                                         }
@@ -3539,8 +2955,7 @@ public partial class SoldierScript : MonoBehaviour
                             else
                             {
                                 // A destroyed portal clears the target and sets the run animation.
-                                bool flag596 = this.near.GetComponent<BuildingScript>().hp <= 0f;
-                                if (flag596)
+                                if (this.near.GetComponent<BuildingScript>().hp <= 0f)
                                 {
                                     this.animate = true;
                                     this.near = null;
@@ -3548,19 +2963,16 @@ public partial class SoldierScript : MonoBehaviour
                             }
                         }
                     }
-                    bool flag597 = this.near != null && this.near.GetComponent<CoboldScript>() != null && this.near.GetComponent<CoboldScript>().hp <= 0f && this.mining;
-                    if (flag597)
+                    if (this.near != null && this.near.GetComponent<CoboldScript>() != null && this.near.GetComponent<CoboldScript>().hp <= 0f && this.mining)
                     {
                         this.fightwalk = false;
                     }
                 }
-                bool flag598 = this.near != null;
-                if (flag598)
+                if (this.near != null)
                 {
                     // A dead animal is parked with t 3000 and released. The enemy list is cleared
                     // so nothing is retargeted this frame.
-                    bool flag599 = this.near.GetComponent<AnimalScript>() != null && !this.mining && this.mode != 1 && this.near.GetComponent<AnimalScript>().hp <= 0f;
-                    if (flag599)
+                    if (this.near.GetComponent<AnimalScript>() != null && !this.mining && this.mode != 1 && this.near.GetComponent<AnimalScript>().hp <= 0f)
                     {
                         bool dark3 = DNS.dark;
                         if (dark3)
@@ -3572,21 +2984,18 @@ public partial class SoldierScript : MonoBehaviour
                         this.near.GetComponent<AnimalScript>().near = null;
                         this.enemies.Clear();
                         this.near = null;
-                        bool flag600 = this.near == null;
-                        if (flag600)
+                        if (this.near == null)
                         {
                             this.fight = false;
                             this.animate = false;
                         }
                     }
-                    bool flag601 = this.near != null && this.near.GetComponent<AnimalScript>() != null && this.near.GetComponent<AnimalScript>().hp <= 0f && !this.mining;
-                    if (flag601)
+                    if (this.near != null && this.near.GetComponent<AnimalScript>() != null && this.near.GetComponent<AnimalScript>().hp <= 0f && !this.mining)
                     {
                         this.fightwalk = false;
                     }
                 }
-                bool flag602 = this.near != null && this.near.GetComponent<AborigenScript>() != null && !this.mining && this.mode != 1 && this.near.GetComponent<AborigenScript>().hp <= 0f;
-                if (flag602)
+                if (this.near != null && this.near.GetComponent<AborigenScript>() != null && !this.mining && this.mode != 1 && this.near.GetComponent<AborigenScript>().hp <= 0f)
                 {
                     bool dark4 = DNS.dark;
                     if (dark4)
@@ -3594,8 +3003,7 @@ public partial class SoldierScript : MonoBehaviour
                         DNS.faith += 2;
                     }
                     this.near = null;
-                    bool flag603 = this.closenemies.Count == 0;
-                    if (flag603)
+                    if (this.closenemies.Count == 0)
                     {
                         this.fight = false;
                         this.animate = false;
@@ -3603,131 +3011,106 @@ public partial class SoldierScript : MonoBehaviour
                         this.walk = true;
                     }
                 }
-                bool flag604 = this.near != null && this.near.GetComponent<AborigenScript>() != null && this.near.GetComponent<AborigenScript>().hp <= 0f && !this.mining;
-                if (flag604)
+                if (this.near != null && this.near.GetComponent<AborigenScript>() != null && this.near.GetComponent<AborigenScript>().hp <= 0f && !this.mining)
                 {
                     this.fightwalk = false;
                 }
                 // Healing wand (3): walks to friend and restores 5 hp per cooldown. Units that are
                 // selected or walking do not heal.
-                bool flag605 = this.friend != null && this.wand == 3 && !this.walk && !this.chosen;
-                if (flag605)
+                if (this.friend != null && this.wand == 3 && !this.walk && !this.chosen)
                 {
-                    bool flag606 = Vector2.Distance(this.transform.position, new Vector2(this.friend.transform.position.x, this.transform.position.y)) > this.attackrange;
-                    if (flag606)
+                    if (Vector2.Distance(this.transform.position, new Vector2(this.friend.transform.position.x, this.transform.position.y)) > this.attackrange)
                     {
                         this.animate = true;
-                        bool flag607 = this.transform.position.x - this.friend.transform.position.x < 0f;
-                        if (flag607)
+                        if (this.transform.position.x - this.friend.transform.position.x < 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 0f, 0f);
                         }
-                        bool flag608 = this.transform.position.x - this.friend.transform.position.x > 0f;
-                        if (flag608)
+                        if (this.transform.position.x - this.friend.transform.position.x > 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 180f, 0f);
                         }
                         this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.friend.transform.position.x, this.transform.position.y, this.transform.position.z), this.speed * Time.deltaTime);
                     }
-                    bool flag609 = Vector2.Distance(this.transform.position, new Vector2(this.friend.transform.position.x, this.transform.position.y)) <= this.attackrange;
-                    if (flag609)
+                    if (Vector2.Distance(this.transform.position, new Vector2(this.friend.transform.position.x, this.transform.position.y)) <= this.attackrange)
                     {
-                        bool flag610 = this.transform.position.x - this.friend.transform.position.x < 0f;
-                        if (flag610)
+                        if (this.transform.position.x - this.friend.transform.position.x < 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 0f, 0f);
                         }
-                        bool flag611 = this.transform.position.x - this.friend.transform.position.x > 0f;
-                        if (flag611)
+                        if (this.transform.position.x - this.friend.transform.position.x > 0f)
                         {
                             this.transform.eulerAngles = new Vector3(0f, 180f, 0f);
                         }
                         this.animate = false;
-                        bool flag612 = this.wand == 3;
-                        if (flag612)
+                        if (this.wand == 3)
                         {
-                            bool flag613 = this.gender == 1;
-                            if (flag613)
+                            if (this.gender == 1)
                             {
-                                bool flag614 = this.clothint == 0;
-                                if (flag614)
+                                if (this.clothint == 0)
                                 {
                                     this.anim.Play("WandMalachiteSoldier");
                                 }
-                                bool flag615 = this.clothint == 1;
-                                if (flag615)
+                                if (this.clothint == 1)
                                 {
                                     this.anim.Play("WandMalachitewarm");
                                 }
-                                bool flag616 = this.clothint == 2;
-                                if (flag616)
+                                if (this.clothint == 2)
                                 {
                                     this.anim.Play("WandMalachiteiron");
                                 }
-                                bool flag617 = this.clothint == 3;
-                                if (flag617)
+                                if (this.clothint == 3)
                                 {
                                     this.anim.Play("WandMalachitebronze");
                                 }
-                                bool flag618 = this.clothint == 4;
-                                if (flag618)
+                                if (this.clothint == 4)
                                 {
                                     this.anim.Play("WandMalachitedwarf");
                                 }
-                                bool flag619 = this.clothint == 5;
-                                if (flag619)
+                                if (this.clothint == 5)
                                 {
                                     this.anim.Play("WandMalachiteleather");
                                 }
                             }
                             else
                             {
-                                bool flag620 = this.clothint == 0;
-                                if (flag620)
+                                if (this.clothint == 0)
                                 {
                                     this.anim.Play("WandMalachiteSoldierWoman");
                                 }
-                                bool flag621 = this.clothint == 1;
-                                if (flag621)
+                                if (this.clothint == 1)
                                 {
                                     this.anim.Play("WandMalachitewarmwoman");
                                 }
-                                bool flag622 = this.clothint == 2;
-                                if (flag622)
+                                if (this.clothint == 2)
                                 {
                                     this.anim.Play("WandMalachiteironwoman");
                                 }
-                                bool flag623 = this.clothint == 3;
-                                if (flag623)
+                                if (this.clothint == 3)
                                 {
                                     this.anim.Play("WandMalachitebronzewoman");
                                 }
-                                bool flag624 = this.clothint == 4;
-                                if (flag624)
+                                if (this.clothint == 4)
                                 {
                                     this.anim.Play("WandMalachitedwarfwoman");
                                 }
-                                bool flag625 = this.clothint == 5;
-                                if (flag625)
+                                if (this.clothint == 5)
                                 {
                                     this.anim.Play("WandMalachiteleatherwoman");
                                 }
                             }
                         }
-                        bool flag626 = this.attackspeed <= 0f && this.wand == 3;
-                        if (flag626)
+                        if (this.attackspeed <= 0f && this.wand == 3)
                         {
                             ComboText.FontSize = Mathf.FloorToInt(Perc(4f));
                             ComboText.FontColor = DNS.healcolor;
                             // The heal number is always shown as 5, 4 % of the screen tall, 26 %
                             // up.
                             ComboText.AddEntry(5, new Vector2(Camera.main.WorldToScreenPoint(this.friend.transform.position).x, (float)this.screenPos.y - Perc(26f)));
-                            bool flag627 = this.friend.GetComponent<Aborigen>() != null;
-                            if (flag627)
+                            if (this.friend.GetComponent<Aborigen>() != null)
                             {
                                 // A friend who is already full is dropped instead of healed.
-                                bool flag628 = this.friend.GetComponent<Aborigen>().hp < this.friend.GetComponent<Aborigen>().maxhp;
-                                if (flag628)
+                                if (this.friend.GetComponent<Aborigen>().hp < this.friend.GetComponent<Aborigen>().maxhp)
                                 {
                                     this.friend.GetComponent<Aborigen>().hp += 5f;
                                 }
@@ -3736,11 +3119,9 @@ public partial class SoldierScript : MonoBehaviour
                                     this.friend = null;
                                 }
                             }
-                            bool flag629 = this.friend != null && this.friend.GetComponent<SoldierScript>() != null;
-                            if (flag629)
+                            if (this.friend != null && this.friend.GetComponent<SoldierScript>() != null)
                             {
-                                bool flag630 = this.friend.GetComponent<SoldierScript>().hp < this.friend.GetComponent<SoldierScript>().maxhp;
-                                if (flag630)
+                                if (this.friend.GetComponent<SoldierScript>().hp < this.friend.GetComponent<SoldierScript>().maxhp)
                                 {
                                     this.friend.GetComponent<SoldierScript>().hp += 5f;
                                 }
@@ -3749,25 +3130,21 @@ public partial class SoldierScript : MonoBehaviour
                                     this.friend = null;
                                 }
                             }
-                            bool flag631 = !this.rage;
-                            if (flag631)
+                            if (!this.rage)
                             {
                                 this.attackspeed = this.maxattackspeed;
                             }
-                            bool flag632 = this.mask;
-                            if (flag632)
+                            if (this.mask)
                             {
                                 this.attackspeed = this.maxattackspeed * 0.75f;
                             }
-                            bool flag633 = this.rage;
-                            if (flag633)
+                            if (this.rage)
                             {
                                 this.attackspeed = this.maxattackspeed / 2f;
                             }
                             // With damagest 5, each heal has a 1 in 9 chance to raise godmood and
                             // faith, while godmood is below 100.
-                            bool flag634 = DNS.damagest == 5 && Random.Range(1, 10) == 1 && DNS.godmood < 100;
-                            if (flag634)
+                            if (DNS.damagest == 5 && Random.Range(1, 10) == 1 && DNS.godmood < 100)
                             {
                                 DNS.godmood++;
                                 DNS.faith++;
@@ -3776,16 +3153,14 @@ public partial class SoldierScript : MonoBehaviour
                     }
                 }
                 // A fight with no target ends so the idle animation can take over.
-                bool flag635 = this.near == null && this.fight;
-                if (flag635)
+                if (this.near == null && this.fight)
                 {
                     this.fight = false;
                     this.animate = false;
                 }
                 // The head is reactivated after crewing or death logic hid it, as long as the unit
                 // is alive.
-                bool flag636 = this.headobj != null && !this.headobj.activeSelf;
-                if (flag636)
+                if (this.headobj != null && !this.headobj.activeSelf)
                 {
                     this.headobj.SetActive(true);
                 }
@@ -3795,72 +3170,58 @@ public partial class SoldierScript : MonoBehaviour
                 if (animate)
                 {
                     this.anim.enabled = true;
-                    bool flag637 = !this.catapult;
-                    if (flag637)
+                    if (!this.catapult)
                     {
-                        bool flag638 = this.gender == 1;
-                        if (flag638)
+                        if (this.gender == 1)
                         {
-                            bool flag639 = this.clothint == 0;
-                            if (flag639)
+                            if (this.clothint == 0)
                             {
                                 this.anim.Play("SoldierRun");
                             }
-                            bool flag640 = this.clothint == 1;
-                            if (flag640)
+                            if (this.clothint == 1)
                             {
                                 this.anim.Play("RunWarm");
                             }
-                            bool flag641 = this.clothint == 2;
-                            if (flag641)
+                            if (this.clothint == 2)
                             {
                                 this.anim.Play("RunIron");
                             }
-                            bool flag642 = this.clothint == 3;
-                            if (flag642)
+                            if (this.clothint == 3)
                             {
                                 this.anim.Play("RunBronze");
                             }
-                            bool flag643 = this.clothint == 4;
-                            if (flag643)
+                            if (this.clothint == 4)
                             {
                                 this.anim.Play("RunDwarf");
                             }
-                            bool flag644 = this.clothint == 5;
-                            if (flag644)
+                            if (this.clothint == 5)
                             {
                                 this.anim.Play("RunLeather");
                             }
                         }
                         else
                         {
-                            bool flag645 = this.clothint == 0;
-                            if (flag645)
+                            if (this.clothint == 0)
                             {
                                 this.anim.Play("SoldierRunWoman");
                             }
-                            bool flag646 = this.clothint == 1;
-                            if (flag646)
+                            if (this.clothint == 1)
                             {
                                 this.anim.Play("RunWarmWoman");
                             }
-                            bool flag647 = this.clothint == 2;
-                            if (flag647)
+                            if (this.clothint == 2)
                             {
                                 this.anim.Play("RunIronWoman");
                             }
-                            bool flag648 = this.clothint == 3;
-                            if (flag648)
+                            if (this.clothint == 3)
                             {
                                 this.anim.Play("RunBronzeWoman");
                             }
-                            bool flag649 = this.clothint == 4;
-                            if (flag649)
+                            if (this.clothint == 4)
                             {
                                 this.anim.Play("RunDwarfWoman");
                             }
-                            bool flag650 = this.clothint == 5;
-                            if (flag650)
+                            if (this.clothint == 5)
                             {
                                 this.anim.Play("RunLeatherWoman");
                             }
@@ -3871,16 +3232,13 @@ public partial class SoldierScript : MonoBehaviour
                         this.anim.Play("CatapultWalk");
                     }
                 }
-                bool flag651 = !this.animate && !this.fight && this.hp > 0f;
-                if (flag651)
+                if (!this.animate && !this.fight && this.hp > 0f)
                 {
                     // Idle clips exist only for clothing 0, 2, 3 and 5. Values 1 and 4 keep the
                     // last clip.
-                    bool flag652 = this.wand != 3 || (this.wand == 3 && this.friend == null) || (this.wand == 3 && this.chosen);
-                    if (flag652)
+                    if (this.wand != 3 || (this.wand == 3 && this.friend == null) || (this.wand == 3 && this.chosen))
                     {
-                        bool flag653 = this.catapult;
-                        if (flag653)
+                        if (this.catapult)
                         {
                             this.anim.enabled = false;
                         }
@@ -3888,54 +3246,44 @@ public partial class SoldierScript : MonoBehaviour
                         {
                             // Mode 2 makes the current position the return point, so units in this
                             // mode stay where they stop.
-                            bool flag654 = this.mode == 2 && this.defpos != this.transform.position;
-                            if (flag654)
+                            if (this.mode == 2 && this.defpos != this.transform.position)
                             {
                                 this.defpos = this.transform.position;
                             }
-                            bool flag655 = this.gender == 0;
-                            if (flag655)
+                            if (this.gender == 0)
                             {
-                                bool flag656 = this.clothint == 0;
-                                if (flag656)
+                                if (this.clothint == 0)
                                 {
                                     this.anim.Play("SoldierIdleWoman");
                                 }
-                                bool flag657 = this.clothint == 2;
-                                if (flag657)
+                                if (this.clothint == 2)
                                 {
                                     this.anim.Play("IronIdleWoman");
                                 }
-                                bool flag658 = this.clothint == 3;
-                                if (flag658)
+                                if (this.clothint == 3)
                                 {
                                     this.anim.Play("CopperIdleWoman");
                                 }
-                                bool flag659 = this.clothint == 5;
-                                if (flag659)
+                                if (this.clothint == 5)
                                 {
                                     this.anim.Play("LeatherIdleWoman");
                                 }
                             }
                             else
                             {
-                                bool flag660 = this.clothint == 0;
-                                if (flag660)
+                                if (this.clothint == 0)
                                 {
                                     this.anim.Play("SoldierIdle");
                                 }
-                                bool flag661 = this.clothint == 2;
-                                if (flag661)
+                                if (this.clothint == 2)
                                 {
                                     this.anim.Play("IronIdle");
                                 }
-                                bool flag662 = this.clothint == 3;
-                                if (flag662)
+                                if (this.clothint == 3)
                                 {
                                     this.anim.Play("CopperIdle");
                                 }
-                                bool flag663 = this.clothint == 5;
-                                if (flag663)
+                                if (this.clothint == 5)
                                 {
                                     this.anim.Play("LeatherIdle");
                                 }
@@ -3955,8 +3303,7 @@ public partial class SoldierScript : MonoBehaviour
             {
                 this.headobj.SetActive(false);
             }
-            bool flag665 = this.SR.sprite != this.rip;
-            if (flag665)
+            if (this.SR.sprite != this.rip)
             {
                 this.SR.sprite = this.rip;
             }
@@ -3971,8 +3318,7 @@ public partial class SoldierScript : MonoBehaviour
                 this.chosen = false;
                 DNS.open4 = true;
                 // The panel closes only when this was the sole selected unit.
-                bool flag666 = DNS.soldierschosen.Count == 1;
-                if (flag666)
+                if (DNS.soldierschosen.Count == 1)
                 {
                     DNS.soldchoose = false;
                 }
@@ -3982,24 +3328,20 @@ public partial class SoldierScript : MonoBehaviour
         bool chosen2 = this.chosen;
         if (chosen2)
         {
-            bool flag668 = !this.death;
-            if (flag668)
+            if (!this.death)
             {
-                bool flag669 = !this.flagg.activeSelf;
-                if (flag669)
+                if (!this.flagg.activeSelf)
                 {
                     this.flagg.SetActive(true);
                 }
-                bool flag670 = !this.flagg.GetComponent<SpriteRenderer>().enabled;
-                if (flag670)
+                if (!this.flagg.GetComponent<SpriteRenderer>().enabled)
                 {
                     this.flagg.GetComponent<SpriteRenderer>().enabled = true;
                 }
             }
             else
             {
-                bool flag671 = !this.flagg.activeSelf;
-                if (flag671)
+                if (!this.flagg.activeSelf)
                 {
                     this.flagg.SetActive(true);
                 }
@@ -4015,73 +3357,59 @@ public partial class SoldierScript : MonoBehaviour
         }
         // The death clip matching the clothing plays while hp is 0 or less and death is not yet
         // set.
-        bool flag672 = this.hp <= 0f;
-        if (flag672)
+        if (this.hp <= 0f)
         {
-            bool flag673 = !this.catapult;
-            if (flag673)
+            if (!this.catapult)
             {
                 bool activeSelf2 = this.headobj.activeSelf;
                 if (activeSelf2)
                 {
                     this.headobj.SetActive(false);
                 }
-                bool flag674 = !this.death;
-                if (flag674)
+                if (!this.death)
                 {
-                    bool flag675 = this.gender == 1;
-                    if (flag675)
+                    if (this.gender == 1)
                     {
-                        bool flag676 = this.clothint == 0;
-                        if (flag676)
+                        if (this.clothint == 0)
                         {
                             this.anim.Play("SoldierDeath");
                         }
-                        bool flag677 = this.clothint == 2;
-                        if (flag677)
+                        if (this.clothint == 2)
                         {
                             this.anim.Play("DeathIron");
                         }
-                        bool flag678 = this.clothint == 3;
-                        if (flag678)
+                        if (this.clothint == 3)
                         {
                             this.anim.Play("DeathBronze");
                         }
-                        bool flag679 = this.clothint == 4;
-                        if (flag679)
+                        if (this.clothint == 4)
                         {
                             this.anim.Play("DeathDwarf");
                         }
-                        bool flag680 = this.clothint == 5;
-                        if (flag680)
+                        if (this.clothint == 5)
                         {
                             this.anim.Play("DeathLeather");
                         }
                     }
                     else
                     {
-                        bool flag681 = this.clothint == 0;
-                        if (flag681)
+                        if (this.clothint == 0)
                         {
                             this.anim.Play("SoldierDeathWoman");
                         }
-                        bool flag682 = this.clothint == 2;
-                        if (flag682)
+                        if (this.clothint == 2)
                         {
                             this.anim.Play("DeathIronWoman");
                         }
-                        bool flag683 = this.clothint == 3;
-                        if (flag683)
+                        if (this.clothint == 3)
                         {
                             this.anim.Play("DeathBronzeWoman");
                         }
-                        bool flag684 = this.clothint == 4;
-                        if (flag684)
+                        if (this.clothint == 4)
                         {
                             this.anim.Play("DeathDwarfWoman");
                         }
-                        bool flag685 = this.clothint == 5;
-                        if (flag685)
+                        if (this.clothint == 5)
                         {
                             this.anim.Play("DeathLeatherWoman");
                         }
@@ -4094,12 +3422,10 @@ public partial class SoldierScript : MonoBehaviour
                 // the catapult are destroyed and the count is lowered.
                 this.deathtimer -= Time.deltaTime * 20f;
                 this.anim.Play("CatapultDeath");
-                bool flag686 = this.deathtimer <= 0f;
-                if (flag686)
+                if (this.deathtimer <= 0f)
                 {
                     this.thissource.PlayOneShot(this.mdeath);
-                    bool flag687 = this.structure != null;
-                    if (flag687)
+                    if (this.structure != null)
                     {
                         UnityEngine.Object.Destroy(this.structure);
                     }
