@@ -188,26 +188,26 @@ public partial class SoldierScript : MonoBehaviour
                     // step 8, for gender 1.
                     if (DNS.stargui > 26 || (DNS.stargui == 17 && DNS.people[0] == base.gameObject) || (DNS.tutor == 3 && DNS.stargui == 8 && this.gender == 1))
                     {
-                        GameObject[] array = GameObject.FindGameObjectsWithTag("man");
-                        GameObject[] array2 = GameObject.FindGameObjectsWithTag("woman");
+                        GameObject[] men = GameObject.FindGameObjectsWithTag("man");
+                        GameObject[] women = GameObject.FindGameObjectsWithTag("woman");
                         // Adult villagers (child == 0) are deselected so only one kind of unit is
                         // selected at a time. Children keep their flag.
-                        foreach (GameObject gameObject in array2)
+                        foreach (GameObject woman in women)
                         {
-                            if (gameObject.GetComponent<Aborigen>().child == 0)
+                            if (woman.GetComponent<Aborigen>().child == 0)
                             {
-                                gameObject.GetComponent<Aborigen>().chosen = false;
+                                woman.GetComponent<Aborigen>().chosen = false;
                             }
                         }
                         // FindGameObjectsWithTag returns an empty array, not null, so this test
                         // never skips the loop.
-                        if (array != null)
+                        if (men != null)
                         {
-                            foreach (GameObject gameObject2 in array)
+                            foreach (GameObject villager in men)
                             {
-                                if (gameObject2 != null && gameObject2.GetComponent<Aborigen>().child == 0)
+                                if (villager != null && villager.GetComponent<Aborigen>().child == 0)
                                 {
-                                    gameObject2.GetComponent<Aborigen>().chosen = false;
+                                    villager.GetComponent<Aborigen>().chosen = false;
                                 }
                             }
                         }
@@ -228,16 +228,16 @@ public partial class SoldierScript : MonoBehaviour
                         this.chosen = true;
                         // defchoose is cleared on every villager in DNS.people. A null entry there
                         // would throw.
-                        foreach (GameObject gameObject3 in DNS.people)
+                        foreach (GameObject person in DNS.people)
                         {
-                            Aborigen component = gameObject3.GetComponent<Aborigen>();
-                            component.defchoose = false;
+                            Aborigen ab = person.GetComponent<Aborigen>();
+                            ab.defchoose = false;
                         }
                         if (this.gender == 0)
                         {
-                            // The integer Random.Range excludes the upper bound, so num is 1 to 4
+                            // The integer Random.Range excludes the upper bound, so voice is 1 to 4
                             // and one of the four clips always plays.
-                            int num = Random.Range(1, 5);
+                            int voice = Random.Range(1, 5);
                             // The current clip is stopped so repeated clicks never stack voice
                             // lines.
                             this.thissource.Stop();
@@ -245,38 +245,38 @@ public partial class SoldierScript : MonoBehaviour
                             // language uses the default clips.
                             if (Locale.Language == "Russian" || Locale.Language == "Ukrainian")
                             {
-                                if (num == 1)
+                                if (voice == 1)
                                 {
                                     this.thissource.PlayOneShot(this.rws1);
                                 }
-                                if (num == 2)
+                                if (voice == 2)
                                 {
                                     this.thissource.PlayOneShot(this.rws2);
                                 }
-                                if (num == 3)
+                                if (voice == 3)
                                 {
                                     this.thissource.PlayOneShot(this.rws3);
                                 }
-                                if (num == 4)
+                                if (voice == 4)
                                 {
                                     this.thissource.PlayOneShot(this.rws4);
                                 }
                             }
                             else
                             {
-                                if (num == 1)
+                                if (voice == 1)
                                 {
                                     this.thissource.PlayOneShot(this.ws1);
                                 }
-                                if (num == 2)
+                                if (voice == 2)
                                 {
                                     this.thissource.PlayOneShot(this.ws2);
                                 }
-                                if (num == 3)
+                                if (voice == 3)
                                 {
                                     this.thissource.PlayOneShot(this.ws3);
                                 }
-                                if (num == 4)
+                                if (voice == 4)
                                 {
                                     this.thissource.PlayOneShot(this.ws4);
                                 }
@@ -284,42 +284,42 @@ public partial class SoldierScript : MonoBehaviour
                         }
                         if (this.gender == 1)
                         {
-                            int num2 = Random.Range(1, 5);
+                            int voice = Random.Range(1, 5);
                             this.thissource.Stop();
                             if (Locale.Language == "Russian" || Locale.Language == "Ukrainian")
                             {
-                                if (num2 == 1)
+                                if (voice == 1)
                                 {
                                     this.thissource.PlayOneShot(this.rms1);
                                 }
-                                if (num2 == 2)
+                                if (voice == 2)
                                 {
                                     this.thissource.PlayOneShot(this.rms2);
                                 }
-                                if (num2 == 3)
+                                if (voice == 3)
                                 {
                                     this.thissource.PlayOneShot(this.rms3);
                                 }
-                                if (num2 == 4)
+                                if (voice == 4)
                                 {
                                     this.thissource.PlayOneShot(this.rms4);
                                 }
                             }
                             else
                             {
-                                if (num2 == 1)
+                                if (voice == 1)
                                 {
                                     this.thissource.PlayOneShot(this.ms1);
                                 }
-                                if (num2 == 2)
+                                if (voice == 2)
                                 {
                                     this.thissource.PlayOneShot(this.ms2);
                                 }
-                                if (num2 == 3)
+                                if (voice == 3)
                                 {
                                     this.thissource.PlayOneShot(this.ms3);
                                 }
-                                if (num2 == 4)
+                                if (voice == 4)
                                 {
                                     this.thissource.PlayOneShot(this.ms4);
                                 }
@@ -358,19 +358,19 @@ public partial class SoldierScript : MonoBehaviour
                     {
                         // The villager spawns at z + 1 so it sorts behind the soldier during the
                         // frame in which both exist.
-                        GameObject gameObject4 = UnityEngine.Object.Instantiate(this.man, new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z + 1f), this.transform.rotation) as GameObject;
-                        gameObject4.GetComponent<Aborigen>().enabled = true;
-                        gameObject4.GetComponent<Aborigen>().rand = 1;
-                        gameObject4.GetComponent<Aborigen>().names = this.names;
-                        gameObject4.GetComponent<Aborigen>().hp = this.hp;
-                        gameObject4.GetComponent<Aborigen>().maxhp = this.maxhp;
-                        gameObject4.GetComponent<Aborigen>().gender = this.gender;
-                        gameObject4.GetComponent<Aborigen>().type = this.type;
-                        gameObject4.GetComponent<Aborigen>().perk = this.perk;
-                        gameObject4.GetComponent<Aborigen>().mood = this.mood;
-                        gameObject4.GetComponent<Aborigen>().hygiene = this.hygiene;
-                        gameObject4.GetComponent<Aborigen>().weapon = this.weapon;
-                        gameObject4.GetComponent<Aborigen>().ring = this.ring;
+                        GameObject villager = UnityEngine.Object.Instantiate(this.man, new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z + 1f), this.transform.rotation) as GameObject;
+                        villager.GetComponent<Aborigen>().enabled = true;
+                        villager.GetComponent<Aborigen>().rand = 1;
+                        villager.GetComponent<Aborigen>().names = this.names;
+                        villager.GetComponent<Aborigen>().hp = this.hp;
+                        villager.GetComponent<Aborigen>().maxhp = this.maxhp;
+                        villager.GetComponent<Aborigen>().gender = this.gender;
+                        villager.GetComponent<Aborigen>().type = this.type;
+                        villager.GetComponent<Aborigen>().perk = this.perk;
+                        villager.GetComponent<Aborigen>().mood = this.mood;
+                        villager.GetComponent<Aborigen>().hygiene = this.hygiene;
+                        villager.GetComponent<Aborigen>().weapon = this.weapon;
+                        villager.GetComponent<Aborigen>().ring = this.ring;
                         // Wand bonuses are removed from damage before it is copied at the damagest
                         // branch below. The wand itself is never handed to the villager: 1 gives
                         // -10, 2 gives -5, 4 gives -15, and 3 has no bonus.
@@ -386,13 +386,13 @@ public partial class SoldierScript : MonoBehaviour
                         {
                             this.damage -= 15;
                         }
-                        gameObject4.GetComponent<Aborigen>().wand = 0;
+                        villager.GetComponent<Aborigen>().wand = 0;
                         // Clothing 2, 3 and 4 goes back to the shared stock and its defence is
                         // removed: 2 gives -20, 3 gives -15, 4 gives -25. Any other value passes
                         // to the villager unchanged.
                         if (this.clothint != 2 && this.clothint != 3 && this.clothint != 4)
                         {
-                            gameObject4.GetComponent<Aborigen>().clothint = this.clothint;
+                            villager.GetComponent<Aborigen>().clothint = this.clothint;
                         }
                         else
                         {
@@ -416,7 +416,7 @@ public partial class SoldierScript : MonoBehaviour
                         // with its bonuses undone.
                         if (this.helmint == 3)
                         {
-                            gameObject4.GetComponent<Aborigen>().helmint = this.helmint;
+                            villager.GetComponent<Aborigen>().helmint = this.helmint;
                         }
                         else
                         {
@@ -472,37 +472,37 @@ public partial class SoldierScript : MonoBehaviour
                         // Example: damage 20 gives 15 or 18.
                         if (DNS.damagest == 5)
                         {
-                            gameObject4.GetComponent<Aborigen>().damage = this.damage - 5;
+                            villager.GetComponent<Aborigen>().damage = this.damage - 5;
                         }
                         else
                         {
-                            gameObject4.GetComponent<Aborigen>().damage = this.damage - 2;
+                            villager.GetComponent<Aborigen>().damage = this.damage - 2;
                         }
                         // With damagest 5, useddefence is subtracted as well. This must run after
                         // the gear removals above, because it reads the reduced defence.
                         if (DNS.damagest == 5)
                         {
-                            gameObject4.GetComponent<Aborigen>().defence = this.defence - this.useddefence;
+                            villager.GetComponent<Aborigen>().defence = this.defence - this.useddefence;
                         }
                         else
                         {
-                            gameObject4.GetComponent<Aborigen>().defence = this.defence;
+                            villager.GetComponent<Aborigen>().defence = this.defence;
                         }
-                        gameObject4.GetComponent<Aborigen>().maxattackspeed = this.maxattackspeed;
-                        gameObject4.GetComponent<Aborigen>().attackrange = this.attackrange;
-                        gameObject4.GetComponent<Aborigen>().vampirizm = this.vampirizm;
-                        gameObject4.GetComponent<Aborigen>().mask = this.mask;
-                        gameObject4.GetComponent<Aborigen>().workbool = false;
-                        gameObject4.GetComponent<Aborigen>().chosen = false;
+                        villager.GetComponent<Aborigen>().maxattackspeed = this.maxattackspeed;
+                        villager.GetComponent<Aborigen>().attackrange = this.attackrange;
+                        villager.GetComponent<Aborigen>().vampirizm = this.vampirizm;
+                        villager.GetComponent<Aborigen>().mask = this.mask;
+                        villager.GetComponent<Aborigen>().workbool = false;
+                        villager.GetComponent<Aborigen>().chosen = false;
                         // The tag follows gender: 0 gives "woman", 1 gives "man". Other gender
                         // values leave the prefab tag.
-                        if (gameObject4.GetComponent<Aborigen>().gender == 0)
+                        if (villager.GetComponent<Aborigen>().gender == 0)
                         {
-                            gameObject4.gameObject.tag = "woman";
+                            villager.gameObject.tag = "woman";
                         }
-                        if (gameObject4.GetComponent<Aborigen>().gender == 1)
+                        if (villager.GetComponent<Aborigen>().gender == 1)
                         {
-                            gameObject4.gameObject.tag = "man";
+                            villager.gameObject.tag = "man";
                         }
                         // One demobilised soldier counts down the nord quest counter while that
                         // quest stage is active, down to a floor of 0.
@@ -512,8 +512,8 @@ public partial class SoldierScript : MonoBehaviour
                         }
                         // The new villager's mood and hygiene are added to the settlement totals.
                         // The totals are sums, not recomputed averages.
-                        DNS.averagemood += Mathf.FloorToInt(gameObject4.GetComponent<Aborigen>().mood);
-                        DNS.averagehyg += gameObject4.GetComponent<Aborigen>().hygiene;
+                        DNS.averagemood += Mathf.FloorToInt(villager.GetComponent<Aborigen>().mood);
+                        DNS.averagehyg += villager.GetComponent<Aborigen>().hygiene;
                         DNS.soldchoose = false;
                         // The move flag is hidden and selection is released before Destroy, so no
                         // panel is left pointing at a destroyed soldier.
@@ -728,106 +728,106 @@ public partial class SoldierScript : MonoBehaviour
                     // through the fog.
                     if (!this.tropic)
                     {
-                        foreach (GameObject gameObject7 in GameObject.FindGameObjectsWithTag("skeleton"))
+                        foreach (GameObject skeleton in GameObject.FindGameObjectsWithTag("skeleton"))
                         {
-                            if (gameObject7.GetComponent<OrcScript>() != null && gameObject7.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject7.transform.position))
+                            if (skeleton.GetComponent<OrcScript>() != null && skeleton.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(skeleton.transform.position))
                             {
-                                this.enemies.Add(gameObject7);
+                                this.enemies.Add(skeleton);
                             }
                         }
-                        foreach (GameObject gameObject8 in GameObject.FindGameObjectsWithTag("skeletonarcher"))
+                        foreach (GameObject skeletonArcher in GameObject.FindGameObjectsWithTag("skeletonarcher"))
                         {
-                            if (gameObject8.GetComponent<OrcScript>() != null && gameObject8.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject8.transform.position))
+                            if (skeletonArcher.GetComponent<OrcScript>() != null && skeletonArcher.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(skeletonArcher.transform.position))
                             {
-                                this.enemies.Add(gameObject8);
+                                this.enemies.Add(skeletonArcher);
                             }
                         }
-                        foreach (GameObject gameObject9 in GameObject.FindGameObjectsWithTag("skeletonknight"))
+                        foreach (GameObject skeletonKnight in GameObject.FindGameObjectsWithTag("skeletonknight"))
                         {
-                            if (gameObject9.GetComponent<OrcScript>() != null && gameObject9.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject9.transform.position))
+                            if (skeletonKnight.GetComponent<OrcScript>() != null && skeletonKnight.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(skeletonKnight.transform.position))
                             {
-                                this.enemies.Add(gameObject9);
+                                this.enemies.Add(skeletonKnight);
                             }
                         }
-                        foreach (GameObject gameObject10 in GameObject.FindGameObjectsWithTag("reaper"))
+                        foreach (GameObject reaper in GameObject.FindGameObjectsWithTag("reaper"))
                         {
-                            if (gameObject10.GetComponent<OrcScript>() != null && gameObject10.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject10.transform.position))
+                            if (reaper.GetComponent<OrcScript>() != null && reaper.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(reaper.transform.position))
                             {
-                                this.enemies.Add(gameObject10);
+                                this.enemies.Add(reaper);
                             }
                         }
                         // Nord units are hostile only while nordtrust is below 2.
                         if (DNS.nordtrust < 2)
                         {
-                            foreach (GameObject gameObject11 in GameObject.FindGameObjectsWithTag("enemy"))
+                            foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("enemy"))
                             {
                                 // Objects tagged enemy that carry a BuildingScript are left out,
                                 // so only units are taken from this tag.
-                                if (gameObject11.GetComponent<BuildingScript>() == null && gameObject11.GetComponent<OrcScript>() != null && gameObject11.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject11.transform.position))
+                                if (enemy.GetComponent<BuildingScript>() == null && enemy.GetComponent<OrcScript>() != null && enemy.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(enemy.transform.position))
                                 {
-                                    this.enemies.Add(gameObject11);
+                                    this.enemies.Add(enemy);
                                 }
                             }
-                            foreach (GameObject gameObject12 in GameObject.FindGameObjectsWithTag("nordaxe"))
+                            foreach (GameObject nordAxe in GameObject.FindGameObjectsWithTag("nordaxe"))
                             {
-                                if (gameObject12 != null && gameObject12.GetComponent<BuildingScript>() == null && gameObject12.GetComponent<OrcScript>() != null && gameObject12.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject12.transform.position))
+                                if (nordAxe != null && nordAxe.GetComponent<BuildingScript>() == null && nordAxe.GetComponent<OrcScript>() != null && nordAxe.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(nordAxe.transform.position))
                                 {
-                                    this.enemies.Add(gameObject12);
+                                    this.enemies.Add(nordAxe);
                                 }
                             }
-                            foreach (GameObject gameObject13 in GameObject.FindGameObjectsWithTag("nordbow"))
+                            foreach (GameObject nordBow in GameObject.FindGameObjectsWithTag("nordbow"))
                             {
-                                if (gameObject13 != null && gameObject13.GetComponent<BuildingScript>() == null && gameObject13.GetComponent<OrcScript>() != null && gameObject13.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(gameObject13.transform.position))
+                                if (nordBow != null && nordBow.GetComponent<BuildingScript>() == null && nordBow.GetComponent<OrcScript>() != null && nordBow.GetComponent<OrcScript>().hp > 0f && Haze.isVisible(nordBow.transform.position))
                                 {
-                                    this.enemies.Add(gameObject13);
+                                    this.enemies.Add(nordBow);
                                 }
                             }
                         }
-                        foreach (GameObject gameObject17 in GameObject.FindGameObjectsWithTag("refugee1"))
+                        foreach (GameObject refugee in GameObject.FindGameObjectsWithTag("refugee1"))
                         {
                             // Travellers count only while their own fight flag is set.
-                            if (gameObject17.GetComponent<TravelerScript>() != null && gameObject17.GetComponent<TravelerScript>().hp > 0 && gameObject17.GetComponent<TravelerScript>().fight && Haze.isVisible(gameObject17.transform.position))
+                            if (refugee.GetComponent<TravelerScript>() != null && refugee.GetComponent<TravelerScript>().hp > 0 && refugee.GetComponent<TravelerScript>().fight && Haze.isVisible(refugee.transform.position))
                             {
-                                this.enemies.Add(gameObject17);
+                                this.enemies.Add(refugee);
                             }
                         }
-                        foreach (GameObject gameObject18 in GameObject.FindGameObjectsWithTag("refugee2"))
+                        foreach (GameObject refugee in GameObject.FindGameObjectsWithTag("refugee2"))
                         {
-                            if (gameObject18.GetComponent<TravelerScript>() != null && gameObject18.GetComponent<TravelerScript>().hp > 0 && gameObject18.GetComponent<TravelerScript>().fight && Haze.isVisible(gameObject18.transform.position))
+                            if (refugee.GetComponent<TravelerScript>() != null && refugee.GetComponent<TravelerScript>().hp > 0 && refugee.GetComponent<TravelerScript>().fight && Haze.isVisible(refugee.transform.position))
                             {
-                                this.enemies.Add(gameObject18);
+                                this.enemies.Add(refugee);
                             }
                         }
-                        foreach (GameObject gameObject19 in GameObject.FindGameObjectsWithTag("refugee3"))
+                        foreach (GameObject refugee in GameObject.FindGameObjectsWithTag("refugee3"))
                         {
-                            if (gameObject19.GetComponent<TravelerScript>() != null && gameObject19.GetComponent<TravelerScript>().hp > 0 && gameObject19.GetComponent<TravelerScript>().fight && Haze.isVisible(gameObject19.transform.position))
+                            if (refugee.GetComponent<TravelerScript>() != null && refugee.GetComponent<TravelerScript>().hp > 0 && refugee.GetComponent<TravelerScript>().fight && Haze.isVisible(refugee.transform.position))
                             {
-                                this.enemies.Add(gameObject19);
+                                this.enemies.Add(refugee);
                             }
                         }
-                        foreach (GameObject gameObject20 in GameObject.FindGameObjectsWithTag("nord"))
+                        foreach (GameObject nord in GameObject.FindGameObjectsWithTag("nord"))
                         {
-                            if (gameObject20 != null && gameObject20.GetComponent<NordScript>() != null && gameObject20.GetComponent<NordScript>().hp > 0 && Haze.isVisible(gameObject20.transform.position))
+                            if (nord != null && nord.GetComponent<NordScript>() != null && nord.GetComponent<NordScript>().hp > 0 && Haze.isVisible(nord.transform.position))
                             {
-                                this.enemies.Add(gameObject20);
+                                this.enemies.Add(nord);
                             }
                         }
-                        foreach (GameObject gameObject21 in GameObject.FindGameObjectsWithTag("necromancer"))
+                        foreach (GameObject necromancer in GameObject.FindGameObjectsWithTag("necromancer"))
                         {
-                            if (gameObject21 != null && gameObject21.GetComponent<NecrScript>() != null && gameObject21.GetComponent<NecrScript>().hp > 0 && Haze.isVisible(gameObject21.transform.position))
+                            if (necromancer != null && necromancer.GetComponent<NecrScript>() != null && necromancer.GetComponent<NecrScript>().hp > 0 && Haze.isVisible(necromancer.transform.position))
                             {
-                                this.enemies.Add(gameObject21);
+                                this.enemies.Add(necromancer);
                             }
                         }
                         // Desert units become hostile when trust is negative or a desert travel
                         // fight is on. Every object tagged desertangry must carry a DesertScript.
                         if (DNS.trust < 0 || DNS.dtravelfighting)
                         {
-                            foreach (GameObject gameObject22 in GameObject.FindGameObjectsWithTag("desertangry"))
+                            foreach (GameObject desertUnit in GameObject.FindGameObjectsWithTag("desertangry"))
                             {
-                                if (gameObject22.GetComponent<DesertScript>().hp > 0 && Haze.isVisible(gameObject22.transform.position))
+                                if (desertUnit.GetComponent<DesertScript>().hp > 0 && Haze.isVisible(desertUnit.transform.position))
                                 {
-                                    this.enemies.Add(gameObject22);
+                                    this.enemies.Add(desertUnit);
                                 }
                             }
                         }
@@ -838,71 +838,71 @@ public partial class SoldierScript : MonoBehaviour
                     {
                         if (DNS.tropicwar || DNS.tribestrust <= -2)
                         {
-                            foreach (GameObject gameObject23 in GameObject.FindGameObjectsWithTag("aborigen"))
+                            foreach (GameObject aborigen in GameObject.FindGameObjectsWithTag("aborigen"))
                             {
                                 // Only aborigines of specialization 1 are targets, and everything
                                 // with this tag must carry an AborigenScript.
-                                if (gameObject23.GetComponent<AborigenScript>().specialization == 1 && gameObject23.GetComponent<AborigenScript>().hp > 0f && Haze.isVisible(gameObject23.transform.position))
+                                if (aborigen.GetComponent<AborigenScript>().specialization == 1 && aborigen.GetComponent<AborigenScript>().hp > 0f && Haze.isVisible(aborigen.transform.position))
                                 {
-                                    this.enemies.Add(gameObject23);
+                                    this.enemies.Add(aborigen);
                                 }
                             }
-                            foreach (GameObject gameObject24 in GameObject.FindGameObjectsWithTag("building"))
+                            foreach (GameObject building in GameObject.FindGameObjectsWithTag("building"))
                             {
                                 // Building types 70 and 73 are the only hostile structures here.
-                                if (gameObject24.GetComponent<BuildingScript>() != null && gameObject24.GetComponent<BuildingScript>().building == 70 && Haze.isVisible(gameObject24.transform.position))
+                                if (building.GetComponent<BuildingScript>() != null && building.GetComponent<BuildingScript>().building == 70 && Haze.isVisible(building.transform.position))
                                 {
-                                    this.enemies.Add(gameObject24);
+                                    this.enemies.Add(building);
                                 }
                             }
-                            foreach (GameObject gameObject25 in GameObject.FindGameObjectsWithTag("bungalow"))
+                            foreach (GameObject bungalow in GameObject.FindGameObjectsWithTag("bungalow"))
                             {
-                                if (gameObject25.GetComponent<BuildingScript>().building == 73 && Haze.isVisible(gameObject25.transform.position))
+                                if (bungalow.GetComponent<BuildingScript>().building == 73 && Haze.isVisible(bungalow.transform.position))
                                 {
-                                    this.enemies.Add(gameObject25);
+                                    this.enemies.Add(bungalow);
                                 }
                             }
                         }
                     }
                     // Beasts are hostile in tropic area 1, or in the home region right of x =
                     // -400. They have no fog check, and those marked exit are skipped.
-                    foreach (GameObject gameObject26 in GameObject.FindGameObjectsWithTag("hound"))
+                    foreach (GameObject hound in GameObject.FindGameObjectsWithTag("hound"))
                     {
-                        if (gameObject26 != null && gameObject26.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && gameObject26.transform.position.x > -400f)))
+                        if (hound != null && hound.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && hound.transform.position.x > -400f)))
                         {
-                            if (!gameObject26.GetComponent<AborigenScript>().exit)
+                            if (!hound.GetComponent<AborigenScript>().exit)
                             {
-                                this.enemies.Add(gameObject26);
+                                this.enemies.Add(hound);
                             }
                         }
                     }
-                    foreach (GameObject gameObject27 in GameObject.FindGameObjectsWithTag("crab"))
+                    foreach (GameObject crab in GameObject.FindGameObjectsWithTag("crab"))
                     {
-                        if (gameObject27 != null && gameObject27.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && gameObject27.transform.position.x > -400f)))
+                        if (crab != null && crab.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && crab.transform.position.x > -400f)))
                         {
-                            if (!gameObject27.GetComponent<AborigenScript>().exit)
+                            if (!crab.GetComponent<AborigenScript>().exit)
                             {
-                                this.enemies.Add(gameObject27);
+                                this.enemies.Add(crab);
                             }
                         }
                     }
-                    foreach (GameObject gameObject28 in GameObject.FindGameObjectsWithTag("naga1"))
+                    foreach (GameObject naga in GameObject.FindGameObjectsWithTag("naga1"))
                     {
-                        if (gameObject28 != null && gameObject28.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && gameObject28.transform.position.x > -400f)))
+                        if (naga != null && naga.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && naga.transform.position.x > -400f)))
                         {
-                            if (!gameObject28.GetComponent<AborigenScript>().exit)
+                            if (!naga.GetComponent<AborigenScript>().exit)
                             {
-                                this.enemies.Add(gameObject28);
+                                this.enemies.Add(naga);
                             }
                         }
                     }
-                    foreach (GameObject gameObject29 in GameObject.FindGameObjectsWithTag("naga2"))
+                    foreach (GameObject naga in GameObject.FindGameObjectsWithTag("naga2"))
                     {
-                        if (gameObject29 != null && gameObject29.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && gameObject29.transform.position.x > -400f)))
+                        if (naga != null && naga.GetComponent<AborigenScript>().hp > 0f && ((this.tropic && this.tropiccount == 1) || (!this.tropic && naga.transform.position.x > -400f)))
                         {
-                            if (!gameObject29.GetComponent<AborigenScript>().exit)
+                            if (!naga.GetComponent<AborigenScript>().exit)
                             {
-                                this.enemies.Add(gameObject29);
+                                this.enemies.Add(naga);
                             }
                         }
                     }
@@ -910,25 +910,25 @@ public partial class SoldierScript : MonoBehaviour
                     // nordtrust is below 2.
                     if (DNS.nordtrust < 2)
                     {
-                        foreach (GameObject gameObject30 in GameObject.FindGameObjectsWithTag("nordratusha"))
+                        foreach (GameObject nordHall in GameObject.FindGameObjectsWithTag("nordratusha"))
                         {
-                            if (gameObject30 != null && gameObject30.GetComponent<BuildingScript>().hp > 0f)
+                            if (nordHall != null && nordHall.GetComponent<BuildingScript>().hp > 0f)
                             {
-                                this.enemies.Add(gameObject30);
+                                this.enemies.Add(nordHall);
                             }
                         }
-                        foreach (GameObject gameObject31 in GameObject.FindGameObjectsWithTag("nordtower"))
+                        foreach (GameObject nordTower in GameObject.FindGameObjectsWithTag("nordtower"))
                         {
-                            if (gameObject31 != null && gameObject31.GetComponent<BuildingScript>().hp > 0f)
+                            if (nordTower != null && nordTower.GetComponent<BuildingScript>().hp > 0f)
                             {
-                                this.enemies.Add(gameObject31);
+                                this.enemies.Add(nordTower);
                             }
                         }
-                        foreach (GameObject gameObject32 in GameObject.FindGameObjectsWithTag("nordhouse"))
+                        foreach (GameObject nordHouse in GameObject.FindGameObjectsWithTag("nordhouse"))
                         {
-                            if (gameObject32 != null && gameObject32.GetComponent<BuildingScript>().hp > 0f)
+                            if (nordHouse != null && nordHouse.GetComponent<BuildingScript>().hp > 0f)
                             {
-                                this.enemies.Add(gameObject32);
+                                this.enemies.Add(nordHouse);
                             }
                         }
                     }
@@ -936,58 +936,58 @@ public partial class SoldierScript : MonoBehaviour
                     bool roguewar = DNS.roguewar;
                     if (roguewar)
                     {
-                        foreach (GameObject gameObject33 in GameObject.FindGameObjectsWithTag("bandit"))
+                        foreach (GameObject bandit in GameObject.FindGameObjectsWithTag("bandit"))
                         {
-                            if (gameObject33 != null && gameObject33.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(gameObject33.transform.position))
+                            if (bandit != null && bandit.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(bandit.transform.position))
                             {
-                                this.enemies.Add(gameObject33);
+                                this.enemies.Add(bandit);
                             }
                         }
-                        foreach (GameObject gameObject34 in GameObject.FindGameObjectsWithTag("banditboss"))
+                        foreach (GameObject banditBoss in GameObject.FindGameObjectsWithTag("banditboss"))
                         {
-                            if (gameObject34 != null && gameObject34.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(gameObject34.transform.position))
+                            if (banditBoss != null && banditBoss.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(banditBoss.transform.position))
                             {
-                                this.enemies.Add(gameObject34);
+                                this.enemies.Add(banditBoss);
                             }
                         }
                     }
                     // Bandits of specialization 3 are always enemies. During the rogue war they
                     // are added a second time, which doubles their weight in the random pick
                     // below.
-                    foreach (GameObject gameObject35 in GameObject.FindGameObjectsWithTag("bandit"))
+                    foreach (GameObject bandit in GameObject.FindGameObjectsWithTag("bandit"))
                     {
-                        if (gameObject35 != null && gameObject35.GetComponent<BanditScript>().specialization == 3 && gameObject35.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(gameObject35.transform.position))
+                        if (bandit != null && bandit.GetComponent<BanditScript>().specialization == 3 && bandit.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(bandit.transform.position))
                         {
-                            this.enemies.Add(gameObject35);
+                            this.enemies.Add(bandit);
                         }
                     }
-                    foreach (GameObject gameObject36 in GameObject.FindGameObjectsWithTag("banditboss"))
+                    foreach (GameObject banditBoss in GameObject.FindGameObjectsWithTag("banditboss"))
                     {
-                        if (gameObject36 != null && gameObject36.GetComponent<BanditScript>().specialization == 3 && gameObject36.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(gameObject36.transform.position))
+                        if (banditBoss != null && banditBoss.GetComponent<BanditScript>().specialization == 3 && banditBoss.GetComponent<BanditScript>().hp > 0 && Haze.isVisible(banditBoss.transform.position))
                         {
-                            this.enemies.Add(gameObject36);
+                            this.enemies.Add(banditBoss);
                         }
                     }
                     // Heal candidates: living adults below maxhp within 12 units.
-                    foreach (GameObject gameObject37 in GameObject.FindGameObjectsWithTag("man"))
+                    foreach (GameObject villager in GameObject.FindGameObjectsWithTag("man"))
                     {
-                        if (gameObject37 != null && gameObject37.GetComponent<Aborigen>().child == 0 && gameObject37.GetComponent<Aborigen>().hp > 0f && gameObject37.GetComponent<Aborigen>().hp < gameObject37.GetComponent<Aborigen>().maxhp && Vector2.Distance(this.transform.position, gameObject37.transform.position) < 12f)
+                        if (villager != null && villager.GetComponent<Aborigen>().child == 0 && villager.GetComponent<Aborigen>().hp > 0f && villager.GetComponent<Aborigen>().hp < villager.GetComponent<Aborigen>().maxhp && Vector2.Distance(this.transform.position, villager.transform.position) < 12f)
                         {
-                            this.people.Add(gameObject37);
+                            this.people.Add(villager);
                         }
                     }
-                    foreach (GameObject gameObject38 in GameObject.FindGameObjectsWithTag("woman"))
+                    foreach (GameObject woman in GameObject.FindGameObjectsWithTag("woman"))
                     {
-                        if (gameObject38.GetComponent<Aborigen>().child == 0 && gameObject38.GetComponent<Aborigen>().hp > 0f && gameObject38.GetComponent<Aborigen>().hp < gameObject38.GetComponent<Aborigen>().maxhp && Vector2.Distance(this.transform.position, gameObject38.transform.position) < 12f)
+                        if (woman.GetComponent<Aborigen>().child == 0 && woman.GetComponent<Aborigen>().hp > 0f && woman.GetComponent<Aborigen>().hp < woman.GetComponent<Aborigen>().maxhp && Vector2.Distance(this.transform.position, woman.transform.position) < 12f)
                         {
-                            this.people.Add(gameObject38);
+                            this.people.Add(woman);
                         }
                     }
-                    foreach (GameObject gameObject39 in GameObject.FindGameObjectsWithTag("soldier"))
+                    foreach (GameObject soldier in GameObject.FindGameObjectsWithTag("soldier"))
                     {
-                        if (gameObject39.GetComponent<SoldierScript>().hp > 0f && gameObject39.GetComponent<SoldierScript>().hp < gameObject39.GetComponent<SoldierScript>().maxhp && Vector2.Distance(this.transform.position, gameObject39.transform.position) < 12f)
+                        if (soldier.GetComponent<SoldierScript>().hp > 0f && soldier.GetComponent<SoldierScript>().hp < soldier.GetComponent<SoldierScript>().maxhp && Vector2.Distance(this.transform.position, soldier.transform.position) < 12f)
                         {
-                            this.people.Add(gameObject39);
+                            this.people.Add(soldier);
                         }
                     }
                     // The hero is a heal candidate at any distance, and even at hp 0.
@@ -995,23 +995,23 @@ public partial class SoldierScript : MonoBehaviour
                     {
                         this.people.Add(DNS.hero);
                     }
-                    foreach (GameObject gameObject40 in GameObject.FindGameObjectsWithTag("mercenary"))
+                    foreach (GameObject mercenary in GameObject.FindGameObjectsWithTag("mercenary"))
                     {
                         // Mercenaries count only while they are paid.
-                        if (gameObject40.GetComponent<MercenaryScript>().hp > 0f && gameObject40.GetComponent<MercenaryScript>().hp < gameObject40.GetComponent<MercenaryScript>().maxhp && DNS.payed && Vector2.Distance(this.transform.position, gameObject40.transform.position) < 12f)
+                        if (mercenary.GetComponent<MercenaryScript>().hp > 0f && mercenary.GetComponent<MercenaryScript>().hp < mercenary.GetComponent<MercenaryScript>().maxhp && DNS.payed && Vector2.Distance(this.transform.position, mercenary.transform.position) < 12f)
                         {
-                            this.people.Add(gameObject40);
+                            this.people.Add(mercenary);
                         }
                     }
                     // closenemies holds enemies within 15 units. An empty closenemies sends the
                     // soldier home after a kill.
                     if (this.enemies.Count > 0 && this.enemies != null)
                     {
-                        foreach (GameObject gameObject41 in this.enemies)
+                        foreach (GameObject foe in this.enemies)
                         {
-                            if (Vector2.Distance(this.transform.position, gameObject41.transform.position) < 15f)
+                            if (Vector2.Distance(this.transform.position, foe.transform.position) < 15f)
                             {
-                                this.closenemies.Add(gameObject41);
+                                this.closenemies.Add(foe);
                             }
                         }
                         if (this.near == null)
@@ -1022,11 +1022,11 @@ public partial class SoldierScript : MonoBehaviour
                         }
                         // The random seed target is then replaced by the nearest enemy. Strict
                         // less-than keeps the current target on ties.
-                        foreach (GameObject gameObject42 in this.enemies)
+                        foreach (GameObject foe in this.enemies)
                         {
-                            if (this.near != null && Vector2.Distance(this.transform.position, gameObject42.transform.position) < Vector2.Distance(this.transform.position, this.near.transform.position))
+                            if (this.near != null && Vector2.Distance(this.transform.position, foe.transform.position) < Vector2.Distance(this.transform.position, this.near.transform.position))
                             {
-                                this.near = gameObject42;
+                                this.near = foe;
                             }
                         }
                     }
@@ -1043,11 +1043,11 @@ public partial class SoldierScript : MonoBehaviour
                         {
                             this.friend = this.people[Random.Range(0, this.people.Count - 1)];
                         }
-                        foreach (GameObject gameObject43 in this.people)
+                        foreach (GameObject person in this.people)
                         {
-                            if (this.friend != null && Vector2.Distance(this.transform.position, gameObject43.transform.position) < Vector2.Distance(this.transform.position, this.friend.transform.position))
+                            if (this.friend != null && Vector2.Distance(this.transform.position, person.transform.position) < Vector2.Distance(this.transform.position, this.friend.transform.position))
                             {
-                                this.friend = gameObject43;
+                                this.friend = person;
                             }
                         }
                     }
@@ -1072,11 +1072,11 @@ public partial class SoldierScript : MonoBehaviour
                 // units. The crewed check at line 105 clears it again later.
                 if (this.catapult && !this.workbool)
                 {
-                    foreach (GameObject gameObject44 in GameObject.FindGameObjectsWithTag("soldier"))
+                    foreach (GameObject soldier in GameObject.FindGameObjectsWithTag("soldier"))
                     {
-                        if (gameObject44.GetComponent<SoldierScript>().hp > 0f && !gameObject44.GetComponent<SoldierScript>().fight && Vector2.Distance(this.transform.position, gameObject44.transform.position) < 12f)
+                        if (soldier.GetComponent<SoldierScript>().hp > 0f && !soldier.GetComponent<SoldierScript>().fight && Vector2.Distance(this.transform.position, soldier.transform.position) < 12f)
                         {
-                            this.people.Add(gameObject44);
+                            this.people.Add(soldier);
                         }
                     }
                     if (this.people.Count > 0 && this.people != null)
@@ -1085,11 +1085,11 @@ public partial class SoldierScript : MonoBehaviour
                         {
                             this.near = this.people[Random.Range(0, this.people.Count - 1)];
                         }
-                        foreach (GameObject gameObject45 in this.people)
+                        foreach (GameObject person in this.people)
                         {
-                            if (this.near != null && Vector2.Distance(this.transform.position, gameObject45.transform.position) < Vector2.Distance(this.transform.position, this.near.transform.position))
+                            if (this.near != null && Vector2.Distance(this.transform.position, person.transform.position) < Vector2.Distance(this.transform.position, this.near.transform.position))
                             {
-                                this.near = gameObject45;
+                                this.near = person;
                             }
                         }
                     }
@@ -1126,13 +1126,13 @@ public partial class SoldierScript : MonoBehaviour
                                 // directly.
                                 if (DNS.soldierschosen.Count < 2)
                                 {
-                                    Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 2f));
+                                    Vector3 point = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 2f));
                                     // Orders are accepted only in walkable x bands: home is x >
                                     // -326, tropic area 0 is -1018 to -912, area 1 is -633 to
                                     // -410.
-                                    if (vector.x > -326f && !this.tropic || (this.tropic && this.tropiccount == 0 && vector.x < -912f && vector.x > -1018f) || (this.tropic && this.tropiccount == 1 && vector.x < -410f && vector.x > -633f))
+                                    if (point.x > -326f && !this.tropic || (this.tropic && this.tropiccount == 0 && point.x < -912f && point.x > -1018f) || (this.tropic && this.tropiccount == 1 && point.x < -410f && point.x > -633f))
                                     {
-                                        this.walkpoint = vector;
+                                        this.walkpoint = point;
                                     }
                                 }
                                 else
@@ -1140,18 +1140,18 @@ public partial class SoldierScript : MonoBehaviour
                                     // Group selection: each soldier is offset 0.5 units per index
                                     // in soldierschosen, toward the camera centre. Example: index
                                     // 2 lands 1.0 unit from the click.
-                                    Vector3 vector2 = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f));
-                                    if (vector2.x > -326f && !this.tropic || (this.tropic && this.tropiccount == 0 && vector2.x < -912f && vector2.x > -1018f) || (this.tropic && this.tropiccount == 1 && vector2.x < -410f && vector2.x > -633f))
+                                    Vector3 point = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f));
+                                    if (point.x > -326f && !this.tropic || (this.tropic && this.tropiccount == 0 && point.x < -912f && point.x > -1018f) || (this.tropic && this.tropiccount == 1 && point.x < -410f && point.x > -633f))
                                     {
-                                        if (vector2.x < Camera.main.transform.position.x)
+                                        if (point.x < Camera.main.transform.position.x)
                                         {
                                             // A soldier missing from the list gets IndexOf -1 and
                                             // is offset 0.5 the other way.
-                                            this.walkpoint = new Vector2(vector2.x + (float)DNS.soldierschosen.IndexOf(base.gameObject) * 0.5f, vector2.y);
+                                            this.walkpoint = new Vector2(point.x + (float)DNS.soldierschosen.IndexOf(base.gameObject) * 0.5f, point.y);
                                         }
                                         else
                                         {
-                                            this.walkpoint = new Vector2(vector2.x - (float)DNS.soldierschosen.IndexOf(base.gameObject) * 0.5f, vector2.y);
+                                            this.walkpoint = new Vector2(point.x - (float)DNS.soldierschosen.IndexOf(base.gameObject) * 0.5f, point.y);
                                         }
                                     }
                                 }
@@ -1176,42 +1176,42 @@ public partial class SoldierScript : MonoBehaviour
                             {
                                 if (this.gender == 0)
                                 {
-                                    int num3 = Random.Range(1, 5);
+                                    int voice = Random.Range(1, 5);
                                     this.thissource.Stop();
                                     if (Locale.Language == "Russian" || Locale.Language == "Ukrainian")
                                     {
-                                        if (num3 == 1)
+                                        if (voice == 1)
                                         {
                                             this.thissource.PlayOneShot(this.rwclick1);
                                         }
-                                        if (num3 == 2)
+                                        if (voice == 2)
                                         {
                                             this.thissource.PlayOneShot(this.rwclick2);
                                         }
-                                        if (num3 == 3)
+                                        if (voice == 3)
                                         {
                                             this.thissource.PlayOneShot(this.rwclick3);
                                         }
-                                        if (num3 == 4)
+                                        if (voice == 4)
                                         {
                                             this.thissource.PlayOneShot(this.rwclick4);
                                         }
                                     }
                                     else
                                     {
-                                        if (num3 == 1)
+                                        if (voice == 1)
                                         {
                                             this.thissource.PlayOneShot(this.wclick1);
                                         }
-                                        if (num3 == 2)
+                                        if (voice == 2)
                                         {
                                             this.thissource.PlayOneShot(this.wclick2);
                                         }
-                                        if (num3 == 3)
+                                        if (voice == 3)
                                         {
                                             this.thissource.PlayOneShot(this.wclick3);
                                         }
-                                        if (num3 == 4)
+                                        if (voice == 4)
                                         {
                                             this.thissource.PlayOneShot(this.wclick4);
                                         }
@@ -1219,42 +1219,42 @@ public partial class SoldierScript : MonoBehaviour
                                 }
                                 if (this.gender == 1)
                                 {
-                                    int num4 = Random.Range(1, 5);
+                                    int voice = Random.Range(1, 5);
                                     this.thissource.Stop();
                                     if (Locale.Language == "Russian" || Locale.Language == "Ukrainian")
                                     {
-                                        if (num4 == 1)
+                                        if (voice == 1)
                                         {
                                             this.thissource.PlayOneShot(this.rmclick1);
                                         }
-                                        if (num4 == 2)
+                                        if (voice == 2)
                                         {
                                             this.thissource.PlayOneShot(this.rmclick2);
                                         }
-                                        if (num4 == 3)
+                                        if (voice == 3)
                                         {
                                             this.thissource.PlayOneShot(this.rmclick3);
                                         }
-                                        if (num4 == 4)
+                                        if (voice == 4)
                                         {
                                             this.thissource.PlayOneShot(this.rmclick4);
                                         }
                                     }
                                     else
                                     {
-                                        if (num4 == 1)
+                                        if (voice == 1)
                                         {
                                             this.thissource.PlayOneShot(this.mclick1);
                                         }
-                                        if (num4 == 2)
+                                        if (voice == 2)
                                         {
                                             this.thissource.PlayOneShot(this.mclick2);
                                         }
-                                        if (num4 == 3)
+                                        if (voice == 3)
                                         {
                                             this.thissource.PlayOneShot(this.mclick3);
                                         }
-                                        if (num4 == 4)
+                                        if (voice == 4)
                                         {
                                             this.thissource.PlayOneShot(this.mclick4);
                                         }
@@ -2566,10 +2566,10 @@ public partial class SoldierScript : MonoBehaviour
                                     // and target and applies the hit.
                                     if (this.weapon == 3)
                                     {
-                                        GameObject gameObject46 = UnityEngine.Object.Instantiate<GameObject>(this.arrow, base.transform.position, base.transform.rotation);
+                                        GameObject shot = UnityEngine.Object.Instantiate<GameObject>(this.arrow, base.transform.position, base.transform.rotation);
                                         this.thissource.PlayOneShot(this.arrowsound);
-                                        gameObject46.GetComponent<ArrowScript>().parent = base.gameObject;
-                                        gameObject46.GetComponent<ArrowScript>().aim = this.near;
+                                        shot.GetComponent<ArrowScript>().parent = base.gameObject;
+                                        shot.GetComponent<ArrowScript>().aim = this.near;
                                         if (!this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed;
@@ -2586,9 +2586,9 @@ public partial class SoldierScript : MonoBehaviour
                                     if (this.weapon == 4)
                                     {
                                         this.thissource.PlayOneShot(this.shootsound);
-                                        GameObject gameObject47 = UnityEngine.Object.Instantiate<GameObject>(this.bullet, base.transform.position, base.transform.rotation);
-                                        gameObject47.GetComponent<ArrowScript>().parent = base.gameObject;
-                                        gameObject47.GetComponent<ArrowScript>().aim = this.near;
+                                        GameObject shot = UnityEngine.Object.Instantiate<GameObject>(this.bullet, base.transform.position, base.transform.rotation);
+                                        shot.GetComponent<ArrowScript>().parent = base.gameObject;
+                                        shot.GetComponent<ArrowScript>().aim = this.near;
                                     }
                                     if (this.weapon == 5)
                                     {
@@ -2608,9 +2608,9 @@ public partial class SoldierScript : MonoBehaviour
                                     if (this.weapon == 6)
                                     {
                                         // The disk spawns 0.2 units below centre.
-                                        GameObject gameObject48 = UnityEngine.Object.Instantiate<GameObject>(this.disk, new Vector2(base.transform.position.x, base.transform.position.y - 0.2f), base.transform.rotation);
-                                        gameObject48.GetComponent<ArrowScript>().parent = base.gameObject;
-                                        gameObject48.GetComponent<ArrowScript>().aim = this.near;
+                                        GameObject shot = UnityEngine.Object.Instantiate<GameObject>(this.disk, new Vector2(base.transform.position.x, base.transform.position.y - 0.2f), base.transform.rotation);
+                                        shot.GetComponent<ArrowScript>().parent = base.gameObject;
+                                        shot.GetComponent<ArrowScript>().aim = this.near;
                                         if (!this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed + 15f;
@@ -2656,9 +2656,9 @@ public partial class SoldierScript : MonoBehaviour
                                     }
                                     if (this.wand == 1)
                                     {
-                                        GameObject gameObject49 = UnityEngine.Object.Instantiate<GameObject>(this.fireball, base.transform.position, base.transform.rotation);
-                                        gameObject49.GetComponent<ArrowScript>().parent = base.gameObject;
-                                        gameObject49.GetComponent<ArrowScript>().aim = this.near;
+                                        GameObject shot = UnityEngine.Object.Instantiate<GameObject>(this.fireball, base.transform.position, base.transform.rotation);
+                                        shot.GetComponent<ArrowScript>().parent = base.gameObject;
+                                        shot.GetComponent<ArrowScript>().aim = this.near;
                                         if (!this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed;
@@ -2674,9 +2674,9 @@ public partial class SoldierScript : MonoBehaviour
                                     }
                                     if (this.wand == 2)
                                     {
-                                        GameObject gameObject50 = UnityEngine.Object.Instantiate<GameObject>(this.iceball, base.transform.position, base.transform.rotation);
-                                        gameObject50.GetComponent<ArrowScript>().parent = base.gameObject;
-                                        gameObject50.GetComponent<ArrowScript>().aim = this.near;
+                                        GameObject shot = UnityEngine.Object.Instantiate<GameObject>(this.iceball, base.transform.position, base.transform.rotation);
+                                        shot.GetComponent<ArrowScript>().parent = base.gameObject;
+                                        shot.GetComponent<ArrowScript>().aim = this.near;
                                         if (!this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed;
@@ -2692,9 +2692,9 @@ public partial class SoldierScript : MonoBehaviour
                                     }
                                     if (this.wand == 4)
                                     {
-                                        GameObject gameObject51 = UnityEngine.Object.Instantiate<GameObject>(this.darkball, base.transform.position, base.transform.rotation);
-                                        gameObject51.GetComponent<ArrowScript>().parent = base.gameObject;
-                                        gameObject51.GetComponent<ArrowScript>().aim = this.near;
+                                        GameObject shot = UnityEngine.Object.Instantiate<GameObject>(this.darkball, base.transform.position, base.transform.rotation);
+                                        shot.GetComponent<ArrowScript>().parent = base.gameObject;
+                                        shot.GetComponent<ArrowScript>().aim = this.near;
                                         if (!this.rage)
                                         {
                                             this.attackspeed = this.maxattackspeed;
@@ -2730,8 +2730,8 @@ public partial class SoldierScript : MonoBehaviour
                                     // sets 8.
                                     this.anim.Play("CatapultShot");
                                     this.thissource.PlayOneShot(this.shootsound);
-                                    GameObject gameObject52 = UnityEngine.Object.Instantiate<GameObject>(this.shell, base.transform.position, base.transform.rotation);
-                                    gameObject52.GetComponent<ShellScript>().speed = Mathf.Abs(base.transform.position.x - this.near.transform.position.x);
+                                    GameObject shot = UnityEngine.Object.Instantiate<GameObject>(this.shell, base.transform.position, base.transform.rotation);
+                                    shot.GetComponent<ShellScript>().speed = Mathf.Abs(base.transform.position.x - this.near.transform.position.x);
                                     this.attackspeed = this.maxattackspeed;
                                 }
                                 if (!this.rage)
