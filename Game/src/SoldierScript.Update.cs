@@ -11,8 +11,7 @@ public partial class SoldierScript : MonoBehaviour
     {
         // Scene objects found by tag are cached. The search repeats each frame until it succeeds,
         // so a missing tagged object costs a tag search every frame.
-        bool flag = this.controller == null;
-        if (flag)
+        if (this.controller == null)
         {
             this.controller = GameObject.FindGameObjectWithTag("Control");
         }
