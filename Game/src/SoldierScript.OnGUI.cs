@@ -729,12 +729,9 @@ public partial class SoldierScript : MonoBehaviour
 									// added, after the worn one's bonus was removed above.
 									// Example: iron (10) over copper (7) gives defence -7 then
 									// +10, a net +3.
-									if(DNS.helmet >= 1)
-									{
-										DNS.helmet -= 1;
-										helmint = 4;
-										defence += 10;
-									}
+									DNS.helmet -= 1;
+									helmint = 4;
+									defence += 10;
 									invent = 0;
 								}
 							}
@@ -782,12 +779,9 @@ public partial class SoldierScript : MonoBehaviour
 										DNS.leatherhelmet += 1;
 										defence -= 5;
 									}
-									if(DNS.leatherhelmet >= 1)
-									{
-										helmint = 3;
-										DNS.leatherhelmet -= 1;
-										defence += 5;
-									}
+									helmint = 3;
+									DNS.leatherhelmet -= 1;
+									defence += 5;
 									invent = 0;
 								}
 							}
@@ -835,12 +829,9 @@ public partial class SoldierScript : MonoBehaviour
 										DNS.leatherhelmet += 1;
 										defence -= 5;
 									}
-									if(DNS.dwarfhelmet >= 1)
-									{
-										DNS.dwarfhelmet -= 1;
-										helmint = 5;
-										defence += 15;
-									}
+									DNS.dwarfhelmet -= 1;
+									helmint = 5;
+									defence += 15;
 									invent = 0;
 								}
 							}
@@ -888,13 +879,10 @@ public partial class SoldierScript : MonoBehaviour
 										DNS.leatherhelmet += 1;
 										defence -= 5;
 									}
-									if(DNS.tropichelmet >= 1)
-									{
-										helmint = 6;
-										DNS.tropichelmet -= 1;
-										defence += 5;
-										mask = true;
-									}
+									helmint = 6;
+									DNS.tropichelmet -= 1;
+									defence += 5;
+									mask = true;
 									invent = 0;
 								}
 							}
@@ -942,13 +930,10 @@ public partial class SoldierScript : MonoBehaviour
 										DNS.leatherhelmet += 1;
 										defence -= 5;
 									}
-									if(DNS.nordhelmet >= 1)
-									{
-										DNS.nordhelmet -= 1;
-										helmint = 7;
-										defence += 10;
-										damage += 5;
-									}
+									DNS.nordhelmet -= 1;
+									helmint = 7;
+									defence += 10;
+									damage += 5;
 									invent = 0;
 								}
 							}
@@ -996,13 +981,10 @@ public partial class SoldierScript : MonoBehaviour
 										DNS.leatherhelmet += 1;
 										defence -= 5;
 									}
-									if(DNS.skeletonhelmet >= 1)
-									{
-										DNS.skeletonhelmet -= 1;
-										helmint = 8;
-										defence += 5;
-										vampirizm = true;
-									}
+									DNS.skeletonhelmet -= 1;
+									helmint = 8;
+									defence += 5;
+									vampirizm = true;
 									invent = 0;
 								}
 							}
@@ -1050,12 +1032,9 @@ public partial class SoldierScript : MonoBehaviour
 										DNS.leatherhelmet += 1;
 										defence -= 5;
 									}
-									if(DNS.copperhelmet >= 1)
-									{
-										DNS.copperhelmet -= 1;
-										helmint = 2;
-										defence += 7;
-									}
+									DNS.copperhelmet -= 1;
+									helmint = 2;
+									defence += 7;
 									invent = 0;
 								}
 							}
