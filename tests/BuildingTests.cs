@@ -20,12 +20,12 @@ namespace LiH.Tests
             return w;
         }
 
-        // Holds the left button on the drawn control with this texture for some frames (the host's
-        // click hold and release): the trade panel counts while the button is held.
-        static void Hold(GameSession g, string texture, int frames)
+        // Holds a mouse button (left unless given) on the drawn control with this texture for some
+        // frames (the host's click hold and release): the trade panel counts while it is held.
+        static void Hold(GameSession g, string texture, int frames, string button = "left")
         {
             var at = g.In(t => { var r = System.Linq.Enumerable.First(Player.Drawn, c => c.Texture == t).Rect; return (r.x + r.width / 2) + " " + (r.y + r.height / 2); }, texture);
-            g.Do("click " + at + " hold", "frames " + frames, "click release");
+            g.Do("click " + button + " " + at + " hold", "frames " + frames, "click " + button + " release");
         }
 
         // A building near the town hall works only watered: nothing in the code fills
@@ -112,8 +112,7 @@ namespace LiH.Tests
                 Assert.Equal((20 - give) + " False True 0", g.In(() => DNS().wood + " " + DNS().trade + " " + DNS().caravangood + " " + DNS().woodgive));
                 // The Deal settled the counts; the right button counts none below zero.
                 g.Do("click over OrcScript(Clone)", "gui click Trade");
-                var at = g.In(() => { var r = System.Linq.Enumerable.First(Player.Drawn, c => c.Texture == "woodsicon").Rect; return (r.x + r.width / 2) + " " + (r.y + r.height / 2); });
-                g.Do("click right " + at + " hold", "frames 70", "click right release");
+                Hold(g, "woodsicon", 70, "right");
                 Assert.Equal("0 0", g.In(() => DNS().woodgive + " " + DNS().value));
                 g.Do("gui click x");
                 g.Do("click over OrcScript(Clone)", "gui click \"Rob the trader\"", "frames 2");
