@@ -433,7 +433,7 @@ public class NPCScript : MonoBehaviour
                                 gs.mill.GetComponent<ObjectScript>().empty = true;
                                 gs.mill.GetComponent<ObjectScript>().worknear = null;
                             }
-                            ghost.GetComponent<NPCScript>().state = 4;
+                            gs.state = 4;
                             ghost = null;
                             worktimer = Random.Range(200, 400);
                         }

@@ -2586,7 +2586,7 @@ public class ObjectScript : MonoBehaviour {
 					{
 						// Tutorial step 7 moves to 8 when the first tree is assigned.
 						bool stepped = DNS.tutor ==1 && DNS.stargui == 7;
-						if (DNS.tutor ==1 && DNS.stargui == 7)
+						if (stepped)
 						{
 							
 							DNS.stargui += 1;
