@@ -71,6 +71,13 @@ namespace LiH.Tests
                     g.Do("frames 45");
                     Assert.Equal(t.Item2, g.In(() => Camera.main.GetComponent<DayNightScript>().tutor));
                 }
+            // In Chinese the options button wears the Chinese options skin.
+            using (var g = new GameSession(null, "--demo"))
+            {
+                g.In(() => { Locale.LoadLanguage("Chinese Simplified"); return 0; });
+                g.Do("key Escape");
+                Assert.Contains("skin=chioptions", g.Do("gui"));
+            }
         }
 
         [Fact]
@@ -118,10 +125,11 @@ namespace LiH.Tests
                 Assert.Equal("Polish", g.In(() => Locale.Language));
                 Assert.Contains("\"Efekty\"", g.Do("gui"));
                 Assert.Equal("Efekty", g.In(() => L.G("Effects")));
-                // At the list's end the arrow indexes past it: logged, and wrapped on the next frame.
-                Assert.Contains("IndexOutOfRangeException", g.Do("gui click left"));
-                Assert.Equal(1, g.In(() => Locale.checker));
-                Assert.Contains("\"Polish\"", g.Do("gui"));
+                // At the list's end the arrow wraps around to its start, and back.
+                Assert.DoesNotContain("Exception", g.Do("gui click left"));
+                Assert.Equal("English", g.In(() => Locale.Language));
+                Assert.DoesNotContain("Exception", g.Do("gui click right"));
+                Assert.Equal("Polish", g.In(() => Locale.Language));
                 g.Do("quit");
             }
             using (var g = new GameSession(data))

@@ -254,7 +254,7 @@ public class MenuScript : MonoBehaviour
 					else if (Locale.Language == "Italian")
 						GUI.skin = itaoptions;
 					else if (Locale.Language == "Chinese Simplified")
-						GUI.skin = chiquit;
+						GUI.skin = chioptions;
 					else
 						GUI.skin = ruoptions;
 					if (GUI.Button(new Rect (Screen.width / 2 - Perc(14.4f), Screen.height / 2 + Perc(14.75f), Perc(28.8f), Perc(7.2f)), L.G("")))
@@ -415,14 +415,14 @@ public class MenuScript : MonoBehaviour
 				GUI.skin = left;
 				if (GUI.Button(new Rect(Screen.width / 2 + 20, Screen.height / 2 + 35, 22, 28), ""))
 				{
-					Locale.checker++;
+					Locale.checker = (Locale.checker + 1) % Locale.Languages.Length;
 					Locale.LoadLanguage(Locale.Languages[Locale.checker]);
 					PlayerPrefs.SetString("_Language", Locale.Languages[Locale.checker]);
 				}
 				GUI.skin = right;
 				if (GUI.Button(new Rect(Screen.width / 2 + 190, Screen.height / 2 + 35, 22, 28), ""))
 				{
-					Locale.checker--;
+					Locale.checker = (Locale.checker + Locale.Languages.Length - 1) % Locale.Languages.Length;
 					Locale.LoadLanguage(Locale.Languages[Locale.checker]);
 					PlayerPrefs.SetString("_Language", Locale.Languages[Locale.checker]);
 				}
