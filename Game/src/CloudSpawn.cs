@@ -252,9 +252,7 @@ public class CloudSpawn : MonoBehaviour
                 }
                 if (trees.Count < 30)
                 {
-                    // Random.Range(1, 2) with ints always returns 1, so this branch is always
-                    // taken and the else branch never runs.
-                    if (Random.Range(1, 2) == 1)
+                    if (Random.Range(1, 3) == 1)
                     {
                         GameObject buffo = Instantiate(tree, new Vector3(Random.Range(-83, -5), -.91f, 4), transform.rotation) as GameObject;
                         // New trees start as saplings with no sprite and a Blend of 0.1.
@@ -338,7 +336,7 @@ public class CloudSpawn : MonoBehaviour
                     // day 30 an extra right-side bush is added.
                     if (DNS.days < 19 || DNS.days > 30 || DNS.breadcount == 1)
                     {
-                        if (Random.Range(1, 2) == 1)
+                        if (Random.Range(1, 3) == 1)
                         {
                             GameObject buffa = Instantiate(bush, new Vector3(Random.Range(leftspawn, -37), -1.368f, 4), transform.rotation) as GameObject;
                             buffa.name += Random.Range(100, 10000000);
