@@ -24,7 +24,9 @@ namespace LiHHost
             { "{PaladinHit,Warhit,FHit,KHit,Dhit,DriadAttack}{2,3,4,5} {PaladinHit,WarHit,FHit,KHit,Dhit,DriadAttack}", "AttackspeedSwitcher HittypeSwitcher" },
             { "WorkAttack{VeryLong,Long,,2}", "DwarfHittypeSwitcher AttackspeedSwitcher" },
             { "{Paladin,War,D,Work}Shield DriadSpell1 KUlti", "Shield@0.5 ShieldStop" },
-            { "{Paladin,War,D,Work,Driad}Ulti", "Ult@0.5 UltStop" },
+            { "{Paladin,War,D,Work}Ulti", "Ult@0.5 UltStop" },
+            // The dryad's ultimate ends itself once its treant is out.
+            { "DriadUlti", "Ult@0.5" },
             // Soldiers: every weapon's and wand's swing; the death clip's cry, then the grave.
             { "Soldier{Fisting,Clubing,Swording,Bowing}{,Woman} WomanLeatherSwordingSoldier shotgunfire SoldierShootingWoman {Tomahawk,DiskShot}{,Woman} Kluch{man,woman} Nordaxe{man,woman} CatapultShot", "AttackspeedSwitcher" },
             { "{Fisting,Clubing,Swording,Bowing,Shotgun,Tomahawk,DiskShot,Kluchman,Nordaxe}{Warm,Iron,Bronze,Dwarf,Leather}{,Woman}", "AttackspeedSwitcher" },

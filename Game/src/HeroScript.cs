@@ -1848,7 +1848,7 @@ public class HeroScript : MonoBehaviour
 				ultbool = false;
 			}
 		} else {
-			if (cd4 <= 4285 && ultbool) {
+			if (cd4 > 0 && cd4 <= 4285 && ultbool) {
 				Instantiate(treant, new Vector3(transform.position.x + 1, -0.74f, 10), transform.rotation);
 				ultbool = false;
 			}
@@ -2893,12 +2893,10 @@ public class HeroScript : MonoBehaviour
 
 						if (type == 5)
 						{
-							// Unlike other types, type 5 reloads attackspeed every frame this
-							// button is drawn, not just on click.
-							attackspeed = maxattackspeed;
 							if (GUI.Button(new Rect(Screen.width / 2 + Perc(6.75f),
 					                            Screen.height - Perc(8.75f), Perc(8), Perc(8)), driad1) && cd1 <= 0)
 							{
+								attackspeed = maxattackspeed;
 								if (Locale.Language == "Russian" || Locale.Language == "Ukrainian")
 								{
 									thissource.PlayOneShot(driuskill1r);
@@ -3626,10 +3624,10 @@ public class HeroScript : MonoBehaviour
 								x.GetComponent<SoldierScript>().one_click = true;
 								x.GetComponent<SoldierScript>().delay = 8;
 							}
-							if (x.GetComponent<SoldierScript>() != null) {
-								x.GetComponent<SoldierScript>().chosen = true;
-								x.GetComponent<SoldierScript>().one_click = true;
-								x.GetComponent<SoldierScript>().delay = 8;
+							if (x.GetComponent<MercenaryScript>() != null) {
+								x.GetComponent<MercenaryScript>().chosen = true;
+								x.GetComponent<MercenaryScript>().one_click = true;
+								x.GetComponent<MercenaryScript>().delay = 8;
 							}
 						}
 					}
