@@ -173,16 +173,18 @@ namespace LiH.Tests
                 var r = g.In(() =>
                 {
                     var house = GameObject.FindGameObjectWithTag("house");
+                    // A component with no field of a type the save reads back writes none.
+                    house.AddComponent<ClickSound>();
                     var print = new GameObjectPrint { GO = house, Tag = "house", Name = house.name, Position = house.transform.position, Components = house.GetComponents(typeof(UnityEngine.Component)) };
-                    var map = MagicSave.GetGameObjectMap(print, new[] { "BuildingScript" });
+                    var map = MagicSave.GetGameObjectMap(print, new[] { "BuildingScript", "ClickSound" });
                     var text = MagicSave.SaveGameObjects(new[] { print }, map);
                     UnityEngine.Object.Destroy(house);
                     GPrefs.SetString("k", text);
                     var pattern = Camera.main.GetComponent<SaveEntropy>().Patterns.First(p => p.tag == "house");
                     MagicSave.LoadGameObjects("k", pattern);
-                    return map.Components.Length + " " + map.Components[0].Fields.Any(f => f.Name == "SR") + " " + text.Contains("level");
+                    return map.Components.Length + " " + map.Components[0].Fields.Any(f => f.Name == "SR") + " " + text.Contains("level") + " " + text.Contains("controller");
                 });
-                Assert.Equal("1 False True", r);
+                Assert.Equal("2 False True False", r);
                 g.Do("frames 1");
                 Assert.Equal("2 Ann 3", g.In(() => { var h = GameObject.FindGameObjectWithTag("house"); return h.GetComponent<BuildingScript>().level + " " + h.GetComponent<BuildingScript>().workername + " " + h.transform.position.x; }));
             }

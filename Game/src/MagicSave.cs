@@ -122,18 +122,12 @@ public class MagicSave {
         FieldInfo[] fields = c.GetType().GetFields();
         for (int i = 0; i < fields.Length; i++) {
             bool AllowedField = false;
-            // An empty field list means every public field is written, including types that
-            // GetGameObjectMap would leave out. ParseValue returns null for such types, so on load
-            // SetValue may throw and only log.
             if (requiredFields.Length > 0) {
                 foreach (MapField mf in requiredFields) {
                     if (mf.Name == fields[i].Name) {
                         AllowedField = true;
                     }
                 }
-            }
-            else {
-                AllowedField = true;
             }
             if (AllowedField) {
                 string MName = fields[i].Name;
