@@ -122,6 +122,9 @@ namespace LiH.Tests
                 World(g, "place SoilScript soil 0 -2.5", "place TreasureScript treasure 1 -1.7");
                 g.Do("frames 1230");
                 Assert.Equal("2 True 1", g.In(() => GameObject.FindGameObjectsWithTag("stone").Length + " " + (GameObject.FindGameObjectsWithTag("tree").Length >= 1) + " " + GameObject.FindGameObjectsWithTag("flower").Length));
+                // Saplings come up on both sides of the town.
+                g.Do("frames 6000");
+                Assert.Contains(g.In(() => GameObject.FindGameObjectsWithTag("tree").Select(t => t.transform.position.x).ToArray()), x => x > 5);
                 g.In(() => { DNS().days = 20; return 0; });
                 g.Do("frames 1");
                 Assert.Equal("wintersprite False", g.In(() => Tagged("soil").GetComponent<SpriteRenderer>().sprite.name + " " + Tagged("soil").GetComponent<GrassWindScript>().enabled));
@@ -161,12 +164,29 @@ namespace LiH.Tests
         }
 
         [Fact]
+        public void G13_TheDryadStrikesWithItsSkillReadyAndItsUltimateSendsItsTreantOnceThenCoolsDown()
+        {
+            using (var g = new GameSession())
+            {
+                World(g, "place HeroScript hero 2 -1.7 speed=1 type=5 damage=10 attackrange=0.5 open1=true open4=true", "place AborigenScript aborigen 5 -1.7 hp=200");
+                g.Do("click over #hero", "click right over #aborigen", "frames 400");
+                Assert.True(g.In(() => Tagged("aborigen").GetComponent<AborigenScript>().hp) < 200);
+                // The treant comes once the ultimate's clip has armed it, and the ultimate cools down.
+                g.Do("gui click driadulti", "frames 60");
+                Assert.False(g.In(() => GameObject.Find("treant(Clone)") != null));
+                g.Do("frames 240");
+                Assert.Equal("1 False", g.In(() => UnityEngine.StandIn.Player.AllObjects().Count(o => o.name == "treant(Clone)") + " " + Tagged("hero").GetComponent<HeroScript>().ultbool));
+                Assert.InRange(g.In(() => Tagged("hero").GetComponent<HeroScript>().cd4), 4200, 4285);
+            }
+        }
+
+        [Fact]
         public void G14_ASoldierIsSelectedItsModeChangedAndItFightsAsItsClipStrikes()
         {
             using (var g = new GameSession())
             {
                 World(g, "place SoldierScript soldier 2 -1.7 hp=100 maxhp=100 damage=10 attackrange=0.5 maxattackspeed=50",
-                    "place HeroScript hero -8 -1.7", "place AborigenScript aborigen 4 -1.7 hp=50");
+                    "place HeroScript hero -8 -1.7", "place AborigenScript aborigen 4 -1.7 hp=100");
                 g.Do("click over #soldier");
                 Lists(g);
                 g.Do("gui click patrult");
@@ -175,9 +195,13 @@ namespace LiH.Tests
                 // reach, and again each time the clip ends.
                 g.Do("click right over #aborigen", "frames 200");
                 var hp = g.In(() => Tagged("aborigen").GetComponent<AborigenScript>().hp);
-                Assert.True(g.In(() => Tagged("soldier").transform.position.x > 3.4f) && hp < 50);
+                Assert.True(g.In(() => Tagged("soldier").transform.position.x > 3.4f) && hp < 100);
                 g.Do("frames 120");
                 Assert.Equal(hp - 20, g.In(() => Tagged("aborigen").GetComponent<AborigenScript>().hp));
+                // On food type 4 each strike lands once, 5 weaker.
+                g.In(() => DNS().foodtype = 4);
+                g.Do("frames 120");
+                Assert.Equal(hp - 30, g.In(() => Tagged("aborigen").GetComponent<AborigenScript>().hp));
             }
         }
 
@@ -209,6 +233,10 @@ namespace LiH.Tests
                 // A box dragged up the screen over it selects it too.
                 g.In(() => Tagged("mercenary").GetComponent<MercenaryScript>().chosen = false);
                 g.Do("click 100 700 hold", "mouse 1200 20", "frames 2", "click release");
+                Assert.True(g.In(() => Tagged("mercenary").GetComponent<MercenaryScript>().chosen));
+                // A second click on the hero takes the fighters within 20 units along.
+                g.In(() => Tagged("mercenary").GetComponent<MercenaryScript>().chosen = false);
+                g.Do("click over #hero", "click over #hero");
                 Assert.True(g.In(() => Tagged("mercenary").GetComponent<MercenaryScript>().chosen));
             }
         }

@@ -2223,10 +2223,8 @@ public partial class SoldierScript : MonoBehaviour
                                         if (this.near.GetComponent<OrcScript>() != null)
                                         {
                                             // Perk rule: perk 12 or food type 4 deals damage - 5,
-                                            // and perk 11 deals damage + 5. With food type 4 and
-                                            // no perk both the normal and the reduced call run, so
-                                            // two hits land.
-                                            if (this.perk != 11 && this.perk != 12)
+                                            // and perk 11 deals damage + 5.
+                                            if (this.perk != 11 && this.perk != 12 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<OrcScript>().Damage(this.damage);
                                             }
@@ -2262,7 +2260,7 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         if (this.near.GetComponent<NordScript>() != null)
                                         {
-                                            if (this.perk != 11 && this.perk != 12)
+                                            if (this.perk != 11 && this.perk != 12 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<NordScript>().Damage(this.damage);
                                             }
@@ -2277,7 +2275,7 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         if (this.near.GetComponent<TravelerScript>() != null)
                                         {
-                                            if (this.perk != 11 && this.perk != 12)
+                                            if (this.perk != 11 && this.perk != 12 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<TravelerScript>().Damage(this.damage);
                                             }
@@ -2292,7 +2290,7 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         if (this.near.GetComponent<NecrScript>() != null)
                                         {
-                                            if (this.perk != 11 && this.perk != 12)
+                                            if (this.perk != 11 && this.perk != 12 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<NecrScript>().Damage(this.damage);
                                             }
@@ -2307,7 +2305,7 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         if (this.near.GetComponent<BanditScript>() != null)
                                         {
-                                            if (this.perk != 11 && this.perk != 12)
+                                            if (this.perk != 11 && this.perk != 12 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<BanditScript>().Damage(this.damage);
                                             }
@@ -2329,7 +2327,7 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         if (this.near.GetComponent<DesertScript>() != null)
                                         {
-                                            if (this.perk != 11 && this.perk != 12)
+                                            if (this.perk != 11 && this.perk != 12 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<DesertScript>().Damage(this.damage);
                                             }
@@ -2351,7 +2349,7 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         if (this.near.GetComponent<AborigenScript>() != null)
                                         {
-                                            if (this.perk != 11 && this.perk != 12)
+                                            if (this.perk != 11 && this.perk != 12 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<AborigenScript>().Damage(this.damage);
                                             }
@@ -2373,7 +2371,7 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         if (this.near.GetComponent<AnimalScript>() != null)
                                         {
-                                            if (this.perk != 11 && this.perk != 12)
+                                            if (this.perk != 11 && this.perk != 12 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<AnimalScript>().Damage(this.damage);
                                             }
@@ -2413,7 +2411,7 @@ public partial class SoldierScript : MonoBehaviour
                                         this.thissource.PlayOneShot(this.swordsound);
                                         if (this.near.GetComponent<OrcScript>() != null)
                                         {
-                                            if (this.perk != 12 && this.perk != 11)
+                                            if (this.perk != 12 && this.perk != 11 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<OrcScript>().Damage(this.damage);
                                             }
@@ -2436,7 +2434,7 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         if (this.near.GetComponent<NordScript>() != null)
                                         {
-                                            if (this.perk != 12 && this.perk != 11)
+                                            if (this.perk != 12 && this.perk != 11 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<NordScript>().Damage(this.damage);
                                             }
@@ -2451,7 +2449,7 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         if (this.near.GetComponent<NecrScript>() != null)
                                         {
-                                            if (this.perk != 11 && this.perk != 12)
+                                            if (this.perk != 11 && this.perk != 12 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<NecrScript>().Damage(this.damage);
                                             }
@@ -2466,7 +2464,7 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         if (this.near.GetComponent<BanditScript>() != null)
                                         {
-                                            if (this.perk != 11 && this.perk != 12)
+                                            if (this.perk != 11 && this.perk != 12 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<BanditScript>().Damage(this.damage);
                                             }
@@ -2481,7 +2479,7 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         if (this.near.GetComponent<DesertScript>() != null)
                                         {
-                                            if (this.perk != 12 && this.perk != 11)
+                                            if (this.perk != 12 && this.perk != 11 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<DesertScript>().Damage(this.damage);
                                             }
@@ -2496,7 +2494,7 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         if (this.near.GetComponent<AborigenScript>() != null)
                                         {
-                                            if (this.perk != 12 && this.perk != 11)
+                                            if (this.perk != 12 && this.perk != 11 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<AborigenScript>().Damage(this.damage);
                                             }
@@ -2511,7 +2509,7 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         if (this.near.GetComponent<CoboldScript>() != null)
                                         {
-                                            if (this.perk != 12 && this.perk != 11)
+                                            if (this.perk != 12 && this.perk != 11 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<CoboldScript>().Damage(this.damage);
                                             }
@@ -2526,7 +2524,7 @@ public partial class SoldierScript : MonoBehaviour
                                         }
                                         if (this.near.GetComponent<AnimalScript>() != null)
                                         {
-                                            if (this.perk != 11 && this.perk != 12)
+                                            if (this.perk != 11 && this.perk != 12 && DNS.foodtype != 4)
                                             {
                                                 this.near.GetComponent<AnimalScript>().Damage(this.damage);
                                             }
