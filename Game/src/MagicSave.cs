@@ -122,11 +122,9 @@ public class MagicSave {
         FieldInfo[] fields = c.GetType().GetFields();
         for (int i = 0; i < fields.Length; i++) {
             bool AllowedField = false;
-            if (requiredFields.Length > 0) {
-                foreach (MapField mf in requiredFields) {
-                    if (mf.Name == fields[i].Name) {
-                        AllowedField = true;
-                    }
+            foreach (MapField mf in requiredFields) {
+                if (mf.Name == fields[i].Name) {
+                    AllowedField = true;
                 }
             }
             if (AllowedField) {
